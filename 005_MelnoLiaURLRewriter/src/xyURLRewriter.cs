@@ -1,0 +1,45 @@
+using System.Web;
+using System.IO;
+using System.Web.UI;
+
+namespace MelnoLia.URLRewriter
+{
+    #region URLRewrite
+
+    public class xyURLRewriter : IHttpHandlerFactory
+    {
+        #region IHttpHandlerFactory Members
+
+        public virtual IHttpHandler GetHandler(HttpContext context
+            , string requestType, string url, string pathTranslated)
+        {
+            //处理路径
+            string rq_url = url;
+            string rq_path = pathTranslated;
+
+            string fakeFileRelativeUrl = "~/app_urlRewriter.aspx";
+            string fakeFileQueryString = "rq_url=" + rq_url;
+            string fakeFilePhysicalFileName = context.Server.MapPath(fakeFileRelativeUrl);
+
+            // Rewrites before compiling so the page sees the original URL in its rq_url query
+            // parameter.
+            context.RewritePath(fakeFileRelativeUrl, string.Empty, fakeFileQueryString);
+            //是否存在物理页
+            if (File.Exists(rq_path))
+            {
+                return PageParser.GetCompiledPageInstance(rq_url, rq_path, context);
+            }
+            else
+            {
+                return PageParser.GetCompiledPageInstance(rq_url, fakeFilePhysicalFileName, context);
+            }
+        }
+
+        public virtual void ReleaseHandler(IHttpHandler handler)
+        {
+
+        }
+        #endregion
+    }
+    #endregion
+}

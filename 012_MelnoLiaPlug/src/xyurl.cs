@@ -1,0 +1,10 @@
+namespace MelnoLia.Plug
+{
+    public class xyurl:MelnoLia.Utility.xyurl
+    {
+        public xyurl()
+        {
+        }
+    }
+
+}

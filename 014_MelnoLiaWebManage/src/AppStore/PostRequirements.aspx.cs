@@ -1,0 +1,16 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using MelnoLia.Utility;
+
+namespace MelnoLia.Web.Manage.AppStore
+{
+    public partial class PostRequirements : Web.UI.ManageBasicPage
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace MelnoLia.Web.Manage.BasicContent {
+    
+    
+    public partial class Special_Edit {
+    }
+}

@@ -1,0 +1,9 @@
+namespace MelnoLia.Web.Manage.basiccontent
+{
+    public partial class article_add
+    {
+        protected global::System.Web.UI.WebControls.PlaceHolder pLanguage;
+
+        protected global::System.Web.UI.WebControls.PlaceHolder pRes;
+    }
+}

@@ -1,0 +1,28 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using MelnoLia.Utility;
+using MelnoLia.BLL;
+using MelnoLia.Model;
+using MelnoLia.Web.UI;
+
+namespace MelnoLia.Web.Manage.FromInit
+{
+    public partial class froi_list : ManagePagebasic
+    {
+        MelnoLia.BLL.dorbefen_FromInit bll_DF = new MelnoLia.BLL.dorbefen_FromInit();
+        MelnoLia.Model.dorbefen_FromInit mdl_DF = new MelnoLia.Model.dorbefen_FromInit();
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (!IsPostBack)
+            {
+                R1.DataSource = bll_DF.GetAllList();
+                R1.DataBind();
+            }
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace MelnoLia.Web.Manage.FromInit {
+    
+    
+    public partial class froi_sel_element {
+    }
+}

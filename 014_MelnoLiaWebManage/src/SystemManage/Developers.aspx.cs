@@ -1,0 +1,22 @@
+using MelnoLia.Basic.BLL;
+using MelnoLia.Basic.DataCenter;
+using MelnoLia.Utility;
+using MelnoLia.Utility.Web;
+using MelnoLia.Web.UI;
+using System;
+using System.Web;
+
+
+namespace MelnoLia.Web.Manage.SystemManage
+{
+    /// <summary>
+    /// Page with no load logic.
+    /// </summary>
+    public class Developers : MelnoLia.Web.UI.ManageBasicPage
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            
+        }
+    }
+}

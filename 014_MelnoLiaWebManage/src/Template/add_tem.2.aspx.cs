@@ -1,0 +1,13 @@
+using System;
+using System.Web.UI.WebControls;
+
+namespace MelnoLia.Web.Manage.Template
+{
+    public partial class add_tem : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace MelnoLia.Web.Manage.Template {
+    
+    
+    public partial class add_tem {
+    }
+}

@@ -1,0 +1,6 @@
+namespace MelnoLia.Web.Manage.template {
+    
+    
+    public partial class up_template {
+    }
+}

@@ -1,0 +1,5 @@
+namespace MelnoLia.Web.Manage.Templates {
+	public partial class TemplateInstallation {
+		protected global::System.Web.UI.WebControls.Repeater R1;
+	}
+}

@@ -1,0 +1,6 @@
+namespace MelnoLia.Web.Manage.user {
+    
+    
+    public partial class rev_password {
+    }
+}

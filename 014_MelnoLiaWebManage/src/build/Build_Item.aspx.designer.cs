@@ -1,0 +1,6 @@
+namespace MelnoLia.Web.Manage.Build {
+    
+    
+    public partial class Build_Item {
+    }
+}

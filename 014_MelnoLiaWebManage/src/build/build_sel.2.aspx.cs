@@ -1,0 +1,18 @@
+using System;
+using System.Web.UI.WebControls;
+using MelnoLia.DBUtility;
+
+namespace MelnoLia.Web.Manage.build
+{
+    public partial class build_sel : MelnoLia.Web.UI.ManagePagebasic
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            string[] pf={"action"};
+            if (xytools.url_exist(pf))
+            {
+                Response.Write(xytools.form_get("CC"));
+            }
+        }
+    }
+}

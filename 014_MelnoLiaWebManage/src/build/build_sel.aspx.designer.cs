@@ -1,0 +1,6 @@
+namespace MelnoLia.Web.Manage.build {
+    
+    
+    public partial class build_sel {
+    }
+}

@@ -1,0 +1,6 @@
+namespace MelnoLia.Web.Manage.col {
+    
+    
+    public partial class Hd_Get_ExtField {
+    }
+}

@@ -1,0 +1,9 @@
+namespace MelnoLia.Web.Manage.Content
+{
+    public partial class ArticleEdit
+    {
+        protected global::System.Web.UI.WebControls.PlaceHolder pLanguage;
+
+        protected global::System.Web.UI.WebControls.PlaceHolder pRes;
+    }
+}

@@ -1,0 +1,11 @@
+namespace MelnoLia.Web.Manage.Content
+{
+    public partial class Content_Add
+    {
+        protected global::System.Web.UI.WebControls.PlaceHolder phContent;
+
+        protected global::System.Web.UI.WebControls.PlaceHolder pLanguage;
+
+        protected global::System.Web.UI.WebControls.PlaceHolder pRes;
+    }
+}

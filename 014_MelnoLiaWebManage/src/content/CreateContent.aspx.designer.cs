@@ -1,0 +1,8 @@
+namespace MelnoLia.Web.Manage.Content
+{
+    public partial class CreateContent
+    {
+        protected global::System.Web.UI.WebControls.PlaceHolder pLanguage;
+        protected global::System.Web.UI.WebControls.PlaceHolder pRes;
+    }
+}

@@ -1,0 +1,5 @@
+namespace MelnoLia.Web.Manage.Content {
+    public partial class CustomContentList {
+        protected global::System.Web.UI.WebControls.Repeater repList;
+    }
+}

@@ -1,0 +1,6 @@
+namespace MelnoLia.Web.Manage.content {
+    
+    
+    public partial class add_FieldCon {
+    }
+}

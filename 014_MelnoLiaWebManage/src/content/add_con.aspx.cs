@@ -1,0 +1,19 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+
+using MelnoLia.DBUtility;
+
+namespace MelnoLia.Web.Manage.content
+{
+    public class add_con : MelnoLia.Web.UI.ManagePagebasic
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+        }
+    }
+}

@@ -1,0 +1,42 @@
+using System;
+using System.Data;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using System.Text;
+using MelnoLia.DBUtility;
+using MelnoLia.BLL;
+namespace MelnoLia.Web.Manage.content
+{
+    public partial class tags_list : MelnoLia.Web.UI.ManagePagebasic
+    {
+        dorbefen_Tag bll_Tag = new dorbefen_Tag();
+        MelnoLia.Model.dorbefen_Tag mdl_Tag = new MelnoLia.Model.dorbefen_Tag();
+        public string FCHTML;
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+        
+            if (!this.IsPostBack)
+            {
+                StringBuilder stb = new StringBuilder();
+                DataSet ds = bll_Tag.GetAllList();
+                if(ds.Tables[0].Rows.Count>0)
+                {
+                    for(int i=0;i<ds.Tables[0].Rows.Count;i++)
+                    {
+                        stb.Append("<a href='#' onClick=\"ins('" + ds.Tables[0].Rows[i]["tag_name"].ToString()+"','"+ ds.Tables[0].Rows[i]["tag_id"].ToString()+"');\">"+ ds.Tables[0].Rows[i]["tag_name"].ToString()+"</a>" );
+                    }
+                }
+                FCHTML = stb.ToString();
+
+            }
+         
+        }
+
+        
+    }
+}

@@ -1,0 +1,6 @@
+namespace MelnoLia.Web.Manage.ext {
+    
+    
+    public partial class templateid {
+    }
+}

@@ -1,0 +1,6 @@
+namespace MelnoLia.Web.Manage {
+    
+    
+    public partial class logout {
+    }
+}

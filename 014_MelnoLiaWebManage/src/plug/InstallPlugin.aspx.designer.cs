@@ -1,0 +1,7 @@
+namespace MelnoLia.Web.Manage.Plug
+{
+    public partial class InstallPlugin
+    {
+        protected global::System.Web.UI.WebControls.Repeater R1;
+    }
+}

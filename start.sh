@@ -1,0 +1,48 @@
+#!/usr/bin/env bash
+# Starts the site: the SQL Server stand-in, Mono's FastCGI server and nginx, then prints the URL.
+# Build first (README). Ports: PORT (8080), DB_PORT (1433), FCGI_PORT (9000). `./start.sh stop` stops them.
+set -euo pipefail
+cd "$(dirname "$0")"
+top=$(pwd)
+run="$top/.run"
+PORT=${PORT:-8080}; DB_PORT=${DB_PORT:-1433}; FCGI_PORT=${FCGI_PORT:-9000}
+mkdir -p "$run/tmp"
+stop() {
+  for f in "$run"/*.pid; do [ -f "$f" ] && kill "$(cat "$f")" 2>/dev/null; rm -f "$f"; done
+  return 0
+}
+stop
+[ "${1:-}" = stop ] && exit 0
+[ -f site/bin/MelnoLia.dll ] || { echo "site/ is not built: run the README's build command first" >&2; exit 1; }
+sed -i "s/Data Source=127.0.0.1,[0-9]*;/Data Source=127.0.0.1,$DB_PORT;/" site/Web.config
+cat > "$run/nginx.conf" <<CONF
+worker_processes 1;
+pid $run/nginx.pid;
+error_log $run/nginx-error.log;
+events { worker_connections 256; }
+http {
+  access_log off;
+  client_max_body_size 50m;
+  client_body_temp_path $run/tmp; fastcgi_temp_path $run/tmp; proxy_temp_path $run/tmp;
+  uwsgi_temp_path $run/tmp; scgi_temp_path $run/tmp;
+  server {
+    listen 127.0.0.1:$PORT;
+    root $top/site;
+    location / {
+      include /etc/nginx/fastcgi_params;
+      fastcgi_param PATH_INFO "";
+      fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;
+      fastcgi_pass 127.0.0.1:$FCGI_PORT;
+    }
+  }
+}
+CONF
+MONO_IOMAP=all nohup fastcgi-mono-server4 /applications=/:"$top/site/" /socket=tcp:127.0.0.1:$FCGI_PORT \
+  > "$run/fastcgi.log" 2>&1 & echo $! > "$run/fastcgi.pid"
+nginx -c "$run/nginx.conf"
+for i in $(seq 1 60); do
+  code=$(curl -s -o /dev/null -w '%{http_code}' "http://127.0.0.1:$PORT/" || true)
+  [ "$code" != 000 ] && [ "$code" != 502 ] && break
+  sleep 1
+done
+echo "MelnoLia CMS: http://127.0.0.1:$PORT/  (console: http://127.0.0.1:$PORT/Manage/Login.aspx)"

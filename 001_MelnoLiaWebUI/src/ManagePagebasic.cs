@@ -81,9 +81,9 @@ namespace MelnoLia.Web.UI
         {
             if (mypage.Page.Session["vu"] == null || mypage.Page.Session["vu"].ToString() == "")
             {
-                string jumploginUrl = DBUtility.xytools.ApplicationPath() + "/manage/login.aspx";
+                string jumploginUrl = Utility.xytools.ApplicationPath() + "/manage/login.aspx";
                 string strWrite = "<script>if(top==self){alert('未登录或操作超时,请登录!');window.location.href='" + jumploginUrl + "'}else{alert('未登录或操作超时,请登录!');window.top.location.href='" + jumploginUrl + "'}</script>";
-                DBUtility.xytools.write(strWrite);
+                Utility.xytools.write(strWrite);
                 mypage.Page.Response.End();
             }
         }

@@ -1,5 +1,5 @@
 using System;
-using MelnoLia.DBUtility;
+using MelnoLia.Utility;
 
 namespace UsersCenter
 {

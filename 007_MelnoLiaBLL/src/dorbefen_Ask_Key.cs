@@ -65,7 +65,7 @@ namespace MelnoLia.BLL
 			
 			// Key is the type name plus id, e.g. id 3 gives "dorbefen_Ask_KeyModel-3".
 			string CacheKey = "dorbefen_Ask_KeyModel-" + ask_Key_ID;
-			object objModel = LTP.Common.DataCache.GetCache(CacheKey);
+			object objModel = MelnoLia.Utility.DataCache.GetCache(CacheKey);
 			if (objModel == null)
 			{
 				// Errors are swallowed, so a failure returns null just like a missing record.
@@ -74,10 +74,10 @@ namespace MelnoLia.BLL
 					objModel = dal.GetModel(ask_Key_ID);
 					if (objModel != null)
 					{
-						int ModelCache = LTP.Common.ConfigHelper.GetConfigInt("ModelCache");
+						int ModelCache = MelnoLia.Utility.ConfigHelper.GetConfigInt("ModelCache");
 						// Absolute expiry after ModelCache minutes; edits and deletes are not
 						// reflected until the entry expires.
-						LTP.Common.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
+						MelnoLia.Utility.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
 					}
 				}
 				catch{}

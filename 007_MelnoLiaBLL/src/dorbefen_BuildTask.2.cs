@@ -70,7 +70,7 @@ namespace MelnoLia.BLL
 			
 			// Key is the type name plus id, e.g. id 4 gives "dorbefen_BuildTaskModel-4".
 			string CacheKey = "dorbefen_BuildTaskModel-" + bt_ID;
-			object objModel = LTP.Common.DataCache.GetCache(CacheKey);
+			object objModel = MelnoLia.Utility.DataCache.GetCache(CacheKey);
 			if (objModel == null)
 			{
 				// Errors are swallowed, so a failure returns null.
@@ -79,10 +79,10 @@ namespace MelnoLia.BLL
 					objModel = dal.GetModel(bt_ID);
 					if (objModel != null)
 					{
-						int ModelCache = LTP.Common.ConfigHelper.GetConfigInt("ModelCache");
+						int ModelCache = MelnoLia.Utility.ConfigHelper.GetConfigInt("ModelCache");
 						// Expires ModelCache minutes after loading; a changed bt_State is not seen
 						// here until then.
-						LTP.Common.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
+						MelnoLia.Utility.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
 					}
 				}
 				catch{}

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Text;
-using MelnoLia.DBUtility;
+using MelnoLia.Utility;
 using MelnoLia.Model;
 
 namespace MelnoLia.BLL
@@ -207,7 +207,7 @@ namespace MelnoLia.BLL
             // and returns null, and null is never cached. Entries expire ModelCache minutes after
             // storing, not after the last read.
             string CacheKey = "dorbefen_CustomClassModel-" + cc_ID;
-            object objModel = LTP.Common.DataCache.GetCache(CacheKey);
+            object objModel = MelnoLia.Utility.DataCache.GetCache(CacheKey);
             if (objModel == null)
             {
                 try
@@ -215,8 +215,8 @@ namespace MelnoLia.BLL
                     objModel = dal.GetModel(cc_ID);
                     if (objModel != null)
                     {
-                        int ModelCache = LTP.Common.ConfigHelper.GetConfigInt("ModelCache");
-                        LTP.Common.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
+                        int ModelCache = MelnoLia.Utility.ConfigHelper.GetConfigInt("ModelCache");
+                        MelnoLia.Utility.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
                     }
                 }
                 catch { }

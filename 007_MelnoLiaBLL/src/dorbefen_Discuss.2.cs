@@ -72,7 +72,7 @@ namespace MelnoLia.BLL
 			// Keys carry the "dorbefen_DiscussModel-" prefix so they stay apart from the
 			// extension-field keys for the same numeric ID.
 			string CacheKey = "dorbefen_DiscussModel-" + dis_ID;
-			object objModel = LTP.Common.DataCache.GetCache(CacheKey);
+			object objModel = MelnoLia.Utility.DataCache.GetCache(CacheKey);
 			if (objModel == null)
 			{
 				try
@@ -80,8 +80,8 @@ namespace MelnoLia.BLL
 					objModel = dal.GetModel(dis_ID);
 					if (objModel != null)
 					{
-						int ModelCache =LTP.Common.ConfigHelper.GetConfigInt("ModelCache");
-						LTP.Common.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
+						int ModelCache =MelnoLia.Utility.ConfigHelper.GetConfigInt("ModelCache");
+						MelnoLia.Utility.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
 					}
 				}
 				catch{}

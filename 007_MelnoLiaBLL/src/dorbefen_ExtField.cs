@@ -71,7 +71,7 @@ namespace MelnoLia.BLL
 			
 			// Each ID gets its own cache key, so entries for different records never collide.
 			string CacheKey = "dorbefen_ExtFieldModel-" + extf_ID;
-			object objModel = LTP.Common.DataCache.GetCache(CacheKey);
+			object objModel = MelnoLia.Utility.DataCache.GetCache(CacheKey);
 			// Only a cache miss reaches the database; a cached object is returned as is, even if
 			// the record has since changed or been deleted.
 			if (objModel == null)
@@ -88,8 +88,8 @@ namespace MelnoLia.BLL
 						// The lifetime comes from the "ModelCache" setting in minutes; for
 						// example, 30 keeps an entry until 30 minutes after it was first loaded,
 						// with no sliding renewal.
-						int ModelCache =LTP.Common.ConfigHelper.GetConfigInt("ModelCache");
-						LTP.Common.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
+						int ModelCache =MelnoLia.Utility.ConfigHelper.GetConfigInt("ModelCache");
+						MelnoLia.Utility.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
 					}
 				}
 				catch{}

@@ -63,7 +63,7 @@ namespace MelnoLia.BLL
 		{
 			// ID 3 gives the key "dorbefen_FieldConModel-3".
 			string CacheKey = "dorbefen_FieldConModel-" + fiec_ID;
-			object objModel = LTP.Common.DataCache.GetCache(CacheKey);
+			object objModel = MelnoLia.Utility.DataCache.GetCache(CacheKey);
 			if (objModel == null)
 			{
 				try
@@ -73,10 +73,10 @@ namespace MelnoLia.BLL
 					objModel = dal.GetModel(fiec_ID);
 					if (objModel != null)
 					{
-						int ModelCache = LTP.Common.ConfigHelper.GetConfigInt("ModelCache");
+						int ModelCache = MelnoLia.Utility.ConfigHelper.GetConfigInt("ModelCache");
 						// The expiry is absolute. With ModelCache at 10, the entry lapses 10
 						// minutes after loading, whatever the traffic.
-						LTP.Common.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
+						MelnoLia.Utility.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
 					}
 				}
 				catch{}

@@ -73,7 +73,7 @@ namespace MelnoLia.BLL
 			
 			// Key is the type name plus id, e.g. id 9 gives "dorbefen_FieldFromModel-9".
 			string CacheKey = "dorbefen_FieldFromModel-" + fief_ID;
-			object objModel = LTP.Common.DataCache.GetCache(CacheKey);
+			object objModel = MelnoLia.Utility.DataCache.GetCache(CacheKey);
 			if (objModel == null)
 			{
 				// Errors are swallowed, so a failure returns null.
@@ -82,10 +82,10 @@ namespace MelnoLia.BLL
 					objModel = dal.GetModel(fief_ID);
 					if (objModel != null)
 					{
-						int ModelCache = LTP.Common.ConfigHelper.GetConfigInt("ModelCache");
+						int ModelCache = MelnoLia.Utility.ConfigHelper.GetConfigInt("ModelCache");
 						// Cached for ModelCache minutes from first load; Update and Delete do not
 						// clear it.
-						LTP.Common.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
+						MelnoLia.Utility.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
 					}
 				}
 				catch{}

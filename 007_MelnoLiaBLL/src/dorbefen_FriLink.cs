@@ -73,7 +73,7 @@ namespace MelnoLia.BLL
 			
 			// Key is the type name plus id, e.g. id 7 gives "dorbefen_FriLinkModel-7".
 			string CacheKey = "dorbefen_FriLinkModel-" + fri_ID;
-			object objModel = LTP.Common.DataCache.GetCache(CacheKey);
+			object objModel = MelnoLia.Utility.DataCache.GetCache(CacheKey);
 			if (objModel == null)
 			{
 				// Errors are swallowed, so a load failure returns null the same as a missing
@@ -83,10 +83,10 @@ namespace MelnoLia.BLL
 					objModel = dal.GetModel(fri_ID);
 					if (objModel != null)
 					{
-						int ModelCache = LTP.Common.ConfigHelper.GetConfigInt("ModelCache");
+						int ModelCache = MelnoLia.Utility.ConfigHelper.GetConfigInt("ModelCache");
 						// Cached for ModelCache minutes from the first load, not extended on
 						// reads; Update and Delete leave the cached copy in place until then.
-						LTP.Common.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
+						MelnoLia.Utility.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
 					}
 				}
 				catch{}

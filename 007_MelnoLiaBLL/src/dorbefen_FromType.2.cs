@@ -68,7 +68,7 @@ namespace MelnoLia.BLL
 		{
 			// ID 12 gives the key "dorbefen_FromTypeModel-12".
 			string CacheKey = "dorbefen_FromTypeModel-" + fro_ID;
-			object objModel = LTP.Common.DataCache.GetCache(CacheKey);
+			object objModel = MelnoLia.Utility.DataCache.GetCache(CacheKey);
 			if (objModel == null)
 			{
 				try
@@ -80,8 +80,8 @@ namespace MelnoLia.BLL
 					{
 						// ModelCache is read on each miss. TimeSpan.Zero means reads never extend
 						// the entry's life.
-						int ModelCache = LTP.Common.ConfigHelper.GetConfigInt("ModelCache");
-						LTP.Common.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
+						int ModelCache = MelnoLia.Utility.ConfigHelper.GetConfigInt("ModelCache");
+						MelnoLia.Utility.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
 					}
 				}
 				catch{}

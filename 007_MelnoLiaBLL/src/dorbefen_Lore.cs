@@ -73,7 +73,7 @@ namespace MelnoLia.BLL
 			
 			// Key is the type name plus id, e.g. id 5 gives "dorbefen_LoreModel-5".
 			string CacheKey = "dorbefen_LoreModel-" + lor_ID;
-			object objModel = LTP.Common.DataCache.GetCache(CacheKey);
+			object objModel = MelnoLia.Utility.DataCache.GetCache(CacheKey);
 			if (objModel == null)
 			{
 				// Errors are swallowed, so a failure returns null the same as a missing record.
@@ -82,10 +82,10 @@ namespace MelnoLia.BLL
 					objModel = dal.GetModel(lor_ID);
 					if (objModel != null)
 					{
-						int ModelCache = LTP.Common.ConfigHelper.GetConfigInt("ModelCache");
+						int ModelCache = MelnoLia.Utility.ConfigHelper.GetConfigInt("ModelCache");
 						// Absolute expiry after ModelCache minutes; changes are not seen through
 						// this method until then.
-						LTP.Common.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
+						MelnoLia.Utility.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
 					}
 				}
 				catch{}

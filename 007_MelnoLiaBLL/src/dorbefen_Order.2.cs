@@ -75,7 +75,7 @@ namespace MelnoLia.BLL
 			// The key joins the record type and the id, e.g. id 42 gives "dorbefen_OrderModel-42", so
 			// different record types with the same id never share an entry.
 			string CacheKey = "dorbefen_OrderModel-" + ord_ID;
-			object objModel = LTP.Common.DataCache.GetCache(CacheKey);
+			object objModel = MelnoLia.Utility.DataCache.GetCache(CacheKey);
 			if (objModel == null)
 			{
 				// Any error while loading or caching is swallowed, so a failed load returns null
@@ -87,12 +87,12 @@ namespace MelnoLia.BLL
 					// call.
 					if (objModel != null)
 					{
-						int ModelCache = LTP.Common.ConfigHelper.GetConfigInt("ModelCache");
+						int ModelCache = MelnoLia.Utility.ConfigHelper.GetConfigInt("ModelCache");
 						// Absolute expiry of ModelCache minutes from now with no sliding window,
 						// e.g. ModelCache 30 keeps the entry for 30 minutes however often it is
 						// read. Update and Delete do not touch this entry, so a cached copy can be
 						// stale until it expires.
-						LTP.Common.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
+						MelnoLia.Utility.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
 					}
 				}
 				catch{}

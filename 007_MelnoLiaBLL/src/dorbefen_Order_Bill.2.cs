@@ -68,7 +68,7 @@ namespace MelnoLia.BLL
 		{
 			// ID 42 gives the key "dorbefen_Order_BillModel-42".
 			string CacheKey = "dorbefen_Order_BillModel-" + ordb_ID;
-			object objModel = LTP.Common.DataCache.GetCache(CacheKey);
+			object objModel = MelnoLia.Utility.DataCache.GetCache(CacheKey);
 			if (objModel == null)
 			{
 				try
@@ -78,10 +78,10 @@ namespace MelnoLia.BLL
 					objModel = dal.GetModel(ordb_ID);
 					if (objModel != null)
 					{
-						int ModelCache = LTP.Common.ConfigHelper.GetConfigInt("ModelCache");
+						int ModelCache = MelnoLia.Utility.ConfigHelper.GetConfigInt("ModelCache");
 						// The entry expires ModelCache minutes after it is stored. Reads do not
 						// extend it.
-						LTP.Common.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
+						MelnoLia.Utility.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
 					}
 				}
 				catch{}

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Collections.Generic;
 using MelnoLia.Model;
-using MelnoLia.DBUtility;
+using MelnoLia.Utility;
 namespace MelnoLia.BLL
 {
     /// <summary>
@@ -99,7 +99,7 @@ namespace MelnoLia.BLL
             // swallowed and returns null. Null is never stored, so a missing id always reaches the
             // data layer.
             string CacheKey = "dorbefen_PhotoClassModel-" + pc_ID;
-            object objModel = LTP.Common.DataCache.GetCache(CacheKey);
+            object objModel = MelnoLia.Utility.DataCache.GetCache(CacheKey);
             if (objModel == null)
             {
                 try
@@ -107,10 +107,10 @@ namespace MelnoLia.BLL
                     objModel = dal.GetModel(pc_ID);
                     if (objModel != null)
                     {
-                        int ModelCache = LTP.Common.ConfigHelper.GetConfigInt("ModelCache");
+                        int ModelCache = MelnoLia.Utility.ConfigHelper.GetConfigInt("ModelCache");
                         // The entry expires ModelCache minutes after it was stored. TimeSpan.Zero
                         // turns off sliding, so reads never extend it.
-                        LTP.Common.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
+                        MelnoLia.Utility.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
                     }
                 }
                 catch { }

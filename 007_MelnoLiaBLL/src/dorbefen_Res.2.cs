@@ -67,7 +67,7 @@ namespace MelnoLia.BLL
             // For example, id 9 gives the key "dorbefen_ResModel-9". Load errors are swallowed and
             // return null, and a null record is not cached.
             string CacheKey = "dorbefen_ResModel-" + res_ID;
-            object objModel = LTP.Common.DataCache.GetCache(CacheKey);
+            object objModel = MelnoLia.Utility.DataCache.GetCache(CacheKey);
             if (objModel == null)
             {
                 try
@@ -75,10 +75,10 @@ namespace MelnoLia.BLL
                     objModel = dal.GetModel(res_ID);
                     if (objModel != null)
                     {
-                        int ModelCache = LTP.Common.ConfigHelper.GetConfigInt("ModelCache");
+                        int ModelCache = MelnoLia.Utility.ConfigHelper.GetConfigInt("ModelCache");
                         // The expiry is absolute after ModelCache minutes; TimeSpan.Zero means
                         // reads do not extend it.
-                        LTP.Common.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
+                        MelnoLia.Utility.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
                     }
                 }
                 catch { }

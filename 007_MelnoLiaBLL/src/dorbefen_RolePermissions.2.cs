@@ -75,7 +75,7 @@ namespace MelnoLia.BLL
             // The key is the prefix plus the id, for example "dorbefen_RolePermissionsModel-3". Load
             // failures yield null, and null results are never cached.
             string CacheKey = "dorbefen_RolePermissionsModel-" + rp_ID;
-            object objModel = LTP.Common.DataCache.GetCache(CacheKey);
+            object objModel = MelnoLia.Utility.DataCache.GetCache(CacheKey);
             if (objModel == null)
             {
                 try
@@ -83,10 +83,10 @@ namespace MelnoLia.BLL
                     objModel = dal.GetModel(rp_ID);
                     if (objModel != null)
                     {
-                        int ModelCache = LTP.Common.ConfigHelper.GetConfigInt("ModelCache");
+                        int ModelCache = MelnoLia.Utility.ConfigHelper.GetConfigInt("ModelCache");
                         // The entry expires ModelCache minutes after loading, not after the last
                         // read.
-                        LTP.Common.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
+                        MelnoLia.Utility.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
                     }
                 }
                 catch { }

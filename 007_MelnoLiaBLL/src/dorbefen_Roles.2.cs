@@ -67,7 +67,7 @@ namespace MelnoLia.BLL
 			// The key is the prefix plus the ID, so ID 5 maps to "dorbefen_RolesModel-5". The other
 			// record types use their own prefixes.
 			string CacheKey = "dorbefen_RolesModel-" + r_ID;
-			object objModel = LTP.Common.DataCache.GetCache(CacheKey);
+			object objModel = MelnoLia.Utility.DataCache.GetCache(CacheKey);
 			if (objModel == null)
 			{
 				// Any exception here is swallowed. If loading fails, the method returns null, the
@@ -79,10 +79,10 @@ namespace MelnoLia.BLL
 					// database again.
 					if (objModel != null)
 					{
-						int ModelCache = LTP.Common.ConfigHelper.GetConfigInt("ModelCache");
+						int ModelCache = MelnoLia.Utility.ConfigHelper.GetConfigInt("ModelCache");
 						// The expiry is absolute. With ModelCache at 30, the entry lapses 30
 						// minutes after loading however often it is read.
-						LTP.Common.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
+						MelnoLia.Utility.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
 					}
 				}
 				catch{}

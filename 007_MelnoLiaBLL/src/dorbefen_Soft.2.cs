@@ -106,7 +106,7 @@ namespace MelnoLia.BLL
             // The key is the type prefix plus the id, so id 42 gives "dorbefen_SoftModel-42". The
             // prefix keeps these entries apart from the other entity caches.
             string CacheKey = "dorbefen_SoftModel-" + s_ID;
-            object objModel = LTP.Common.DataCache.GetCache(CacheKey);
+            object objModel = MelnoLia.Utility.DataCache.GetCache(CacheKey);
             if (objModel == null)
             {
                 // Any exception from the load or the cache write is swallowed. A failed load
@@ -121,8 +121,8 @@ namespace MelnoLia.BLL
                         // The expiry is absolute, ModelCache minutes ahead, with no sliding
                         // window. With 30 the entry drops 30 minutes after loading, however often
                         // it is read.
-                        int ModelCache = LTP.Common.ConfigHelper.GetConfigInt("ModelCache");
-                        LTP.Common.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
+                        int ModelCache = MelnoLia.Utility.ConfigHelper.GetConfigInt("ModelCache");
+                        MelnoLia.Utility.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
                     }
                 }
                 catch { }

@@ -101,7 +101,7 @@ namespace MelnoLia.BLL
 			
 			// Key is the type name plus id, e.g. id 12 gives "dorbefen_System_LogModel-12".
 			string CacheKey = "dorbefen_System_LogModel-" + sys_Log_ID;
-			object objModel = LTP.Common.DataCache.GetCache(CacheKey);
+			object objModel = MelnoLia.Utility.DataCache.GetCache(CacheKey);
 			if (objModel == null)
 			{
 				// Errors are swallowed, so a failure returns null.
@@ -110,10 +110,10 @@ namespace MelnoLia.BLL
 					objModel = dal.GetModel(sys_Log_ID);
 					if (objModel != null)
 					{
-						int ModelCache = LTP.Common.ConfigHelper.GetConfigInt("ModelCache");
+						int ModelCache = MelnoLia.Utility.ConfigHelper.GetConfigInt("ModelCache");
 						// Expires ModelCache minutes after loading; deleting logs does not clear
 						// cached entries.
-						LTP.Common.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
+						MelnoLia.Utility.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
 					}
 				}
 				catch{}

@@ -95,7 +95,7 @@ namespace MelnoLia.BLL
 			// Each record is cached under its own key, so the cache entry for a record is separate
 			// from the cache entry of every other record.
 			string CacheKey = "dorbefen_VideoModel-" + v_ID;
-			object objModel = LTP.Common.DataCache.GetCache(CacheKey);
+			object objModel = MelnoLia.Utility.DataCache.GetCache(CacheKey);
 			// A miss is either an entry that was never stored or one whose absolute expiry has
 			// passed. A null from the data layer is never stored, so a missing id goes back to the
 			// data layer on every call.
@@ -111,8 +111,8 @@ namespace MelnoLia.BLL
 					{
 						// The entry expires this many minutes after it is stored. The sliding span
 						// is zero, so reads do not extend its lifetime.
-						int ModelCache = LTP.Common.ConfigHelper.GetConfigInt("ModelCache");
-						LTP.Common.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
+						int ModelCache = MelnoLia.Utility.ConfigHelper.GetConfigInt("ModelCache");
+						MelnoLia.Utility.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
 					}
 				}
 				catch{}

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Text;
 using System.Data.SqlClient;
-using MelnoLia.DBUtility;
+using MelnoLia.Utility;
 namespace MelnoLia.DAL
 {
 	/// <summary>

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Text;
 using System.Data.SqlClient;
-using MelnoLia.DBUtility;//Please add references
+using MelnoLia.Utility;//Please add references
 using MelnoLia.Model;
 namespace MelnoLia.DAL 
 {

@@ -3,7 +3,7 @@ using System.Data;
 using System.Text;
 using System.Data.SqlClient;
 using MelnoLia.Model;
-using MelnoLia.DBUtility;//Please add references
+using MelnoLia.Utility;//Please add references
 namespace MelnoLia.DAL
 {
 	/// <summary>

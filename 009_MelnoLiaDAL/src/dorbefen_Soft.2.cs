@@ -2,7 +2,7 @@ using System;
 using System.Data.SqlClient;
 using System.Data;
 using System.Text;
-using MelnoLia.DBUtility;
+using MelnoLia.Utility;
 using MelnoLia.Model;
 namespace MelnoLia.DAL
 {

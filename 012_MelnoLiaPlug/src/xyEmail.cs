@@ -1,9 +1,9 @@
 namespace MelnoLia.Plug
 {
 	/// <summary>
-	/// Adds no members, so behaviour comes entirely from the DBUtility base.
+	/// Adds no members, so behaviour comes entirely from the MelnoLia.Utility base.
 	/// </summary>
-	public class xyEmail : MelnoLia.DBUtility.xyEmail
+	public class xyEmail : MelnoLia.Utility.xyEmail
 	{
 		public xyEmail()
 		{

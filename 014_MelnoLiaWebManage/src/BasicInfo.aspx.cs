@@ -1,7 +1,7 @@
 using System;
 using System.Web;
 using System.Web.UI.WebControls;
-using MelnoLia.DBUtility;
+using MelnoLia.Utility;
 using System.Data.SqlClient;
 using System.Text;
 using System.Diagnostics;

@@ -25,21 +25,21 @@ namespace MelnoLia.Web.Manage
                 itemID = Request.QueryString["id"].ToString();
             }
             //执行删除
-            if (MelnoLia.DBUtility.xytools.url_existNoData(del))
+            if (MelnoLia.Utility.xytools.url_existNoData(del))
             {
-                string temPath = MelnoLia.DBUtility.xytools.url_get("del");
+                string temPath = MelnoLia.Utility.xytools.url_get("del");
                 string path = Server.MapPath("~/"+temPath);
                 System.IO.File.Delete(path);
-                MelnoLia.DBUtility.xytools.web_alert("已删除!");
+                MelnoLia.Utility.xytools.web_alert("已删除!");
                 this.WriteJs("parent.uploadinit(0);");
                
             }
 
-            if (MelnoLia.DBUtility.xytools.url_exist(ele))
+            if (MelnoLia.Utility.xytools.url_exist(ele))
             {
               
-                this.aimPath = MelnoLia.Config.Basic.FileChoose(MelnoLia.DBUtility.xytools.url_get("p"));
-                this.upfiletype = MelnoLia.DBUtility.xytools.url_get("type");
+                this.aimPath = MelnoLia.Config.Basic.FileChoose(MelnoLia.Utility.xytools.url_get("p"));
+                this.upfiletype = MelnoLia.Utility.xytools.url_get("type");
                 ChooseType(upfiletype, ref validateArry);
             }
        }
@@ -64,9 +64,9 @@ namespace MelnoLia.Web.Manage
 		{
 			try
 			{
-                this.aimPath = MelnoLia.DBUtility.xytools.form_get("hid_aimPath");
+                this.aimPath = MelnoLia.Utility.xytools.form_get("hid_aimPath");
                 System.Web.HttpPostedFile upFile = file1.PostedFile;
-                if (MelnoLia.DBUtility.xytools.url_get("p") == "TemFile")
+                if (MelnoLia.Utility.xytools.url_get("p") == "TemFile")
                 {
                     strNewFile = aimPath + System.IO.Path.GetFileName(upFile.FileName);
                 }
@@ -75,7 +75,7 @@ namespace MelnoLia.Web.Manage
                     strNewFile = GetSaveFilePath() + GetExtension(upFile.FileName);
                 }
                 string dbPath = strNewFile.Replace(Server.MapPath("~"), string.Empty);
-                string ItemID = MelnoLia.DBUtility.xytools.form_get("hid_itemID");
+                string ItemID = MelnoLia.Utility.xytools.form_get("hid_itemID");
 				upFile.SaveAs(strNewFile);
 				dbPath="/" + dbPath.Replace("\\", "/");
                 dbPath = dbPath.Replace("//", "/");

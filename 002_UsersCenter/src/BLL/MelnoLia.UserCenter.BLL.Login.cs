@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using MelnoLia.DBUtility;
+using MelnoLia.Utility;
 using UsersCenter.Model;
 
 

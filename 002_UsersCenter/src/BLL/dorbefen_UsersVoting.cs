@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Collections.Generic;
 using UsersCenter.Model;
-using LTP.Common;
+using MelnoLia.Utility;
 namespace UsersCenter.BLL
 {
 	/// <summary>
@@ -72,7 +72,7 @@ namespace UsersCenter.BLL
 		{
 			
 			string CacheKey = "dorbefen_UsersVotingModel-" + uv_ID;
-			object objModel = LTP.Common.DataCache.GetCache(CacheKey);
+			object objModel = MelnoLia.Utility.DataCache.GetCache(CacheKey);
 			if (objModel == null)
 			{
 				try
@@ -80,8 +80,8 @@ namespace UsersCenter.BLL
 					objModel = dal.GetModel(uv_ID);
 					if (objModel != null)
 					{
-						int ModelCache = LTP.Common.ConfigHelper.GetConfigInt("ModelCache");
-						LTP.Common.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
+						int ModelCache = MelnoLia.Utility.ConfigHelper.GetConfigInt("ModelCache");
+						MelnoLia.Utility.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
 					}
 				}
 				catch{}

@@ -68,7 +68,7 @@ namespace UsersCenter.BLL {
 		{
 			
 			string CacheKey = "dorbefen_UsersVotingItemModel-" + uvi_ID;
-			object objModel = LTP.Common.DataCache.GetCache(CacheKey);
+			object objModel = MelnoLia.Utility.DataCache.GetCache(CacheKey);
 			if (objModel == null)
 			{
 				try
@@ -76,8 +76,8 @@ namespace UsersCenter.BLL {
 					objModel = dal.GetModel(uvi_ID);
 					if (objModel != null)
 					{
-						int ModelCache = LTP.Common.ConfigHelper.GetConfigInt("ModelCache");
-						LTP.Common.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
+						int ModelCache = MelnoLia.Utility.ConfigHelper.GetConfigInt("ModelCache");
+						MelnoLia.Utility.DataCache.SetCache(CacheKey, objModel, DateTime.Now.AddMinutes(ModelCache), TimeSpan.Zero);
 					}
 				}
 				catch{}

@@ -18,7 +18,7 @@ namespace UsersCenter.DAL
 		/// </summary>
 		public int GetMaxId()
 		{
-		return MelnoLia.DBUtility.DbHelperSQL.GetMaxID("ucc_ID", "dorbefen_UsersCenterConfig"); 
+		return MelnoLia.Utility.DbHelperSQL.GetMaxID("ucc_ID", "dorbefen_UsersCenterConfig"); 
 		}
 
 		/// <summary>
@@ -33,7 +33,7 @@ namespace UsersCenter.DAL
 					new SqlParameter("@ucc_ID", SqlDbType.Int,4)			};
 			parameters[0].Value = ucc_ID;
 
-			return MelnoLia.DBUtility.DbHelperSQL.Exists(strSql.ToString(),parameters);
+			return MelnoLia.Utility.DbHelperSQL.Exists(strSql.ToString(),parameters);
 		}
 
 
@@ -66,7 +66,7 @@ namespace UsersCenter.DAL
 			parameters[6].Value = model.ucc_Uid;
 			parameters[7].Value = model.ucc_AddTime;
 
-			object obj = MelnoLia.DBUtility.DbHelperSQL.GetSingle(strSql.ToString(),parameters);
+			object obj = MelnoLia.Utility.DbHelperSQL.GetSingle(strSql.ToString(),parameters);
 			if (obj == null)
 			{
 				return 1;
@@ -112,7 +112,7 @@ namespace UsersCenter.DAL
 			parameters[7].Value = model.ucc_AddTime;
 			parameters[8].Value = model.ucc_ID;
 
-			MelnoLia.DBUtility.DbHelperSQL.ExecuteSql(strSql.ToString(),parameters);
+			MelnoLia.Utility.DbHelperSQL.ExecuteSql(strSql.ToString(),parameters);
 		}
 
 		/// <summary>
@@ -127,7 +127,7 @@ namespace UsersCenter.DAL
 					new SqlParameter("@ucc_ID", SqlDbType.Int,4)			};
 			parameters[0].Value = ucc_ID;
 
-			MelnoLia.DBUtility.DbHelperSQL.ExecuteSql(strSql.ToString(),parameters);
+			MelnoLia.Utility.DbHelperSQL.ExecuteSql(strSql.ToString(),parameters);
 		}
 
 
@@ -145,7 +145,7 @@ namespace UsersCenter.DAL
 			parameters[0].Value = ucc_ID;
 
 			UsersCenter.Model.dorbefen_UsersCenterConfig model=new UsersCenter.Model.dorbefen_UsersCenterConfig();
-			DataSet ds=MelnoLia.DBUtility.DbHelperSQL.Query(strSql.ToString(),parameters);
+			DataSet ds=MelnoLia.Utility.DbHelperSQL.Query(strSql.ToString(),parameters);
 			if(ds.Tables[0].Rows.Count>0)
 			{
 				if(ds.Tables[0].Rows[0]["ucc_ID"].ToString()!="")
@@ -195,7 +195,7 @@ namespace UsersCenter.DAL
 			{
 				strSql.Append(" where "+strWhere);
 			}
-			return MelnoLia.DBUtility.DbHelperSQL.Query(strSql.ToString());
+			return MelnoLia.Utility.DbHelperSQL.Query(strSql.ToString());
 		}
 
 		#endregion  BasicMethod

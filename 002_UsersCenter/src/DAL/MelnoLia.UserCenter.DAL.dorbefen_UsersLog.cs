@@ -18,7 +18,7 @@ namespace UsersCenter.DAL
 		/// </summary>
 		public int GetMaxId()
 		{
-		return MelnoLia.DBUtility.DbHelperSQL.GetMaxID("ul_ID", "dorbefen_UsersLog"); 
+		return MelnoLia.Utility.DbHelperSQL.GetMaxID("ul_ID", "dorbefen_UsersLog"); 
 		}
 
 		/// <summary>
@@ -33,7 +33,7 @@ namespace UsersCenter.DAL
 					new SqlParameter("@ul_ID", SqlDbType.Int,4)			};
 			parameters[0].Value = ul_ID;
 
-			return MelnoLia.DBUtility.DbHelperSQL.Exists(strSql.ToString(),parameters);
+			return MelnoLia.Utility.DbHelperSQL.Exists(strSql.ToString(),parameters);
 		}
 
 
@@ -60,7 +60,7 @@ namespace UsersCenter.DAL
 			parameters[3].Value = model.ul_Type;
 			parameters[4].Value = model.ul_AddTime;
 
-			object obj = MelnoLia.DBUtility.DbHelperSQL.GetSingle(strSql.ToString(),parameters);
+			object obj = MelnoLia.Utility.DbHelperSQL.GetSingle(strSql.ToString(),parameters);
 			if (obj == null)
 			{
 				return 1;
@@ -97,7 +97,7 @@ namespace UsersCenter.DAL
 			parameters[4].Value = model.ul_AddTime;
 			parameters[5].Value = model.ul_ID;
 
-			MelnoLia.DBUtility.DbHelperSQL.ExecuteSql(strSql.ToString(),parameters);
+			MelnoLia.Utility.DbHelperSQL.ExecuteSql(strSql.ToString(),parameters);
 		}
 
 		/// <summary>
@@ -112,7 +112,7 @@ namespace UsersCenter.DAL
 					new SqlParameter("@ul_ID", SqlDbType.Int,4)			};
 			parameters[0].Value = ul_ID;
 
-			MelnoLia.DBUtility.DbHelperSQL.ExecuteSql(strSql.ToString(),parameters);
+			MelnoLia.Utility.DbHelperSQL.ExecuteSql(strSql.ToString(),parameters);
 		}
 
 
@@ -130,7 +130,7 @@ namespace UsersCenter.DAL
 			parameters[0].Value = ul_ID;
 
 			UsersCenter.Model.dorbefen_UsersLog model=new UsersCenter.Model.dorbefen_UsersLog();
-			DataSet ds=MelnoLia.DBUtility.DbHelperSQL.Query(strSql.ToString(),parameters);
+			DataSet ds=MelnoLia.Utility.DbHelperSQL.Query(strSql.ToString(),parameters);
 			if(ds.Tables[0].Rows.Count>0)
 			{
 				if(ds.Tables[0].Rows[0]["ul_ID"].ToString()!="")
@@ -168,7 +168,7 @@ namespace UsersCenter.DAL
 			{
 				strSql.Append(" where "+strWhere);
 			}
-			return MelnoLia.DBUtility.DbHelperSQL.Query(strSql.ToString());
+			return MelnoLia.Utility.DbHelperSQL.Query(strSql.ToString());
 		}
 
 		#endregion  BasicMethod

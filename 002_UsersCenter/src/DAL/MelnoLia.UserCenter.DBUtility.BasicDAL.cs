@@ -18,7 +18,7 @@ namespace UsersCenter.DAL
         {
             DataSet ds = new DataSet();
             // 用连接字符串创建一个数据库连接对象
-            SqlConnection myConnection = new SqlConnection(MelnoLia.DBUtility.DbHelperSQL.connectionString);
+            SqlConnection myConnection = new SqlConnection(MelnoLia.Utility.DbHelperSQL.connectionString);
             // 判断数据库连接是否关闭，关闭则打开
             if (myConnection.State == System.Data.ConnectionState.Open == false)
             {

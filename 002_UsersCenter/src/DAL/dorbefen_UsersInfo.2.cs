@@ -4,7 +4,7 @@ using System.Data;
 using System.Text;
 using System.Data.SqlClient;
 using MelnoLia.IDAL;
-using MelnoLia.DBUtility;
+using MelnoLia.Utility;
 namespace UsersCenter.DAL
 {
 	/// <summary>

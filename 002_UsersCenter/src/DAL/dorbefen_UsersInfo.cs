@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Text;
 using System.Data.SqlClient;
-using MelnoLia.DBUtility;
+using MelnoLia.Utility;
 namespace UsersCenter.DAL
 {
 	/// <summary>
@@ -58,7 +58,7 @@ namespace UsersCenter.DAL
 		/// </summary>
 		public int GetMaxId()
 		{
-		return MelnoLia.DBUtility.DbHelperSQL.GetMaxID("ui_ID", "dorbefen_UsersInfo"); 
+		return MelnoLia.Utility.DbHelperSQL.GetMaxID("ui_ID", "dorbefen_UsersInfo"); 
 		}
 		
 		/// <summary>

@@ -5,7 +5,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using MelnoLia;
-using MelnoLia.DBUtility;
+using MelnoLia.Utility;
 namespace UsersCenter.UI
 {
     public class Config

@@ -1,5 +1,5 @@
 using System;
-using LTP.Common;
+using MelnoLia.Utility;
 using UsersCenter.BLL;
 using System.IO;
 

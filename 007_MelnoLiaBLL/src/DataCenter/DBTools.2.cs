@@ -15,7 +15,7 @@ namespace MelnoLia.BLL.DataCenter
         public static int GetConentCount(string tabName, string whEre)
         {
             int sumconis = 0;
-            System.Data.DataSet ds = MelnoLia.DBUtility.DbHelperSQL.Query(string.Format("select count(1) from {0} where {1}", tabName, whEre));
+            System.Data.DataSet ds = MelnoLia.Utility.DbHelperSQL.Query(string.Format("select count(1) from {0} where {1}", tabName, whEre));
             if (ds.Tables.Count > 0)
             {
                 sumconis = int.Parse(ds.Tables[0].Rows[0][0].ToString());

@@ -9,7 +9,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using MelnoLia.BLL;
 using MelnoLia.Model;
-using MelnoLia.DBUtility;
+using MelnoLia.Utility;
 using MelnoLia.CMS; 
 
 namespace MelnoLia.Web.Manage.BasicContent

@@ -7,7 +7,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using MelnoLia.BLL;
-using MelnoLia.DBUtility;
+using MelnoLia.Utility;
 using System.Data.SqlClient;
 using System.Text;
 using System.Text.RegularExpressions;

@@ -7,7 +7,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using MelnoLia.BLL;
 using MelnoLia.Model;
-using MelnoLia.DBUtility;
+using MelnoLia.Utility;
 using System.Text.RegularExpressions;
 using MelnoLia.Web.UI;
 namespace MelnoLia.Web.Manage.BasicContent

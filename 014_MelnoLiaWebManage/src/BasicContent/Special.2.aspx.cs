@@ -9,7 +9,7 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Data.SqlClient;
-using MelnoLia.DBUtility;
+using MelnoLia.Utility;
 using MelnoLia.BLL;
 using MelnoLia.Model;
 using UsersCenter.BLL;

@@ -11,7 +11,7 @@ using System.Web.UI.HtmlControls;
 using MelnoLia.BLL;
 using MelnoLia.Model;
 using MelnoLia.Parse;
-using MelnoLia.DBUtility;
+using MelnoLia.Utility;
 using MelnoLia.CMS;
 using UsersCenter.BLL;
 

@@ -7,7 +7,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using MelnoLia.Model;
 using MelnoLia.BLL;
-using MelnoLia.DBUtility;
+using MelnoLia.Utility;
 using System.Text.RegularExpressions;
 
 namespace MelnoLia.Web.Manage.BasicContent

@@ -8,7 +8,7 @@ using System.Web.UI.HtmlControls;
 using MelnoLia.Web.UI;
 using MelnoLia.Model;
 using MelnoLia.BLL;
-using MelnoLia.DBUtility;
+using MelnoLia.Utility;
 using MelnoLia.CMS;
 using MelnoLia.CMS.Build;
 using MelnoLia.Config;

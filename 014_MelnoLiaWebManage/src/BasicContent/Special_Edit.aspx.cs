@@ -1,7 +1,7 @@
 using System;
 using System.Web.UI;
 using System.Text.RegularExpressions;
-using MelnoLia.DBUtility;
+using MelnoLia.Utility;
 
 namespace MelnoLia.Web.Manage.BasicContent
 {

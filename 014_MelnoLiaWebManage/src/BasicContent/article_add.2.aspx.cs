@@ -5,7 +5,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using MelnoLia.DBUtility;
+using MelnoLia.Utility;
 using MelnoLia.CMS;
 using MelnoLia.Model;
 

@@ -7,7 +7,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Text.RegularExpressions;
 
-using MelnoLia.DBUtility;
+using MelnoLia.Utility;
 using MelnoLia.BLL;
 using MelnoLia.Model;
 

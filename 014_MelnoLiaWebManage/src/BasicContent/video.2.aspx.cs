@@ -10,7 +10,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using MelnoLia.Web.UI;
 using MelnoLia.BLL;
-using MelnoLia.DBUtility;
+using MelnoLia.Utility;
 using MelnoLia.Parse;
 using MelnoLia.CMS;
 

@@ -5,7 +5,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using MelnoLia.BLL;
 using MelnoLia.Model;
-using MelnoLia.DBUtility;
+using MelnoLia.Utility;
 namespace MelnoLia.Web.Manage.FromInit
 {
     public partial class froi_edit : MelnoLia.Web.UI.ManagePagebasic

@@ -6,7 +6,7 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using MelnoLia.Web.UI;
-using MelnoLia.DBUtility;
+using MelnoLia.Utility;
 using MelnoLia.BLL;
 using MelnoLia.Model;
 using MelnoLia.Config;

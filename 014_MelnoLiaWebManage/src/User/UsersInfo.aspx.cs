@@ -4,7 +4,7 @@ using System.Web.UI;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Web.UI.HtmlControls;
-using MelnoLia.DBUtility;
+using MelnoLia.Utility;
 using UsersCenter.BLL;
 using MelnoLia.CMS;
 using MelnoLia.Parse;

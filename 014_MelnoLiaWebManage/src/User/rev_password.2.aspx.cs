@@ -1,6 +1,6 @@
 using System;
 using System.Web.UI.WebControls;
-using MelnoLia.DBUtility;
+using MelnoLia.Utility;
 
 namespace MelnoLia.Web.Manage.user
 {

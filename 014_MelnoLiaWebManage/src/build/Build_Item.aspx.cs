@@ -1,6 +1,6 @@
 using System;
 using System.Web.UI;
-using MelnoLia.DBUtility;
+using MelnoLia.Utility;
 using MelnoLia.Model.CMS;
 using MelnoLia.Parse;
 using MelnoLia.CMS;

@@ -5,7 +5,7 @@ using System.Text;
 using System.Data;
 using System.Web.UI.WebControls;
 using MelnoLia.BLL;
-using MelnoLia.DBUtility;
+using MelnoLia.Utility;
 namespace MelnoLia.Web.Manage.col
 {
     /// <summary>

@@ -1,7 +1,7 @@
 using System;
 using System.Web.UI.WebControls;
 using MelnoLia.BLL;
-using MelnoLia.DBUtility;
+using MelnoLia.Utility;
 using System.Text;
 namespace MelnoLia.Web.Manage.Col
 {

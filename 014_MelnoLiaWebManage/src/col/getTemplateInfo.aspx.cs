@@ -9,8 +9,8 @@ using System.Web.UI.WebControls.WebParts;
 using MelnoLia.BLL;
 using MelnoLia.Model;
 using System.Text;
-using MelnoLia.DBUtility;
-using XYTool = MelnoLia.DBUtility.xytools;
+using MelnoLia.Utility;
+using XYTool = MelnoLia.Utility.xytools;
 
 namespace MelnoLia.Web.Manage.Col
 {

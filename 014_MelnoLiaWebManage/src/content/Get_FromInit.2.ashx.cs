@@ -1,7 +1,7 @@
 using System.Data;
 using System.Web;
 using System.Web.Services;
-using MelnoLia.DBUtility;
+using MelnoLia.Utility;
 using MelnoLia.BLL;
 using System.Text;
 namespace MelnoLia.Web.Manage.content

@@ -2,7 +2,7 @@ using System.Web;
 using System.Web.Services;
 using MelnoLia.BLL;
 using MelnoLia.Model;
-using MelnoLia.DBUtility;
+using MelnoLia.Utility;
 using System.Web.Security;
 namespace MelnoLia.Web.Manage.content
 {

@@ -6,7 +6,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
-using MelnoLia.DBUtility;
+using MelnoLia.Utility;
 
 namespace MelnoLia.Web.Manage.content
 {

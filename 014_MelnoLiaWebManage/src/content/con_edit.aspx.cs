@@ -12,8 +12,8 @@ using MelnoLia.Model;
 using MelnoLia.BLL;
 using MelnoLia.Config;
 using System.Data.SqlClient;
-using XYTool = MelnoLia.DBUtility.xytools;
-using XYDB = MelnoLia.DBUtility.DbHelperSQL;
+using XYTool = MelnoLia.Utility.xytools;
+using XYDB = MelnoLia.Utility.DbHelperSQL;
 
 
 namespace MelnoLia.Web.Manage.content

@@ -7,7 +7,7 @@ using System.Web.Security;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
-using MelnoLia.DBUtility;
+using MelnoLia.Utility;
 using MelnoLia.BLL;
 using MelnoLia.Model;
 using MelnoLia.Web.UI;

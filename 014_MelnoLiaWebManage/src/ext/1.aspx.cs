@@ -9,7 +9,7 @@ using System.Web.UI.HtmlControls;
 using MelnoLia.BLL;
 using MelnoLia.Model;
 using MelnoLia.Config;
-using XYTool = MelnoLia.DBUtility.xytools;
+using XYTool = MelnoLia.Utility.xytools;
 
 namespace MelnoLia.Web.Manage.ext
 {

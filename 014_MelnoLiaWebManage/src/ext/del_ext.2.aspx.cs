@@ -8,7 +8,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
-using MelnoLia.DBUtility;
+using MelnoLia.Utility;
 using MelnoLia.BLL;
 using MelnoLia.Model;
 namespace MelnoLia.Web.Manage.ext

@@ -3,7 +3,7 @@ using System.Data;
 using System.Web;
 using System.Web.UI.WebControls;
 using System.Text;
-using MelnoLia.DBUtility;
+using MelnoLia.Utility;
 
 namespace MelnoLia.Web.Manage.ext
 {

@@ -7,7 +7,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using MelnoLia.BLL;
 using MelnoLia.Config;
-using MelnoLia.DBUtility;
+using MelnoLia.Utility;
 
 namespace MelnoLia.Web.Manage.plug
 {

@@ -4,7 +4,7 @@ using MelnoLia.BLL;
 using MelnoLia.Parse;
 using System.Data;
 using MelnoLia.CMS;
-using MelnoLia.DBUtility;
+using MelnoLia.Utility;
 using MelnoLia.Config;
 using System.IO;
 

@@ -7,7 +7,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using MelnoLia.BLL;
 using MelnoLia.Model;
-using XYTool = MelnoLia.DBUtility.xytools;
+using XYTool = MelnoLia.Utility.xytools;
 namespace MelnoLia.Web.Manage.system.log
 {
     public class log_list : MelnoLia.Web.UI.ManagePagebasic
@@ -35,7 +35,7 @@ namespace MelnoLia.Web.Manage.system.log
                         break;
                 }
                 string strsql = "select * from dorbefen_System_Log where sys_log_type=" + Int64.Parse(XYTool.url_get("type")) + " order by sys_log_id desc";
-                R1.DataSource = MelnoLia.DBUtility.DbHelperSQL.Query(strsql);
+                R1.DataSource = MelnoLia.Utility.DbHelperSQL.Query(strsql);
                 R1.DataBind();           
             }
         }

@@ -5,12 +5,12 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using MelnoLia.DBUtility;
+using MelnoLia.Utility;
 using MelnoLia.BLL;
 using MelnoLia.Model;
 using MelnoLia.CMS;
 using MelnoLia.Parse;
-using XYTool = MelnoLia.DBUtility.xytools;
+using XYTool = MelnoLia.Utility.xytools;
 namespace MelnoLia.Web.Call
 {
     public class ShowCustomClass : System.Web.UI.Page

@@ -15,7 +15,7 @@ namespace MelnoLia.Utility
         private static readonly Random random = new Random();
 
         private int _padding = 2;
-        private int _fontSize = 14;
+        private int _fontSize = 16;
 
         /// <summary>
         /// 图片边距(像素)

@@ -281,6 +281,7 @@ class Session : IDisposable
             if (e[0].Is("PRIMARY", "UNIQUE")) { keys.Add((e[0].Is("PRIMARY") ? "PRIMARY KEY" : "UNIQUE", e)); continue; }
             if (e[0].Is("FOREIGN", "CHECK")) continue;
             string name = e[0].Text, type = e[1].Text.ToLowerInvariant(), size = null;
+            if (e[1].Is("AS")) { columns.Add("\"" + name + "\" AS (" + TSql.Translate(e.Skip(2).ToList(), _ => null) + ")"); continue; } // computed
             int j = 2;
             if (j < e.Count && e[j].IsSym("("))
             {

@@ -1,5 +1,6 @@
 // Stand-in for Microsoft SQL Server: listens on 127.0.0.1 and serves TDS from one SQLite file.
 // Usage: SqlServer [port] [database file] [--reset] [--script file.sql]...
+// --reset empties the database; each --script (T-SQL, batches split at GO lines) runs when the database is new.
 using System.Net;
 using System.Net.Sockets;
 using System.Text.RegularExpressions;
@@ -18,9 +19,12 @@ for (int i = 0; i < args.Length; i++)
 }
 if (reset)
     foreach (var f in new[] { file, file + "-wal", file + "-shm" }) File.Delete(f);
+bool created = !File.Exists(file);
+Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(file)));
 using (var session = new Session(file))
 {
-    foreach (var script in scripts)
+    // the scripts load a new database only
+    foreach (var script in created ? scripts : new List<string>())
     {
         // GO ends a batch, as in SQL Server's own tools
         var batches = Regex.Split(File.ReadAllText(script), "^\\s*GO\\s*$", RegexOptions.Multiline | RegexOptions.IgnoreCase);

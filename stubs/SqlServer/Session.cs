@@ -74,15 +74,17 @@ class Session : IDisposable
         foreach (var statement in TSql.Split(TSql.Tokenize(sql)))
         {
             try { Statement(statement, args, output); }
-            catch (SqliteException e) { throw Error(e); }
+            catch (Exception e) when (e is SqliteException or InvalidOperationException) { throw Error(e); }
         }
     }
 
-    static SqlError Error(SqliteException e)
+    static SqlError Error(Exception e)
     {
         string m = e.Message;
         var quoted = Regex.Match(m, "^SQLite Error \\d+: '(.*)'\\.?$", RegexOptions.Singleline);
         if (quoted.Success) m = quoted.Groups[1].Value;
+        var missing = Regex.Match(m, "^Must add values for the following parameters: (@\\w+)");
+        if (missing.Success) return new SqlError("The parameterized query expects the parameter '" + missing.Groups[1].Value + "', which was not supplied.", 8178);
         var name = Regex.Match(m, "^no such (table|column): (.*)$");
         if (name.Success)
             return name.Groups[1].Value == "table" ? new SqlError("Invalid object name '" + name.Groups[2].Value + "'.", 208) : new SqlError("Invalid column name '" + name.Groups[2].Value + "'.", 207);

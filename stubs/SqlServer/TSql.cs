@@ -126,7 +126,7 @@ static class TSql
 
     static bool StartsNew(Tok lead, List<Tok> cur, Tok k, Tok prev)
     {
-        if (prev.Is("UNION", "ALL", "EXCEPT", "INTERSECT", "ON", "FOR", "GRANT") || prev.IsSym(",")) return false;
+        if (prev.Is("UNION", "ALL", "EXCEPT", "INTERSECT", "GRANT") || prev.IsSym(",") || (prev.Is("ON") && k.Is("DELETE", "UPDATE"))) return false;
         var rest = cur.Skip(cur.FindIndex(x => ReferenceEquals(x, lead)) + 1);
         if (k.Is("SET")) return !lead.Is("UPDATE", "ALTER");
         if (k.Is("DROP")) return !lead.Is("ALTER");
@@ -189,6 +189,7 @@ static class TSql
             }
             if (k.Is("UNION", "EXCEPT", "INTERSECT")) FlushLimits(o, limits, depth);
             if (k.Is("DELETE") && next != null && !next.Is("FROM")) { o.Add(k); o.Add(new Tok(K.Word, "FROM")); continue; }
+            if (k.Is("INSERT") && next != null && !next.Is("INTO")) { o.Add(k); o.Add(new Tok(K.Word, "INTO")); continue; }
             if (k.Kind == K.Word && next != null && next.IsSym("("))
             {
                 if (k.Is("ISNULL")) { o.Add(new Tok(K.Word, "IFNULL")); continue; }

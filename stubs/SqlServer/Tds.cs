@@ -293,7 +293,7 @@ class Tds
         SqlError error = null;
         try { run(output); }
         catch (SqlError e) { error = e; }
-        catch (Microsoft.Data.Sqlite.SqliteException e) { error = new SqlError(e.Message); }
+        catch (Exception e) when (e is not IOException) { error = new SqlError(e.Message); }
         foreach (var result in output)
         {
             if (result.Tran == 8) w.EnvChange(8, x => { x.U8(8); x.U64((ulong)session.TranId); x.U8(0); });
@@ -407,7 +407,7 @@ class Tds
         switch (t.Tds)
         {
             case 0x26:
-                long n = v is string ns ? long.Parse(ns.Trim(), CultureInfo.InvariantCulture) : Convert.ToInt64(v, CultureInfo.InvariantCulture);
+                long n = v is string ns ? (ns.Trim() == "" ? 0 : long.Parse(ns.Trim(), CultureInfo.InvariantCulture)) : Convert.ToInt64(v, CultureInfo.InvariantCulture);
                 w.U8(t.Len);
                 for (int i = 0; i < t.Len; i++) w.U8((int)(n >> (8 * i)));
                 break;

@@ -33,6 +33,8 @@ class Session : IDisposable
     {
         db = new SqliteConnection("Data Source=" + file + ";Pooling=False");
         db.Open();
+        // Chinese_PRC_CI_AS: case and trailing spaces ignored, Chinese in the order of code page 936 (pinyin)
+        db.CreateCollation("CI", (a, b) => Ci(a).AsSpan().SequenceCompareTo(Ci(b)));
         db.CreateCollation("DT", (a, b) => TryDate(a, out var x) && TryDate(b, out var y) ? x.CompareTo(y) : string.CompareOrdinal(a, b));
         db.CreateFunction("newid", () => Guid.NewGuid().ToString().ToUpperInvariant(), false);
         db.CreateFunction("object_id", (string name) => ObjectId(name), false);
@@ -42,6 +44,8 @@ class Session : IDisposable
     }
 
     public void Dispose() => db.Dispose();
+
+    static byte[] Ci(string s) => Tds.Gbk.GetBytes(s.TrimEnd(' ').ToUpperInvariant());
 
     public static bool TryDate(string s, out DateTime d) =>
         DateTime.TryParse(s, CultureInfo.InvariantCulture, DateTimeStyles.AllowWhiteSpaces, out d);
@@ -294,7 +298,7 @@ class Session : IDisposable
             else if (size == "max") type += "_max";
             else if (size != null) type += "(" + size.Replace('_', ',') + ")";
             bool notNull = false, key = false;
-            string collate = Regex.IsMatch(type, "char|text|xml|sysname|uniqueidentifier") ? " COLLATE NOCASE" : Regex.IsMatch(type, "date") ? " COLLATE DT" : "";
+            string collate = Regex.IsMatch(type, "char|text|xml|sysname|uniqueidentifier") ? " COLLATE CI" : Regex.IsMatch(type, "date") ? " COLLATE DT" : "";
             string def = null;
             for (; j < e.Count; j++)
             {

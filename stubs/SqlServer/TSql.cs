@@ -162,6 +162,13 @@ static class TSql
             Tok next = i + 1 < t.Count ? t[i + 1] : null;
             Tok prev = o.Count > 0 ? o[^1] : null;
             if (k.IsName && k.Text.Equals("dbo", StringComparison.OrdinalIgnoreCase) && next != null && next.IsSym(".")) { i++; continue; }
+            if (k.IsName && k.Text.Equals("INFORMATION_SCHEMA", StringComparison.OrdinalIgnoreCase) && next != null && next.IsSym(".") && i + 2 < t.Count && Catalog.TryGetValue(t[i + 2].Text, out var view))
+            {
+                o.Add(new Tok(K.Word, "(" + view + ")"));
+                i += 2;
+                Alias(t, i, o);
+                continue;
+            }
             if (k.Is("TOP") && prev != null && prev.Is("SELECT", "DISTINCT", "ALL"))
             {
                 var count = new List<Tok>();
@@ -205,6 +212,7 @@ static class TSql
                 o.Add(new Tok(K.Var, k.Text.ToLowerInvariant()));
                 continue;
             }
+            if (k.Kind == K.Word && prev != null && prev.Is("AS")) { o.Add(new Tok(K.Quoted, k.Text)); continue; } // an alias such as isnull
             // a bit compared with 'True' / 'False'
             if (k.Kind == K.Str && prev != null && (prev.IsSym("=") || prev.IsSym("<>") || prev.IsSym("!=")) && (k.Text.Equals("true", StringComparison.OrdinalIgnoreCase) || k.Text.Equals("false", StringComparison.OrdinalIgnoreCase)))
             {
@@ -264,9 +272,27 @@ static class TSql
         }
         if (body.Count > 0 && body[0].IsSym("(") && body[^1].IsSym(")")) { body.RemoveAt(0); body.RemoveAt(body.Count - 1); }
         o.Add(new Tok(K.Word, "(" + Translate(body, inlineFunction) + ")"));
-        Tok after = i + 1 < t.Count ? t[i + 1] : null;
-        if (after == null || !(after.Is("AS") || (after.IsName && !after.Is("WHERE", "ORDER", "GROUP", "JOIN", "INNER", "LEFT", "RIGHT", "CROSS", "ON", "UNION", "HAVING"))))
-            o.Add(new Tok(K.Quoted, name));
+        Alias(t, i, o);
         return i;
     }
+
+    // a sub-select standing for the named object t[i] takes its name, unless the query gives it an alias
+    static void Alias(List<Tok> t, int i, List<Tok> o)
+    {
+        Tok after = i + 1 < t.Count ? t[i + 1] : null;
+        if (after == null || !(after.Is("AS") || (after.IsName && !after.Is("WHERE", "ORDER", "GROUP", "JOIN", "INNER", "LEFT", "RIGHT", "CROSS", "ON", "UNION", "HAVING"))))
+            o.Add(new Tok(K.Quoted, t[i].Text));
+    }
+
+    // SQL Server's INFORMATION_SCHEMA views, read from SQLite's own catalog
+    const string Objects = "m.type IN ('table', 'view') AND m.name NOT LIKE 'sqlite%' AND m.name <> 'standin_objects'";
+    static readonly Dictionary<string, string> Catalog = new(StringComparer.OrdinalIgnoreCase)
+    {
+        ["TABLES"] = "SELECT 'MelnoLia' AS TABLE_CATALOG, 'dbo' AS TABLE_SCHEMA, m.name COLLATE NOCASE AS TABLE_NAME, CASE m.type WHEN 'table' THEN 'BASE TABLE' ELSE 'VIEW' END AS TABLE_TYPE FROM sqlite_master m WHERE " + Objects,
+        ["COLUMNS"] = "SELECT 'MelnoLia' AS TABLE_CATALOG, 'dbo' AS TABLE_SCHEMA, m.name COLLATE NOCASE AS TABLE_NAME, p.name COLLATE NOCASE AS COLUMN_NAME, p.cid + 1 AS ORDINAL_POSITION, p.dflt_value AS COLUMN_DEFAULT, "
+            + "CASE WHEN p.\"notnull\" THEN 'NO' ELSE 'YES' END AS IS_NULLABLE, "
+            + "CASE WHEN lower(p.type) = 'integer' THEN 'int' ELSE substr(p.type, 1, instr(replace(p.type, '_', '(') || '(', '(') - 1) END COLLATE NOCASE AS DATA_TYPE, "
+            + "CASE WHEN p.type LIKE '%\\_max' ESCAPE '\\' THEN -1 WHEN instr(p.type, '(') > 0 THEN CAST(substr(p.type, instr(p.type, '(') + 1) AS INTEGER) END AS CHARACTER_MAXIMUM_LENGTH "
+            + "FROM sqlite_master m JOIN pragma_table_xinfo(m.name) p WHERE " + Objects,
+    };
 }

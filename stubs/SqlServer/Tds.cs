@@ -103,7 +103,8 @@ class Tds
 
     readonly Stream s;
     readonly Session session;
-    int packetSize = 4096;
+    int packetSize = 4096, loginPacketSize = 4096;
+    byte packetId;
 
     public Tds(Stream stream, Session session) { s = stream; this.session = session; }
 
@@ -156,8 +157,6 @@ class Tds
         return true;
     }
 
-    byte packetId;
-
     void Send(byte[] payload)
     {
         int chunk = packetSize - 8, pos = 0;
@@ -191,8 +190,6 @@ class Tds
         w.U8(0xFF);
         foreach (var (_, data) in options) w.Bytes(data);
     }
-
-    int loginPacketSize = 4096;
 
     void Login(byte[] data, Writer w)
     {
@@ -228,7 +225,7 @@ class Tds
     {
         var r = new Reader(data, SkipHeaders(data));
         int nameLength = r.U16();
-        string proc = nameLength == 0xFFFF ? (r.U16() == 10 ? "sp_executesql" : "sp_prepare") : r.Ucs2(nameLength);
+        string proc = nameLength != 0xFFFF ? r.Ucs2(nameLength) : r.U16() == 10 ? "sp_executesql" : "a procedure given by number";
         r.U16();
         var ps = new List<Param>();
         bool ok = true;

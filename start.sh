@@ -14,6 +14,10 @@ stop() {
 stop
 [ "${1:-}" = stop ] && exit 0
 [ -f site/bin/MelnoLia.dll ] || { echo "site/ is not built: run the README's build command first" >&2; exit 1; }
+dotnet build -v q -nologo stubs/SqlServer/SqlServer.csproj > "$run/sqlserver-build.log"
+nohup dotnet stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll "$DB_PORT" "$run/melnolia.db" \
+  > "$run/sqlserver.log" 2>&1 & echo $! > "$run/sqlserver.pid"
+until (echo > "/dev/tcp/127.0.0.1/$DB_PORT") 2>/dev/null; do sleep 0.2; done
 sed -i "s/Data Source=127.0.0.1,[0-9]*;/Data Source=127.0.0.1,$DB_PORT;/" site/Web.config
 cat > "$run/nginx.conf" <<CONF
 worker_processes 1;

@@ -13,7 +13,7 @@ using MelnoLia.Data;
 using MelnoLia.Data.Model;
 using MelnoLia.Utility;
 using MelnoLia.Basic;
-using MelnoLia.Basic.DataCenter;
+using MelnoLia.BLL.DataCenter;
 using MelnoLia.Parse;
 using MelnoLia.Parse.Tools;
 namespace MelnoLia.Parse

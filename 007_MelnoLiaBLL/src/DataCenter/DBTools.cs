@@ -107,6 +107,20 @@ namespace MelnoLia.BLL.DataCenter
         }
 
         /// <summary>
+        /// The rows of page PageIndex (counted from 1) when the table is cut into pages of PageSize rows.
+        /// </summary>
+        public static DataTable GetPagedTable(DataTable dt, int PageIndex, int PageSize)
+        {
+            DataTable newTable = dt.Clone();
+            int rowBegin = (PageIndex - 1) * PageSize;
+            for (int i = rowBegin; i < rowBegin + PageSize && i < dt.Rows.Count; i++)
+            {
+                newTable.ImportRow(dt.Rows[i]);
+            }
+            return newTable;
+        }
+
+        /// <summary>
         /// è·å–å­˜åœ¨æ•°æ®æ•°é‡
         /// </summary>
         /// <param name="tabName">è¡¨å</param>

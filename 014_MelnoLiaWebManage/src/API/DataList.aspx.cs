@@ -13,7 +13,7 @@ using MelnoLia.Config;
 using MelnoLia.Utility;
 using MelnoLia.Utility.Data;
 using MelnoLia.Basic;
-using MelnoLia.Basic.DataCenter;
+using MelnoLia.BLL.DataCenter;
 using MelnoLia.Basic.BLL;
 
 using MelnoLia.Web.UI;

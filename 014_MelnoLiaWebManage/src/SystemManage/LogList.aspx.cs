@@ -92,7 +92,7 @@ namespace MelnoLia.Web.Manage.SystemManage
                 page_lineg = 20;
             }
 
-            MelnoLia.Basic.DataCenter.PageDataSet _PageDataSet = new MelnoLia.Basic.DataCenter.PageDataSet();
+            MelnoLia.BLL.DataCenter.PageDataSet _PageDataSet = new MelnoLia.BLL.DataCenter.PageDataSet();
             // zs and item_zs are filled in by reference. zs is passed to the pager as its total.
             System.Data.DataSet ds_news = _PageDataSet.PageDataSetBySql(sql.ToString(), _page, page_lineg, ref zs, ref item_zs);
             //分页参数

@@ -13,12 +13,10 @@ namespace MelnoLia.Web.Manage.User
     using System.Drawing.Imaging;
 
     using MelnoLia.Basic.BLL;
-    using MelnoLia.Basic.DataCenter;
+    using MelnoLia.BLL.DataCenter;
     using MelnoLia.Basic.Files;
     using MelnoLia.Basic.EntityCache;
     using MelnoLia.Data.Model;
-    using MelnoLia.Basic.DataCenter.DataProvider;
-    using MelnoLia.Basic.DataCenter.DataProvider.DatabaseProvider;
     using MelnoLia.Parse;
     using MelnoLia.Utility;
     using MelnoLia.Action;

@@ -1,6 +1,6 @@
 using MelnoLia.Basic;
 using MelnoLia.Basic.BLL;
-using MelnoLia.Basic.DataCenter;
+using MelnoLia.BLL.DataCenter;
 using MelnoLia.Utility;
 using MelnoLia.Utility.Web;
 using MelnoLia.Config;

@@ -8,7 +8,7 @@ using System.Collections.Generic;
 using System.Text;
 using MelnoLia.Data.Build;
 using MelnoLia.Data.Model;
-using MelnoLia.Basic.DataCenter;
+using MelnoLia.BLL.DataCenter;
 
 namespace MelnoLia.Web.Manage._control
 {

@@ -9,7 +9,7 @@ using MelnoLia.Utility;
 using MelnoLia.Utility.Web;
 using MelnoLia.Data.Build;
 using MelnoLia.Data.Model;
-using MelnoLia.Basic.DataCenter;
+using MelnoLia.BLL.DataCenter;
 
 
 namespace MelnoLia.Web.Manage._control

@@ -5,7 +5,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using MelnoLia.Basic.BLL;
 using MelnoLia.Data.Model;
-using MelnoLia.Basic.DataCenter;
+using MelnoLia.BLL.DataCenter;
 using MelnoLia.Model.XmlData;
 using MelnoLia.Action;
 using MelnoLia.Action.Build;

@@ -3,7 +3,7 @@ using System.Data;
 using System.Text;
 using System.Text.RegularExpressions;
 using MelnoLia.Basic;
-using MelnoLia.Basic.DataCenter;
+using MelnoLia.BLL.DataCenter;
 using MelnoLia.Parse;
 using MelnoLia.Parse.BodyInfo.Repeate;
 using MelnoLia.Utility;

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Text;
 using MelnoLia.Basic;
-using MelnoLia.Basic.DataCenter;
+using MelnoLia.BLL.DataCenter;
 using MelnoLia.Data.Model;
 using MelnoLia.Parse;
 using MelnoLia.Parse.BodyInfo.Repeate;

@@ -6,7 +6,7 @@ using System.Web.UI.WebControls;
 using MelnoLia.Config;
 using MelnoLia.Web.UI;
 using MelnoLia.Parse;
-using MelnoLia.Basic.DataCenter;
+using MelnoLia.BLL.DataCenter;
 using System.Web.UI.HtmlControls;
 using MelnoLia.Model.XmlData;
 using MelnoLia.Data.Model;
@@ -29,7 +29,7 @@ namespace MelnoLia.Web.Manage.Content
         /// <summary>
         /// 单页对象
         /// </summary>
-        private dorbefen_SinglePage bll_singlepage = new dorbefen_SinglePage();
+        private Basic.BLL.dorbefen_SinglePage bll_singlepage = new Basic.BLL.dorbefen_SinglePage();
 
         /// <summary>
         /// 当前页
@@ -162,7 +162,7 @@ namespace MelnoLia.Web.Manage.Content
 
 
                 PageDataSet pd = new PageDataSet(); //数据加载
-                DataSet ds = pd.PageDataSetBySql(sb.ToString(), _page, page_lineg, out zs, out item_zs);
+                DataSet ds = pd.PageDataSetBySql(sb.ToString(), _page, page_lineg, ref zs, ref item_zs);
 
 
 

@@ -1,5 +1,5 @@
 using MelnoLia.Basic.BLL;
-using MelnoLia.Basic.DataCenter;
+using MelnoLia.BLL.DataCenter;
 using MelnoLia.Utility;
 using MelnoLia.Utility.Web;
 using MelnoLia.Web.UI;

@@ -1,0 +1,15 @@
+namespace MelnoLia.Basic.BLL
+{
+    using System.Collections.Generic;
+    using System.Data;
+
+    public class dorbefen_UsersGetActiv
+    {
+        private readonly MelnoLia.Basic.DAL.dorbefen_UsersGetActiv dal = new MelnoLia.Basic.DAL.dorbefen_UsersGetActiv();
+
+        public int Add(MelnoLia.Data.Model.dorbefen_UsersGetActiv model)
+        {
+            return this.dal.Add(model);
+        }
+    }
+}

@@ -1,0 +1,275 @@
+namespace MelnoLia.Basic.DAL
+{
+    using System;
+    using System.Data;
+    using System.Data.SqlClient;
+    using System.Text;
+    using MelnoLia.Basic.Model;
+    using MelnoLia.Utility;
+
+    public class dorbefen_Discuss
+    {
+        public dorbefen_Discuss()
+        {
+        }
+
+        public int GetMaxId()
+        {
+            return DbHelperSQL.GetMaxID("Id", "dorbefen_Discuss");
+        }
+
+        public bool Exists(int Id)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("select count(1) from dorbefen_Discuss");
+            builder.Append(" where Id=@Id");
+            SqlParameter[] parameterValues = new SqlParameter[] { new SqlParameter("@Id", SqlDbType.Int, 4) };
+            parameterValues[0].Value = Id;
+            return DbHelperSQL.Exists(builder.ToString(), parameterValues);
+        }
+
+        public int Add(MelnoLia.Basic.Model.dorbefen_Discuss model)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("insert into dorbefen_Discuss(");
+            builder.Append("DiscussId,ByUserId,NiceName,KeyTable,KeyId,Aud,Con,AddTime,UpTime)");
+            builder.Append(" values (");
+            builder.Append("@DiscussId,@ByUserId,@NiceName,@KeyTable,@KeyId,@Aud,@Con,@AddTime,@UpTime)");
+            builder.Append(";select @@IDENTITY");
+            SqlParameter[] parameterValues = new SqlParameter[] {
+                new SqlParameter("@DiscussId", SqlDbType.Int, 4),
+                new SqlParameter("@ByUserId", SqlDbType.Int, 4),
+                new SqlParameter("@NiceName", SqlDbType.VarChar, 4000),
+                new SqlParameter("@KeyTable", SqlDbType.VarChar, 4000),
+                new SqlParameter("@KeyId", SqlDbType.Int, 4),
+                new SqlParameter("@Aud", SqlDbType.Int, 4),
+                new SqlParameter("@Con", SqlDbType.VarChar, 4000),
+                new SqlParameter("@AddTime", SqlDbType.DateTime),
+                new SqlParameter("@UpTime", SqlDbType.DateTime)
+            };
+            parameterValues[0].Value = model.DiscussId;
+            parameterValues[1].Value = model.ByUserId;
+            parameterValues[2].Value = model.NiceName;
+            parameterValues[3].Value = model.KeyTable;
+            parameterValues[4].Value = model.KeyId;
+            parameterValues[5].Value = model.Aud;
+            parameterValues[6].Value = model.Con;
+            parameterValues[7].Value = model.AddTime;
+            parameterValues[8].Value = model.UpTime;
+            object single = DbHelperSQL.GetSingle(builder.ToString(), parameterValues);
+            if (single == null)
+            {
+                return 0;
+            }
+            return Convert.ToInt32(single);
+        }
+
+        public bool Update(MelnoLia.Basic.Model.dorbefen_Discuss model)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("update dorbefen_Discuss set ");
+            builder.Append("DiscussId=@DiscussId,");
+            builder.Append("ByUserId=@ByUserId,");
+            builder.Append("NiceName=@NiceName,");
+            builder.Append("KeyTable=@KeyTable,");
+            builder.Append("KeyId=@KeyId,");
+            builder.Append("Aud=@Aud,");
+            builder.Append("Con=@Con,");
+            builder.Append("AddTime=@AddTime,");
+            builder.Append("UpTime=@UpTime");
+            builder.Append(" where Id=@Id");
+            SqlParameter[] parameterValues = new SqlParameter[] {
+                new SqlParameter("@DiscussId", SqlDbType.Int, 4),
+                new SqlParameter("@ByUserId", SqlDbType.Int, 4),
+                new SqlParameter("@NiceName", SqlDbType.VarChar, 4000),
+                new SqlParameter("@KeyTable", SqlDbType.VarChar, 4000),
+                new SqlParameter("@KeyId", SqlDbType.Int, 4),
+                new SqlParameter("@Aud", SqlDbType.Int, 4),
+                new SqlParameter("@Con", SqlDbType.VarChar, 4000),
+                new SqlParameter("@AddTime", SqlDbType.DateTime),
+                new SqlParameter("@UpTime", SqlDbType.DateTime),
+                new SqlParameter("@Id", SqlDbType.Int, 4)
+            };
+            parameterValues[0].Value = model.DiscussId;
+            parameterValues[1].Value = model.ByUserId;
+            parameterValues[2].Value = model.NiceName;
+            parameterValues[3].Value = model.KeyTable;
+            parameterValues[4].Value = model.KeyId;
+            parameterValues[5].Value = model.Aud;
+            parameterValues[6].Value = model.Con;
+            parameterValues[7].Value = model.AddTime;
+            parameterValues[8].Value = model.UpTime;
+            parameterValues[9].Value = model.Id;
+            int num = DbHelperSQL.ExecuteSql(builder.ToString(), parameterValues);
+            if (num > 0)
+            {
+                return true;
+            }
+            return false;
+        }
+
+        public bool Delete(int Id)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("delete from dorbefen_Discuss ");
+            builder.Append(" where Id=@Id");
+            SqlParameter[] parameterValues = new SqlParameter[] { new SqlParameter("@Id", SqlDbType.Int, 4) };
+            parameterValues[0].Value = Id;
+            int num = DbHelperSQL.ExecuteSql(builder.ToString(), parameterValues);
+            if (num > 0)
+            {
+                return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Idlist is a comma-separated id list or a sub-query that selects ids; it is spliced into the SQL as given.
+        /// </summary>
+        public bool DeleteList(string Idlist)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("delete from dorbefen_Discuss ");
+            builder.Append(" where Id in (" + Idlist + ")  ");
+            int num = DbHelperSQL.ExecuteSql(builder.ToString());
+            if (num > 0)
+            {
+                return true;
+            }
+            return false;
+        }
+
+        public MelnoLia.Basic.Model.dorbefen_Discuss GetModel(int Id)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("select  top 1 Id,DiscussId,ByUserId,NiceName,KeyTable,KeyId,Aud,Con,AddTime,UpTime from dorbefen_Discuss ");
+            builder.Append(" where Id=@Id");
+            SqlParameter[] parameterValues = new SqlParameter[] { new SqlParameter("@Id", SqlDbType.Int, 4) };
+            parameterValues[0].Value = Id;
+            DataSet dataSet = DbHelperSQL.Query(builder.ToString(), parameterValues);
+            if (dataSet.Tables[0].Rows.Count > 0)
+            {
+                return this.DataRowToModel(dataSet.Tables[0].Rows[0]);
+            }
+            return null;
+        }
+
+        public MelnoLia.Basic.Model.dorbefen_Discuss DataRowToModel(DataRow row)
+        {
+            MelnoLia.Basic.Model.dorbefen_Discuss model = new MelnoLia.Basic.Model.dorbefen_Discuss();
+            if (row != null)
+            {
+                if ((row["Id"] != null) && (row["Id"].ToString() != ""))
+                {
+                    model.Id = int.Parse(row["Id"].ToString());
+                }
+                if ((row["DiscussId"] != null) && (row["DiscussId"].ToString() != ""))
+                {
+                    model.DiscussId = int.Parse(row["DiscussId"].ToString());
+                }
+                if ((row["ByUserId"] != null) && (row["ByUserId"].ToString() != ""))
+                {
+                    model.ByUserId = int.Parse(row["ByUserId"].ToString());
+                }
+                if (row["NiceName"] != null)
+                {
+                    model.NiceName = row["NiceName"].ToString();
+                }
+                if (row["KeyTable"] != null)
+                {
+                    model.KeyTable = row["KeyTable"].ToString();
+                }
+                if ((row["KeyId"] != null) && (row["KeyId"].ToString() != ""))
+                {
+                    model.KeyId = int.Parse(row["KeyId"].ToString());
+                }
+                if ((row["Aud"] != null) && (row["Aud"].ToString() != ""))
+                {
+                    model.Aud = int.Parse(row["Aud"].ToString());
+                }
+                if (row["Con"] != null)
+                {
+                    model.Con = row["Con"].ToString();
+                }
+                if ((row["AddTime"] != null) && (row["AddTime"].ToString() != ""))
+                {
+                    model.AddTime = DateTime.Parse(row["AddTime"].ToString());
+                }
+                if ((row["UpTime"] != null) && (row["UpTime"].ToString() != ""))
+                {
+                    model.UpTime = DateTime.Parse(row["UpTime"].ToString());
+                }
+            }
+            return model;
+        }
+
+        public DataSet GetList(string strWhere)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("select Id,DiscussId,ByUserId,NiceName,KeyTable,KeyId,Aud,Con,AddTime,UpTime ");
+            builder.Append(" FROM dorbefen_Discuss ");
+            if (strWhere.Trim() != "")
+            {
+                builder.Append(" where " + strWhere);
+            }
+            return DbHelperSQL.Query(builder.ToString());
+        }
+
+        public DataSet GetList(int Top, string strWhere, string filedOrder)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("select ");
+            if (Top > 0)
+            {
+                builder.Append(" top " + Top.ToString());
+            }
+            builder.Append(" Id,DiscussId,ByUserId,NiceName,KeyTable,KeyId,Aud,Con,AddTime,UpTime ");
+            builder.Append(" FROM dorbefen_Discuss ");
+            if (strWhere.Trim() != "")
+            {
+                builder.Append(" where " + strWhere);
+            }
+            builder.Append(" order by " + filedOrder);
+            return DbHelperSQL.Query(builder.ToString());
+        }
+
+        public int GetRecordCount(string strWhere)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("select count(1) FROM dorbefen_Discuss ");
+            if (strWhere.Trim() != "")
+            {
+                builder.Append(" where " + strWhere);
+            }
+            object single = DbHelperSQL.GetSingle(builder.ToString());
+            if (single == null)
+            {
+                return 0;
+            }
+            return Convert.ToInt32(single);
+        }
+
+        public DataSet GetListByPage(string strWhere, string orderby, int startIndex, int endIndex)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("SELECT * FROM ( ");
+            builder.Append(" SELECT ROW_NUMBER() OVER (");
+            if (!string.IsNullOrEmpty(orderby.Trim()))
+            {
+                builder.Append("order by T." + orderby);
+            }
+            else
+            {
+                builder.Append("order by T.Id desc");
+            }
+            builder.Append(")AS Row, T.*  from dorbefen_Discuss T ");
+            if (!string.IsNullOrEmpty(strWhere.Trim()))
+            {
+                builder.Append(" WHERE " + strWhere);
+            }
+            builder.Append(" ) TT");
+            builder.AppendFormat(" WHERE TT.Row between {0} and {1}", startIndex, endIndex);
+            return DbHelperSQL.Query(builder.ToString());
+        }
+    }
+}

@@ -1,0 +1,230 @@
+namespace MelnoLia.Basic.DAL
+{
+    using System;
+    using System.Data;
+    using System.Data.SqlClient;
+    using System.Text;
+    using MelnoLia.Data.Model;
+    using MelnoLia.Utility;
+
+    public class dorbefen_UsersMessaggioPrivacy
+    {
+        public dorbefen_UsersMessaggioPrivacy()
+        {
+        }
+
+        public int GetMaxId()
+        {
+            return DbHelperSQL.GetMaxID("Id", "dorbefen_UsersMessaggioPrivacy");
+        }
+
+        public bool Exists(int Id)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("select count(1) from dorbefen_UsersMessaggioPrivacy");
+            builder.Append(" where Id=@Id");
+            SqlParameter[] parameterValues = new SqlParameter[] { new SqlParameter("@Id", SqlDbType.Int, 4) };
+            parameterValues[0].Value = Id;
+            return DbHelperSQL.Exists(builder.ToString(), parameterValues);
+        }
+
+        public int Add(MelnoLia.Data.Model.dorbefen_UsersMessaggioPrivacy model)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("insert into dorbefen_UsersMessaggioPrivacy(");
+            builder.Append("ByUserId,PrivacyType,AddTime,UpTime)");
+            builder.Append(" values (");
+            builder.Append("@ByUserId,@PrivacyType,@AddTime,@UpTime)");
+            builder.Append(";select @@IDENTITY");
+            SqlParameter[] parameterValues = new SqlParameter[] {
+                new SqlParameter("@ByUserId", SqlDbType.Int, 4),
+                new SqlParameter("@PrivacyType", SqlDbType.Int, 4),
+                new SqlParameter("@AddTime", SqlDbType.DateTime),
+                new SqlParameter("@UpTime", SqlDbType.DateTime)
+            };
+            parameterValues[0].Value = model.ByUserId;
+            parameterValues[1].Value = model.PrivacyType;
+            parameterValues[2].Value = model.AddTime;
+            parameterValues[3].Value = model.UpTime;
+            object single = DbHelperSQL.GetSingle(builder.ToString(), parameterValues);
+            if (single == null)
+            {
+                return 0;
+            }
+            return Convert.ToInt32(single);
+        }
+
+        public bool Update(MelnoLia.Data.Model.dorbefen_UsersMessaggioPrivacy model)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("update dorbefen_UsersMessaggioPrivacy set ");
+            builder.Append("ByUserId=@ByUserId,");
+            builder.Append("PrivacyType=@PrivacyType,");
+            builder.Append("AddTime=@AddTime,");
+            builder.Append("UpTime=@UpTime");
+            builder.Append(" where Id=@Id");
+            SqlParameter[] parameterValues = new SqlParameter[] {
+                new SqlParameter("@ByUserId", SqlDbType.Int, 4),
+                new SqlParameter("@PrivacyType", SqlDbType.Int, 4),
+                new SqlParameter("@AddTime", SqlDbType.DateTime),
+                new SqlParameter("@UpTime", SqlDbType.DateTime),
+                new SqlParameter("@Id", SqlDbType.Int, 4)
+            };
+            parameterValues[0].Value = model.ByUserId;
+            parameterValues[1].Value = model.PrivacyType;
+            parameterValues[2].Value = model.AddTime;
+            parameterValues[3].Value = model.UpTime;
+            parameterValues[4].Value = model.Id;
+            int num = DbHelperSQL.ExecuteSql(builder.ToString(), parameterValues);
+            if (num > 0)
+            {
+                return true;
+            }
+            return false;
+        }
+
+        public bool Delete(int Id)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("delete from dorbefen_UsersMessaggioPrivacy ");
+            builder.Append(" where Id=@Id");
+            SqlParameter[] parameterValues = new SqlParameter[] { new SqlParameter("@Id", SqlDbType.Int, 4) };
+            parameterValues[0].Value = Id;
+            int num = DbHelperSQL.ExecuteSql(builder.ToString(), parameterValues);
+            if (num > 0)
+            {
+                return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Idlist is a comma-separated id list or a sub-query that selects ids; it is spliced into the SQL as given.
+        /// </summary>
+        public bool DeleteList(string Idlist)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("delete from dorbefen_UsersMessaggioPrivacy ");
+            builder.Append(" where Id in (" + Idlist + ")  ");
+            int num = DbHelperSQL.ExecuteSql(builder.ToString());
+            if (num > 0)
+            {
+                return true;
+            }
+            return false;
+        }
+
+        public MelnoLia.Data.Model.dorbefen_UsersMessaggioPrivacy GetModel(int Id)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("select  top 1 Id,ByUserId,PrivacyType,AddTime,UpTime from dorbefen_UsersMessaggioPrivacy ");
+            builder.Append(" where Id=@Id");
+            SqlParameter[] parameterValues = new SqlParameter[] { new SqlParameter("@Id", SqlDbType.Int, 4) };
+            parameterValues[0].Value = Id;
+            DataSet dataSet = DbHelperSQL.Query(builder.ToString(), parameterValues);
+            if (dataSet.Tables[0].Rows.Count > 0)
+            {
+                return this.DataRowToModel(dataSet.Tables[0].Rows[0]);
+            }
+            return null;
+        }
+
+        public MelnoLia.Data.Model.dorbefen_UsersMessaggioPrivacy DataRowToModel(DataRow row)
+        {
+            MelnoLia.Data.Model.dorbefen_UsersMessaggioPrivacy model = new MelnoLia.Data.Model.dorbefen_UsersMessaggioPrivacy();
+            if (row != null)
+            {
+                if ((row["Id"] != null) && (row["Id"].ToString() != ""))
+                {
+                    model.Id = int.Parse(row["Id"].ToString());
+                }
+                if ((row["ByUserId"] != null) && (row["ByUserId"].ToString() != ""))
+                {
+                    model.ByUserId = int.Parse(row["ByUserId"].ToString());
+                }
+                if ((row["PrivacyType"] != null) && (row["PrivacyType"].ToString() != ""))
+                {
+                    model.PrivacyType = int.Parse(row["PrivacyType"].ToString());
+                }
+                if ((row["AddTime"] != null) && (row["AddTime"].ToString() != ""))
+                {
+                    model.AddTime = DateTime.Parse(row["AddTime"].ToString());
+                }
+                if ((row["UpTime"] != null) && (row["UpTime"].ToString() != ""))
+                {
+                    model.UpTime = DateTime.Parse(row["UpTime"].ToString());
+                }
+            }
+            return model;
+        }
+
+        public DataSet GetList(string strWhere)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("select Id,ByUserId,PrivacyType,AddTime,UpTime ");
+            builder.Append(" FROM dorbefen_UsersMessaggioPrivacy ");
+            if (strWhere.Trim() != "")
+            {
+                builder.Append(" where " + strWhere);
+            }
+            return DbHelperSQL.Query(builder.ToString());
+        }
+
+        public DataSet GetList(int Top, string strWhere, string filedOrder)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("select ");
+            if (Top > 0)
+            {
+                builder.Append(" top " + Top.ToString());
+            }
+            builder.Append(" Id,ByUserId,PrivacyType,AddTime,UpTime ");
+            builder.Append(" FROM dorbefen_UsersMessaggioPrivacy ");
+            if (strWhere.Trim() != "")
+            {
+                builder.Append(" where " + strWhere);
+            }
+            builder.Append(" order by " + filedOrder);
+            return DbHelperSQL.Query(builder.ToString());
+        }
+
+        public int GetRecordCount(string strWhere)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("select count(1) FROM dorbefen_UsersMessaggioPrivacy ");
+            if (strWhere.Trim() != "")
+            {
+                builder.Append(" where " + strWhere);
+            }
+            object single = DbHelperSQL.GetSingle(builder.ToString());
+            if (single == null)
+            {
+                return 0;
+            }
+            return Convert.ToInt32(single);
+        }
+
+        public DataSet GetListByPage(string strWhere, string orderby, int startIndex, int endIndex)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("SELECT * FROM ( ");
+            builder.Append(" SELECT ROW_NUMBER() OVER (");
+            if (!string.IsNullOrEmpty(orderby.Trim()))
+            {
+                builder.Append("order by T." + orderby);
+            }
+            else
+            {
+                builder.Append("order by T.Id desc");
+            }
+            builder.Append(")AS Row, T.*  from dorbefen_UsersMessaggioPrivacy T ");
+            if (!string.IsNullOrEmpty(strWhere.Trim()))
+            {
+                builder.Append(" WHERE " + strWhere);
+            }
+            builder.Append(" ) TT");
+            builder.AppendFormat(" WHERE TT.Row between {0} and {1}", startIndex, endIndex);
+            return DbHelperSQL.Query(builder.ToString());
+        }
+    }
+}

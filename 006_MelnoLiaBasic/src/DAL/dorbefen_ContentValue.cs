@@ -23,7 +23,7 @@ namespace MelnoLia.Basic.DAL
             builder.Append(";select @@IDENTITY");
             SqlParameter[] parameterValues = new SqlParameter[] {
                 new SqlParameter("@ItemId", SqlDbType.Int, 4),
-                new SqlParameter("@ValueDate", SqlDbType.VarChar, 4000),
+                new SqlParameter("@ValueDate", SqlDbType.Text, int.MaxValue),
                 new SqlParameter("@ContentId", SqlDbType.Int, 4),
                 new SqlParameter("@Uid", SqlDbType.Int, 4),
                 new SqlParameter("@AddTime", SqlDbType.DateTime)
@@ -53,7 +53,7 @@ namespace MelnoLia.Basic.DAL
             builder.Append(" where ValueId=@ValueId");
             SqlParameter[] parameterValues = new SqlParameter[] {
                 new SqlParameter("@ItemId", SqlDbType.Int, 4),
-                new SqlParameter("@ValueDate", SqlDbType.VarChar, 4000),
+                new SqlParameter("@ValueDate", SqlDbType.Text, int.MaxValue),
                 new SqlParameter("@ContentId", SqlDbType.Int, 4),
                 new SqlParameter("@Uid", SqlDbType.Int, 4),
                 new SqlParameter("@AddTime", SqlDbType.DateTime),

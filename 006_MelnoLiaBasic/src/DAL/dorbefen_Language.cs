@@ -40,7 +40,7 @@ namespace MelnoLia.Basic.DAL
                 new SqlParameter("@FromTable", SqlDbType.VarChar, 4000),
                 new SqlParameter("@FieldName", SqlDbType.VarChar, 4000),
                 new SqlParameter("@FieldId", SqlDbType.Int, 4),
-                new SqlParameter("@FieldValue", SqlDbType.VarChar, 4000),
+                new SqlParameter("@FieldValue", SqlDbType.Text, int.MaxValue),
                 new SqlParameter("@LanguageType", SqlDbType.Int, 4),
                 new SqlParameter("@AddTime", SqlDbType.DateTime)
             };
@@ -73,7 +73,7 @@ namespace MelnoLia.Basic.DAL
                 new SqlParameter("@FromTable", SqlDbType.VarChar, 4000),
                 new SqlParameter("@FieldName", SqlDbType.VarChar, 4000),
                 new SqlParameter("@FieldId", SqlDbType.Int, 4),
-                new SqlParameter("@FieldValue", SqlDbType.VarChar, 4000),
+                new SqlParameter("@FieldValue", SqlDbType.Text, int.MaxValue),
                 new SqlParameter("@LanguageType", SqlDbType.Int, 4),
                 new SqlParameter("@AddTime", SqlDbType.DateTime),
                 new SqlParameter("@Id", SqlDbType.Int, 4)

@@ -25,7 +25,7 @@ namespace MelnoLia.Basic.DAL
                 new SqlParameter("@SetType", SqlDbType.Int, 4),
                 new SqlParameter("@IsSetUp", SqlDbType.Int, 4),
                 new SqlParameter("@DirPath", SqlDbType.VarChar, 4000),
-                new SqlParameter("@ErrorLog", SqlDbType.VarChar, 4000),
+                new SqlParameter("@ErrorLog", SqlDbType.Text, int.MaxValue),
                 new SqlParameter("@SetTime", SqlDbType.DateTime),
                 new SqlParameter("@AddTime", SqlDbType.DateTime)
             };
@@ -58,7 +58,7 @@ namespace MelnoLia.Basic.DAL
                 new SqlParameter("@SetType", SqlDbType.Int, 4),
                 new SqlParameter("@IsSetUp", SqlDbType.Int, 4),
                 new SqlParameter("@DirPath", SqlDbType.VarChar, 4000),
-                new SqlParameter("@ErrorLog", SqlDbType.VarChar, 4000),
+                new SqlParameter("@ErrorLog", SqlDbType.Text, int.MaxValue),
                 new SqlParameter("@SetTime", SqlDbType.DateTime),
                 new SqlParameter("@AddTime", SqlDbType.DateTime),
                 new SqlParameter("@Id", SqlDbType.Int, 4)

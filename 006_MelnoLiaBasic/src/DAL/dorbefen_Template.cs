@@ -24,7 +24,7 @@ namespace MelnoLia.Basic.DAL
             SqlParameter[] parameterValues = new SqlParameter[] {
                 new SqlParameter("@Guid", SqlDbType.VarChar, 4000),
                 new SqlParameter("@Acon", SqlDbType.VarChar, 4000),
-                new SqlParameter("@Con", SqlDbType.Text, int.MaxValue),
+                new SqlParameter("@Con", SqlDbType.VarChar, 4000),
                 new SqlParameter("@FilePath", SqlDbType.VarChar, 4000),
                 new SqlParameter("@DataTid", SqlDbType.Int, 4),
                 new SqlParameter("@ConTable", SqlDbType.VarChar, 4000),
@@ -69,7 +69,7 @@ namespace MelnoLia.Basic.DAL
             SqlParameter[] parameterValues = new SqlParameter[] {
                 new SqlParameter("@Guid", SqlDbType.VarChar, 4000),
                 new SqlParameter("@Acon", SqlDbType.VarChar, 4000),
-                new SqlParameter("@Con", SqlDbType.Text, int.MaxValue),
+                new SqlParameter("@Con", SqlDbType.VarChar, 4000),
                 new SqlParameter("@FilePath", SqlDbType.VarChar, 4000),
                 new SqlParameter("@DataTid", SqlDbType.Int, 4),
                 new SqlParameter("@ConTable", SqlDbType.VarChar, 4000),

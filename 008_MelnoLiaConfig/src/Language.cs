@@ -14,7 +14,14 @@ namespace MelnoLia.Config
         English = 3,
         Japanese = 4,
         Korean = 5,
-        Other = 6
+        Other = 6,
+        // Short names the parser and the settings use for the same languages.
+        CN = Chinese,
+        ZH_CN = Chinese,
+        CT = TraditionalChinese,
+        EN = English,
+        JT = Japanese,
+        KR = Korean
     }
     #endregion
 }

@@ -14,7 +14,17 @@ namespace MelnoLia.Parse
          /// <summary>
          /// 静态构建
          /// </summary>
-          Build = 2
+          Build = 2,
+          // The parser tells only Show and Build apart: the front pages' actions render
+          // dynamically, the old builders' actions build.
+          Registration = Show,
+          Notice = Show,
+          Call = Show,
+          CustomClass = Show,
+          动态页解析Html = Show,
+          模板管理的编辑文件内容 = Show,
+          List = Build,
+          BuildCode = Build
       }
       
     }

@@ -882,6 +882,16 @@ namespace MelnoLia.Parse
             return sb.ToString();
         }
         /// <summary>
+        /// 分页(地址,当前页,总页数), the form the older list pages call
+        /// </summary>
+        public static string PageLabel(string PageUrl, int PagCur, int PageCount)
+        {
+            BodyInfo.Repeate.PageAttribute pFY = new BodyInfo.Repeate.PageAttribute();
+            pFY.PageUrl = PageUrl;
+            pFY.PagCur = PagCur.ToString();
+            return PageLabel(pFY, PageCount);
+        }
+        /// <summary>
         ///  生成分页 ok
         /// </summary>
         /// <param name="pFY"></param>

@@ -22,7 +22,7 @@ using MelnoLia.Data.Model;
 using MelnoLia.Data.Build;
 
 using MelnoLia.Parse;
-using MelnoLia.Parse.BodyInfo.Repeate;
+using static MelnoLia.Parse.BodyInfo.Repeate;
 namespace MelnoLia.Web.Manage.API
 {
     public partial class List : ManageBasicPage

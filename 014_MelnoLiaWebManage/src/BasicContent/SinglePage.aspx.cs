@@ -8,7 +8,7 @@ using MelnoLia.BLL;
 using MelnoLia.Utility;
 using MelnoLia.Web.UI;
 using MelnoLia.Model;
-using MelnoLia.Parse.BodyInfo.Repeate;
+using static MelnoLia.Parse.BodyInfo.Repeate;
 using System.Text.RegularExpressions;
 
 

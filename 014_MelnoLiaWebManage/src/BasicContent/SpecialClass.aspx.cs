@@ -10,7 +10,7 @@ using System.Web.UI.HtmlControls;
 using MelnoLia.BLL;
 using MelnoLia.Model;
 using MelnoLia.Model.CMS;
-using MelnoLia.Parse.BodyInfo.Repeate;
+using static MelnoLia.Parse.BodyInfo.Repeate;
 using MelnoLia.Utility;
 using MelnoLia.Config;
 using MelnoLia.Parse;

@@ -14,7 +14,7 @@ using MelnoLia.Web.UI;
 using MelnoLia.Config;
 using MelnoLia.Model.CMS;
 using MelnoLia.Parse;
-using MelnoLia.Parse.BodyInfo.Repeate;
+using static MelnoLia.Parse.BodyInfo.Repeate;
 
 namespace MelnoLia.Web.Manage.basiccontent
 {

@@ -11,7 +11,7 @@ using PelraVio.Model;
 using PelraVio.BLL;
 using MelnoLia.Config;
 using MelnoLia.Parse;
-using MelnoLia.Parse.BodyInfo.Repeate;
+using static MelnoLia.Parse.BodyInfo.Repeate;
 
 namespace MelnoLia.Web.Manage.basiccontent
 {

@@ -7,7 +7,7 @@ using MelnoLia.Basic.BLL;
 using MelnoLia.Basic;
 using MelnoLia.Config;
 using MelnoLia.Parse;
-using MelnoLia.Parse.BodyInfo;
+using static MelnoLia.Parse.BodyInfo;
 using MelnoLia.Data.Model;
 using MelnoLia.Utility;
 using MelnoLia.Web.Manage._control;

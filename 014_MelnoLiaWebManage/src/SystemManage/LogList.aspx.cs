@@ -5,7 +5,7 @@ using MelnoLia.Web.UI;
 using System.Text;
 using MelnoLia.Data.Model;
 using MelnoLia.Data.Build;
-using MelnoLia.Parse.BodyInfo.Repeate;
+using static MelnoLia.Parse.BodyInfo.Repeate;
 using MelnoLia.Parse;
 
 

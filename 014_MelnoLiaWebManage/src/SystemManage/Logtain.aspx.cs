@@ -46,7 +46,7 @@ namespace MelnoLia.Web.Manage.SystemManage
                     {
                         try
                         {
-                            SystemLog.DeleteAll();
+                            Basic.SystemLog.DeleteAll();
                             xytools.web_alert("已全部清除");
                         }
                         catch

@@ -9,7 +9,7 @@ using MelnoLia.CMS;
 using System.IO;
 using System.Text;
 using MelnoLia.Parse;
-using MelnoLia.Parse.BodyInfo.Repeate;
+using static MelnoLia.Parse.BodyInfo.Repeate;
 using MelnoLia.Parse.Rule;
 using MelnoLia.Config;
 using MelnoLia.Model.CMS;

@@ -58,6 +58,14 @@ namespace MelnoLia.Web.Manage._control
             //编辑框Style
             public string ItemStyle;
         }
+        /// <summary>
+        /// ItemType values of FieldItem.
+        /// </summary>
+        public static class FieldType
+        {
+            public const int TextBox = 1;
+            public const int EditControl = 2;
+        }
         //自定义Item列表
         public List<FieldItem> ListFieldItem = new List<FieldItem>();
 

@@ -54,6 +54,16 @@ namespace MelnoLia.Web.Manage._control
             //编辑框Style
             public string ItemStyle;
         }
+        /// <summary>
+        /// ItemType values of FieldItem (the PubConstant.ItemType cases of InitLoad).
+        /// </summary>
+        public static class FieldType
+        {
+            public const int TexeBox = 1;
+            public const int TextArea = 4;
+            public const int eUpload = 5;
+            public const int eHidden = 6;
+        }
         //拼接列表自定义Item明细
         public List<List<FieldItem>> ListItem = new List<List<FieldItem>>();
         //所有资源Dom字符串

@@ -8,7 +8,7 @@ using MelnoLia.BLL;
 using MelnoLia.Model;
 using MelnoLia.Utility;
 using System.Collections.Generic;
-using MelnoLia.Parse.BodyInfo.Repeate;
+using static MelnoLia.Parse.BodyInfo.Repeate;
 using MelnoLia.Parse;
 
 namespace MelnoLia.Web.Manage.col

@@ -5,7 +5,7 @@ using System.Text.RegularExpressions;
 using MelnoLia.Basic;
 using MelnoLia.Data.Build;
 using MelnoLia.Parse;
-using MelnoLia.Parse.BodyInfo.Repeate;
+using static MelnoLia.Parse.BodyInfo.Repeate;
 using MelnoLia.Utility;
 using MelnoLia.Web.Manage._control;
 using MelnoLia.Web.UI;

@@ -7,7 +7,7 @@ using MelnoLia.Model.CMS;
 using MelnoLia.Config;
 using MelnoLia.CMS.Sys;
 using MelnoLia.Model;
-using MelnoLia.Parse.BodyInfo.Repeate;
+using static MelnoLia.Parse.BodyInfo.Repeate;
 using MelnoLia.CMS.Content;
 using MelnoLia.CMS.Build;
 

@@ -5,7 +5,7 @@ using MelnoLia.Basic;
 using MelnoLia.Basic.DataCenter;
 using MelnoLia.Data.Model;
 using MelnoLia.Parse;
-using MelnoLia.Parse.BodyInfo.Repeate;
+using static MelnoLia.Parse.BodyInfo.Repeate;
 using MelnoLia.Utility;
 using MelnoLia.Web.UI;
 

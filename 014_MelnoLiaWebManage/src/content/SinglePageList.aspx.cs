@@ -18,9 +18,9 @@ using MelnoLia.Basic.ColumnDataCenter;
 using MelnoLia.Data.Build;
 using System.Text;
 using System.Data;
-using MelnoLia.Parse.BodyInfo.Repeate;
+using static MelnoLia.Parse.BodyInfo.Repeate;
 using MelnoLia.Action.Build;
-using MelnoLia.Parse.BodyInfo;
+using static MelnoLia.Parse.BodyInfo;
 namespace MelnoLia.Web.Manage.Content
 {
     public partial class SinglePageList : ManageBasicPage

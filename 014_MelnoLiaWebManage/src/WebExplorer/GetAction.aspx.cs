@@ -13,6 +13,7 @@ using MelnoLia.Data.Build;
 
 namespace MelnoLia.Web.Manage.WebExplorer
 {
+    using Template = MelnoLia.Config.Template;
     /// <summary>
     /// 模板管理左侧目录树列表
     /// </summary>

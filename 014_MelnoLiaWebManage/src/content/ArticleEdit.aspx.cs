@@ -9,11 +9,11 @@ using static MelnoLia.Parse.BodyInfo.Repeate;
 using MelnoLia.Utility;
 using MelnoLia.Web.Manage._control;
 using MelnoLia.Web.UI;
-using BLL = MelnoLia.Basic.BLL;
-using Model = MelnoLia.Data.Model;
 
 namespace MelnoLia.Web.Manage.Content
 {
+    using BLL = MelnoLia.Basic.BLL;
+    using Model = MelnoLia.Data.Model;
     public partial class ArticleEdit : ManageBasicPage
     {
        BLL.dorbefen_Article bll_article = new BLL.dorbefen_Article();

@@ -2,13 +2,13 @@ using System.IO;
 using System.Text;
 using System.Web;
 using MelnoLia.Basic;
-using MelnoLia.Basic.DataCenter;
+using MelnoLia.BLL.DataCenter;
 using MelnoLia.Data.Build;
 using MelnoLia.Parse;
-using BLL = MelnoLia.Basic.BLL;
-
 namespace MelnoLia.Action.Build
 {
+    using BLL = MelnoLia.Basic.BLL;
+
     /// <summary>
     /// 静态生成: parses the template of a column, article or content item in build mode and writes
     /// the page under bulid.config's Dir, at the path the parser's build-mode links point to

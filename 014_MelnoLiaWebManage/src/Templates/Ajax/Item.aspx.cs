@@ -14,6 +14,7 @@ using MelnoLia.Config;
 
 namespace MelnoLia.Web.Manage.Templates.Ajax
 {
+    using Template = MelnoLia.Config.Template;
     public partial class Item : System.Web.UI.Page
     {
         public string id = "0";

@@ -12,7 +12,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 
 using MelnoLia.Basic;
-using BLL = MelnoLia.Basic.BLL;
 using MelnoLia.Data.Model;
 using ICSharpCode.SharpZipLib.Zip;
 using MelnoLia.Utility.Data;
@@ -22,6 +21,7 @@ using MelnoLia.Parse;
 
 namespace MelnoLia.Web.Manage.Plug.Ajax
 {
+    using BLL = MelnoLia.Basic.BLL;
 public class action : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)

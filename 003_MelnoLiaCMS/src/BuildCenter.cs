@@ -138,6 +138,18 @@ namespace MelnoLia.CMS
         }
 
         /// <summary>
+        /// 生成Content(自定义内容)对象
+        /// </summary>
+        /// <param name="id"></param>
+        /// <returns></returns>
+        public static bool BuildContentAdd(int id)
+        {
+            MelnoLia.CMS.Build.BuildContent mcontent = new MelnoLia.CMS.Build.BuildContent();
+            mcontent.Add(id);
+            return true;
+        }
+
+        /// <summary>
         /// 生成CustomClass对象
         /// </summary>
         /// <param name="id"></param>

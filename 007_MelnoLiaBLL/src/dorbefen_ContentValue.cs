@@ -36,7 +36,7 @@ namespace MelnoLia.BLL
 		/// 增加数据项值
 		/// </summary>
 		/// <param name="model">对象实体对象值</param>
-		public int Add(MelnoLia.Model.dorbefen_ContentValue model)
+		public int Add(MelnoLia.Data.Model.dorbefen_ContentValue model)
 		{
 			return dal.Add(model);
 		}
@@ -44,7 +44,7 @@ namespace MelnoLia.BLL
 		/// 更新数据项值
 		/// </summary>
 		/// <param name="model">对象实体对象值</param>
-		public bool Update(MelnoLia.Model.dorbefen_ContentValue model)
+		public bool Update(MelnoLia.Data.Model.dorbefen_ContentValue model)
 		{
 			return dal.Update(model);
 		}
@@ -67,7 +67,7 @@ namespace MelnoLia.BLL
 		/// <summary>
 		/// 得到一个实体对象
 		/// </summary>
-		public MelnoLia.Model.dorbefen_ContentValue GetModel(int ValueId)
+		public MelnoLia.Data.Model.dorbefen_ContentValue GetModel(int ValueId)
 		{
 			
 			return dal.GetModel(ValueId);
@@ -76,7 +76,7 @@ namespace MelnoLia.BLL
 		/// <summary>
 		/// 得到缓存的一个实体对象
 		/// </summary>
-		public MelnoLia.Model.dorbefen_ContentValue GetModelByCache(int ValueId)
+		public MelnoLia.Data.Model.dorbefen_ContentValue GetModelByCache(int ValueId)
 		{
 			
 			// One cache entry per record. The type prefix keeps this key apart from keys of other
@@ -102,7 +102,7 @@ namespace MelnoLia.BLL
 				}
 				catch{}
 			}
-			return (MelnoLia.Model.dorbefen_ContentValue)objModel;
+			return (MelnoLia.Data.Model.dorbefen_ContentValue)objModel;
 		}
 
 		/// <summary>
@@ -122,7 +122,7 @@ namespace MelnoLia.BLL
 		/// <summary>
 		/// 获得数据列表
 		/// </summary>
-		public List<MelnoLia.Model.dorbefen_ContentValue> GetModelList(string strWhere)
+		public List<MelnoLia.Data.Model.dorbefen_ContentValue> GetModelList(string strWhere)
 		{
 			DataSet ds = dal.GetList(strWhere);
 			// Only the first table of the result is converted.
@@ -131,17 +131,17 @@ namespace MelnoLia.BLL
 		/// <summary>
 		/// 获得数据列表
 		/// </summary>
-		public List<MelnoLia.Model.dorbefen_ContentValue> DataTableToList(DataTable dt)
+		public List<MelnoLia.Data.Model.dorbefen_ContentValue> DataTableToList(DataTable dt)
 		{
-			List<MelnoLia.Model.dorbefen_ContentValue> modelList = new List<MelnoLia.Model.dorbefen_ContentValue>();
+			List<MelnoLia.Data.Model.dorbefen_ContentValue> modelList = new List<MelnoLia.Data.Model.dorbefen_ContentValue>();
 			int rowsCount = dt.Rows.Count;
 			// An empty table gives an empty list, never null.
 			if (rowsCount > 0)
 			{
-				MelnoLia.Model.dorbefen_ContentValue model;
+				MelnoLia.Data.Model.dorbefen_ContentValue model;
 				for (int n = 0; n < rowsCount; n++)
 				{
-					model = new MelnoLia.Model.dorbefen_ContentValue();
+					model = new MelnoLia.Data.Model.dorbefen_ContentValue();
 					// DBNull prints as an empty string, so a database null leaves the property at
 					// its default instead of reaching int.Parse.
 					if(dt.Rows[n]["ValueId"]!=null && dt.Rows[n]["ValueId"].ToString()!="")

@@ -12,7 +12,7 @@ namespace MelnoLia.BLL
     /// </summary>
     public class dorbefen_FromType
     {
-        private readonly MelnoLia.DAL.dorbefen_FromType dal=new MelnoLia.DAL.dorbefen_FromType();
+        private readonly MelnoLia.Basic.DAL.dorbefen_FromType dal=new MelnoLia.Basic.DAL.dorbefen_FromType();
         public dorbefen_FromType()
         {}
         #region  BasicMethod
@@ -36,14 +36,14 @@ namespace MelnoLia.BLL
         /// <summary>
         /// 增加一条数据
         /// </summary>
-        public int Add(MelnoLia.Model.dorbefen_FromType model)
+        public int Add(MelnoLia.Data.Model.dorbefen_FromType model)
         {
             return dal.Add(model);
         }
         /// <summary>
         /// 更新一条数据
         /// </summary>
-        public void Update(MelnoLia.Model.dorbefen_FromType model)
+        public void Update(MelnoLia.Data.Model.dorbefen_FromType model)
         {
             dal.Update(model);
         }
@@ -59,7 +59,7 @@ namespace MelnoLia.BLL
         /// <summary>
         /// 得到一个对象实体
         /// </summary>
-        public MelnoLia.Model.dorbefen_FromType GetModel(int fro_ID)
+        public MelnoLia.Data.Model.dorbefen_FromType GetModel(int fro_ID)
         {
             
             return dal.GetModel(fro_ID);
@@ -68,7 +68,7 @@ namespace MelnoLia.BLL
         /// <summary>
         /// 得到一个对象实体，从缓存中
         /// </summary>
-        public  MelnoLia.Model.dorbefen_FromType GetModelByCache(int fro_ID)
+        public  MelnoLia.Data.Model.dorbefen_FromType GetModelByCache(int fro_ID)
         {
             
             // One cache entry per record id; for example id 7 uses the key "dorbefen_FromTypeModel-7".
@@ -94,7 +94,7 @@ namespace MelnoLia.BLL
                 }
                 catch{}
             }
-            return (MelnoLia.Model.dorbefen_FromType)objModel;
+            return (MelnoLia.Data.Model.dorbefen_FromType)objModel;
            
         }
         /// <summary>
@@ -107,18 +107,18 @@ namespace MelnoLia.BLL
         /// <summary>
         /// 获得数据列表
         /// </summary>
-        public List<MelnoLia.Model.dorbefen_FromType> GetModelList(string strWhere)
+        public List<MelnoLia.Data.Model.dorbefen_FromType> GetModelList(string strWhere)
         {
             DataSet ds = dal.GetList(strWhere);
-            List<MelnoLia.Model.dorbefen_FromType> modelList = new List<MelnoLia.Model.dorbefen_FromType>();
+            List<MelnoLia.Data.Model.dorbefen_FromType> modelList = new List<MelnoLia.Data.Model.dorbefen_FromType>();
             // Only the first table of the returned set is read.
             int rowsCount = ds.Tables[0].Rows.Count;
             if (rowsCount > 0)
             {
-                MelnoLia.Model.dorbefen_FromType model;
+                MelnoLia.Data.Model.dorbefen_FromType model;
                 for (int n = 0; n < rowsCount; n++)
                 {
-                    model = new MelnoLia.Model.dorbefen_FromType();
+                    model = new MelnoLia.Data.Model.dorbefen_FromType();
                      
                     // A database null turns into an empty string, so the field keeps whatever
                     // value the new model starts with.

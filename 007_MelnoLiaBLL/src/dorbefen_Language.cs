@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using MelnoLia.DAL;
 using MelnoLia.Model;
 using MelnoLia.Utility;
-using MelnoLia.Config.Language;
 namespace MelnoLia.BLL
 {
 	/// <summary>
@@ -12,7 +11,7 @@ namespace MelnoLia.BLL
 	/// </summary>
     public class dorbefen_Language
     {
-        private readonly MelnoLia.DAL.dorbefen_Language dal = new MelnoLia.DAL.dorbefen_Language();
+        private readonly MelnoLia.Basic.DAL.dorbefen_Language dal = new MelnoLia.Basic.DAL.dorbefen_Language();
         public dorbefen_Language()
         { }
 
@@ -23,7 +22,7 @@ namespace MelnoLia.BLL
             if (!string.IsNullOrEmpty(key_table) && !string.IsNullOrEmpty(filedid) && !string.IsNullOrEmpty(languagetype)
                 && int.TryParse(languagetype, out languageTypeValue) && int.TryParse(filedid, out fieldIdValue))
             {
-                return new MelnoLia.DAL.dorbefen_Language().GetList(string.Format(sqlLanguages, key_table.Replace("'", "''"), languageTypeValue, fieldIdValue)).Tables[0];
+                return new MelnoLia.Basic.DAL.dorbefen_Language().GetList(string.Format(sqlLanguages, key_table.Replace("'", "''"), languageTypeValue, fieldIdValue)).Tables[0];
             }
             return new DataTable();
         }
@@ -59,14 +58,14 @@ namespace MelnoLia.BLL
         /// <summary>
         /// å¢åŠ ä¸€æ¡æ•°æ®
         /// </summary>
-        public int Add(MelnoLia.Model.dorbefen_Language model)
+        public int Add(MelnoLia.Data.Model.dorbefen_Language model)
         {
             return dal.Add(model);
         }
         /// <summary>
         /// æ›´æ–°ä¸€æ¡æ•°æ®
         /// </summary>
-        public bool Update(MelnoLia.Model.dorbefen_Language model)
+        public bool Update(MelnoLia.Data.Model.dorbefen_Language model)
         {
             return dal.Update(model);
         }
@@ -91,7 +90,7 @@ namespace MelnoLia.BLL
         /// <summary>
         /// å¾—åˆ°ä¸€ä¸ªå¯¹è±¡å®ä½“
         /// </summary>
-        public MelnoLia.Model.dorbefen_Language GetModel(int Id)
+        public MelnoLia.Data.Model.dorbefen_Language GetModel(int Id)
         {
 
             return dal.GetModel(Id);
@@ -100,7 +99,7 @@ namespace MelnoLia.BLL
         /// <summary>
         /// å¾—åˆ°ä¸€ä¸ªå¯¹è±¡å®ä½“ï¼Œå¹¶æ”¾å…¥ç¼“å­˜
         /// </summary>
-        public MelnoLia.Model.dorbefen_Language GetModelByCache(int Id)
+        public MelnoLia.Data.Model.dorbefen_Language GetModelByCache(int Id)
         {
             string CacheKey = "dorbefen_LanguageModel-" + Id;
             object objModel = DataCache.GetCache(CacheKey);
@@ -117,7 +116,7 @@ namespace MelnoLia.BLL
                 }
                 catch { }
             }
-            return (MelnoLia.Model.dorbefen_Language)objModel;
+            return (MelnoLia.Data.Model.dorbefen_Language)objModel;
         }
 
         /// <summary>
@@ -137,7 +136,7 @@ namespace MelnoLia.BLL
         /// <summary>
         /// è·å–æ•°æ®åˆ—è¡¨
         /// </summary>
-        public List<MelnoLia.Model.dorbefen_Language> GetModelList(string strWhere)
+        public List<MelnoLia.Data.Model.dorbefen_Language> GetModelList(string strWhere)
         {
             DataSet ds = dal.GetList(strWhere);
             return DataTableToList(ds.Tables[0]);
@@ -145,16 +144,16 @@ namespace MelnoLia.BLL
         /// <summary>
         /// è·å–æ•°æ®åˆ—è¡¨
         /// </summary>
-        public List<MelnoLia.Model.dorbefen_Language> DataTableToList(DataTable dt)
+        public List<MelnoLia.Data.Model.dorbefen_Language> DataTableToList(DataTable dt)
         {
-            List<MelnoLia.Model.dorbefen_Language> modelList = new List<MelnoLia.Model.dorbefen_Language>();
+            List<MelnoLia.Data.Model.dorbefen_Language> modelList = new List<MelnoLia.Data.Model.dorbefen_Language>();
             int rowsCount = dt.Rows.Count;
             if (rowsCount > 0)
             {
-                MelnoLia.Model.dorbefen_Language model;
+                MelnoLia.Data.Model.dorbefen_Language model;
                 for (int n = 0; n < rowsCount; n++)
                 {
-                    model = new MelnoLia.Model.dorbefen_Language();
+                    model = new MelnoLia.Data.Model.dorbefen_Language();
                     if (dt.Rows[n]["Id"].ToString() != "")
                     {
                         model.Id = int.Parse(dt.Rows[n]["Id"].ToString());

@@ -85,7 +85,7 @@ namespace MelnoLia.Web.Manage
         /// <param name="typeArry"></param>
         protected void ChooseType(string type , ref string typeArry)
         {
-            MelnoLia.Model.CMS.SiteInfo siteinfo = MelnoLia.Config.SiteInfo.GetSiteInfo();
+            MelnoLia.Data.Build.SiteInfo siteinfo = MelnoLia.Config.SiteInfo.GetSiteInfo();
             if (type == "images")
             {
                 typeArry = siteinfo.ImagesType.ToString().ToLower();

@@ -219,31 +219,31 @@ namespace MelnoLia.CMS.Build
             switch (obj.GetType().ToString())
             {
                 case "MelnoLia.Model.CMS.Build.BuildArticle":
-                    BuildArticle article = obj as BuildArticle;
+                    MelnoLia.Model.CMS.Build.BuildArticle article = obj as MelnoLia.Model.CMS.Build.BuildArticle;
                     binfo.key_id = article.Article.art_ID.ToString();
                     binfo.key_table = "dorbefen_Article";
                     template = article.Template;
                     break;
                 case "MelnoLia.Model.CMS.Build.BuildSoft":
-                    BuildSoft soft = obj as BuildSoft;
+                    MelnoLia.Model.CMS.Build.BuildSoft soft = obj as MelnoLia.Model.CMS.Build.BuildSoft;
                     binfo.key_id = soft.Soft.s_ID.ToString();
                     binfo.key_table = "dorbefen_Soft";
                     template = soft.Template;
                     break;
                 case "MelnoLia.Model.CMS.Build.BuildPhotoClass":
-                    BuildPhotoClass PhotoClass = obj as BuildPhotoClass;
+                    MelnoLia.Model.CMS.Build.BuildPhotoClass PhotoClass = obj as MelnoLia.Model.CMS.Build.BuildPhotoClass;
                     binfo.key_id = PhotoClass.PhotoClass.pc_ID.ToString();
                     binfo.key_table = "dorbefen_PhotoClass";
                     template = PhotoClass.Template;
                     break;
                 case "MelnoLia.Model.CMS.Build.BuildVideo":
-                    BuildVideo Video = obj as BuildVideo;
+                    MelnoLia.Model.CMS.Build.BuildVideo Video = obj as MelnoLia.Model.CMS.Build.BuildVideo;
                     binfo.key_id = Video.Video.v_ID.ToString();
                     binfo.key_table = "dorbefen_Video";
                     template = Video.Template;
                     break;
                 case "MelnoLia.Model.CMS.Build.BuildSpecial":
-                    BuildSpecial Special = obj as BuildSpecial;
+                    MelnoLia.Model.CMS.Build.BuildSpecial Special = obj as MelnoLia.Model.CMS.Build.BuildSpecial;
                     binfo.key_id = Special.Special.spe_ID.ToString();
                     binfo.key_table = "dorbefen_Special";
                     template = Special.Template;
@@ -253,6 +253,12 @@ namespace MelnoLia.CMS.Build
                     binfo.key_id = CustomClass.CustomClass.cc_ID.ToString();
                     binfo.key_table = "dorbefen_CustomClass";
                     template = CustomClass.Template;
+                    break;
+                case "MelnoLia.Data.Build.BuildContent":
+                    MelnoLia.Data.Build.BuildContent Content = obj as MelnoLia.Data.Build.BuildContent;
+                    binfo.key_id = Content.content.ContentId.ToString();
+                    binfo.key_table = "dorbefen_Content";
+                    template = Content.Template;
                     break;
                 default:
                     template = "";

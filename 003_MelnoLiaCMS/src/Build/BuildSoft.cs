@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using MelnoLia.BLL;
-using MelnoLia.CMS.Page;
-using MelnoLia.Parse.ParseEnum;
 using MelnoLia.Model.CMS.Build;
 using MelnoLia.Model;
 

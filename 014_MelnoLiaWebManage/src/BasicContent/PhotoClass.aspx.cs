@@ -56,7 +56,7 @@ namespace MelnoLia.Web.Manage.BasicContent
                     case "dorbefen_PhotoClass": new BLL.dorbefen_PhotoClass().Delete(tid); break;
                     case "dorbefen_Video": new BLL.dorbefen_Video().Delete(tid); break;
                     case "dorbefen_Special": new BLL.dorbefen_Special().Delete(tid); break;
-                    case "dorbefen_Content": new BLL.dorbefen_Content().Delete(tid); break;
+                    case "dorbefen_Content": new Basic.BLL.dorbefen_Content().Delete(tid); break;
                 }
             }
             catch { }

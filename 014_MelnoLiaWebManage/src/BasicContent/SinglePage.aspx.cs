@@ -114,7 +114,7 @@ namespace MelnoLia.Web.Manage.basiccontent
             }
         }
 
-        private MelnoLia.Model.CMS.SiteInfo model_siteinfo;
+        private MelnoLia.Data.Build.SiteInfo model_siteinfo;
         private string benye_url;
         private int page_lineg;
     }

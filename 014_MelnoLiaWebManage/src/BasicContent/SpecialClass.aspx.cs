@@ -24,7 +24,7 @@ namespace MelnoLia.Web.Manage.BasicContent
         private MelnoLia.BLL.dorbefen_Special bll_spe = new MelnoLia.BLL.dorbefen_Special();
         private PelraVio.BLL.dorbefen_UsersInfo bll_users = new PelraVio.BLL.dorbefen_UsersInfo();
         public int _page = 1;
-        private MelnoLia.Model.CMS.SiteInfo model_siteinfo;
+        private MelnoLia.Data.Build.SiteInfo model_siteinfo;
         private string benye_url = "";
 
         public int zs = 0;

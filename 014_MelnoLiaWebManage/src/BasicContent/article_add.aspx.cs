@@ -192,7 +192,7 @@ namespace MelnoLia.Web.Manage.basiccontent
         protected void  AddLanguage(int artid)
         {
             MelnoLia.BLL.dorbefen_Language bll_language = new MelnoLia.BLL.dorbefen_Language();
-            MelnoLia.Model.dorbefen_Language mld_language = new MelnoLia.Model.dorbefen_Language();
+            MelnoLia.Data.Model.dorbefen_Language mld_language = new MelnoLia.Data.Model.dorbefen_Language();
 
             mld_language.FieldId = artid;
             mld_language.FromTable = xytools.form_get("t_from_table");

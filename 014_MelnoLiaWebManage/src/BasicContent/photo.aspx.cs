@@ -28,7 +28,7 @@ namespace MelnoLia.Web.Manage.basiccontent
     {
         private dorbefen_PhotoClass bll_photoclass;
         private PelraVio.BLL.dorbefen_UsersInfo bll_users;
-        MelnoLia.Model.CMS.SiteInfo model_siteinfo;
+        MelnoLia.Data.Build.SiteInfo model_siteinfo;
         string benye_url = "";
         /// <summary>
         /// 当前页

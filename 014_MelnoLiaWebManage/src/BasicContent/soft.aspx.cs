@@ -35,7 +35,7 @@ namespace MelnoLia.Web.Manage.basiccontent
         /// <summary>
         /// 全站设置
         /// </summary>
-        private Model.CMS.SiteInfo model_siteinfo;
+        private Data.Build.SiteInfo model_siteinfo;
         /// <summary>
         ///  本页返回的url地址
         /// </summary>

@@ -19,7 +19,7 @@ namespace MelnoLia.Web.Manage.basiccontent
     {
         private MelnoLia.BLL.dorbefen_Video bll_video;
         private PelraVio.BLL.dorbefen_UsersInfo bll_users;
-        private MelnoLia.Config.SiteInfo model_siteinfo;
+        private MelnoLia.Data.Build.SiteInfo model_siteinfo;
         private string benye_url;
         private int page_lineg;        //每页数量
         protected System.Web.UI.WebControls.Repeater R1;

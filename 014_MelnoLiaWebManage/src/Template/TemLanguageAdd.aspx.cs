@@ -45,7 +45,7 @@ namespace MelnoLia.Web.Manage.Template
             DateTime UpTime =DateTime.Now;
             DateTime AddTime = DateTime.Now;
 
-            MelnoLia.Model.dorbefen_TemplateLanguage model = new MelnoLia.Model.dorbefen_TemplateLanguage();
+            MelnoLia.Data.Model.dorbefen_TemplateLanguage model = new MelnoLia.Data.Model.dorbefen_TemplateLanguage();
 
             model.TemId = TemId;
             model.ChineseValue = ChineseValue;

@@ -40,7 +40,7 @@ namespace MelnoLia.Web.Manage.Template
 	private void ShowInfo(int Id)
 	{
 		MelnoLia.BLL.dorbefen_TemplateLanguage bll=new MelnoLia.BLL.dorbefen_TemplateLanguage();
-		MelnoLia.Model.dorbefen_TemplateLanguage model=bll.GetModel(Id);
+		MelnoLia.Data.Model.dorbefen_TemplateLanguage model=bll.GetModel(Id);
 
 		this.lblId.Text=model.Id.ToString();
 		this.txtTemId.Text=model.TemId.ToString();
@@ -70,7 +70,7 @@ namespace MelnoLia.Web.Manage.Template
 		DateTime UpTime=DateTime.Parse(this.txtUpTime.Text);
 		DateTime AddTime=DateTime.Parse(this.txtAddTime.Text);
 		
-		MelnoLia.Model.dorbefen_TemplateLanguage model=new MelnoLia.Model.dorbefen_TemplateLanguage();
+		MelnoLia.Data.Model.dorbefen_TemplateLanguage model=new MelnoLia.Data.Model.dorbefen_TemplateLanguage();
 		
 		model.Id=Id;
 		model.TemId=TemId;

@@ -5,10 +5,8 @@ using MelnoLia.Utility;
 using MelnoLia.Parse;
 using MelnoLia.Model.CMS;
 using MelnoLia.Config;
-using MelnoLia.CMS.Sys;
 using MelnoLia.Model;
 using MelnoLia.Parse.BodyInfo.Repeate;
-using MelnoLia.CMS.Content;
 using MelnoLia.CMS.Build;
 
 namespace MelnoLia.Web.Manage.Content
@@ -18,7 +16,7 @@ namespace MelnoLia.Web.Manage.Content
         private BLL.dorbefen_ContentType bll_content;//内容类型操作类接口
         private PelraVio.BLL.dorbefen_UsersInfo bll_users;//用户操作类接口
 
-        private Model.CMS.SiteInfo model_siteinfo;//获取站点基本信息
+        private Data.Build.SiteInfo model_siteinfo;//获取站点基本信息
 
         //分页
         public int _page = 1;//当前页为1

@@ -33,10 +33,10 @@ namespace MelnoLia.Web.Manage.Content
             }
         }
         MelnoLia.BLL.dorbefen_ContentType bll_contenttype = new MelnoLia.BLL.dorbefen_ContentType();
-        MelnoLia.Model.dorbefen_ContentType model_contenttype= new MelnoLia.Model.dorbefen_ContentType();
+        MelnoLia.Data.Model.dorbefen_ContentType model_contenttype= new MelnoLia.Data.Model.dorbefen_ContentType();
 
         MelnoLia.BLL.dorbefen_ContentItem bll_item = new MelnoLia.BLL.dorbefen_ContentItem();
-        MelnoLia.Model.dorbefen_ContentItem model_item = new MelnoLia.Model.dorbefen_ContentItem();
+        MelnoLia.Data.Model.dorbefen_ContentItem model_item = new MelnoLia.Data.Model.dorbefen_ContentItem();
         protected void TypeAdd()
         {
             model_contenttype.TypeName = xytools.form_get("txt_type_name");

@@ -37,10 +37,10 @@ namespace MelnoLia.Web.Manage.Content
         /// 类型对象
         /// </summary>
         private MelnoLia.BLL.dorbefen_ContentType bll_ContentType = new MelnoLia.BLL.dorbefen_ContentType();
-        private MelnoLia.Model.dorbefen_ContentType model_ContentType = new MelnoLia.Model.dorbefen_ContentType();
+        private MelnoLia.Data.Model.dorbefen_ContentType model_ContentType = new MelnoLia.Data.Model.dorbefen_ContentType();
         private MelnoLia.BLL.dorbefen_ContentItem bll_ContentItem = new MelnoLia.BLL.dorbefen_ContentItem();
-        MelnoLia.Model.dorbefen_ContentItem model_ContentItem = new MelnoLia.Model.dorbefen_ContentItem();
-        private List<MelnoLia.Model.dorbefen_ContentItem> contentItemList = new List<MelnoLia.Model.dorbefen_ContentItem>();
+        MelnoLia.Data.Model.dorbefen_ContentItem model_ContentItem = new MelnoLia.Data.Model.dorbefen_ContentItem();
+        private List<MelnoLia.Data.Model.dorbefen_ContentItem> contentItemList = new List<MelnoLia.Data.Model.dorbefen_ContentItem>();
 
         #region 加载项目表单列表
         /// <summary>
@@ -106,7 +106,7 @@ namespace MelnoLia.Web.Manage.Content
         {
             TypeId = xytools.StringToInt(xytools.url_get("typeid"), 0);
 
-            new MelnoLia.BLL.dorbefen_Content().DeleteList(string.Format("select ContentId from dorbefen_ContentValue where ItemId in (select ItemId from dorbefen_ContentItem where TypeId={0})", TypeId));
+            new MelnoLia.Basic.BLL.dorbefen_Content().DeleteList(string.Format("select ContentId from dorbefen_ContentValue where ItemId in (select ItemId from dorbefen_ContentItem where TypeId={0})", TypeId));
             new MelnoLia.BLL.dorbefen_ContentValue().DeleteList(string.Format("select ValueId from dorbefen_ContentValue where ItemId in (select ItemId from dorbefen_ContentItem where TypeId={0})", TypeId));
             bll_ContentItem.DeleteListWhere(string.Format("TypeId={0}", TypeId));
             bll_ContentType.Delete(TypeId);
@@ -136,7 +136,7 @@ namespace MelnoLia.Web.Manage.Content
 
             for (int i = 1; i <= ItemEleCont; i++)
             {
-                model_ContentItem = new MelnoLia.Model.dorbefen_ContentItem();
+                model_ContentItem = new MelnoLia.Data.Model.dorbefen_ContentItem();
                 model_ContentItem.ItemId = xytools.StringToInt(xytools.form_get("hid_ItemId_" + i), 0);
                 model_ContentItem.ItemName = xytools.form_get("txt_ItemName_" + i);
                 model_ContentItem.FormElementsId = xytools.StringToInt(xytools.form_get("hid_fief_type_" + i), 0);
@@ -212,7 +212,7 @@ namespace MelnoLia.Web.Manage.Content
 
                 int idx = 1;
                 string strCon;
-                foreach (MelnoLia.Model.dorbefen_ContentItem data in contentItemList)
+                foreach (MelnoLia.Data.Model.dorbefen_ContentItem data in contentItemList)
                 {
                     strCon = string.Format(trHtml,
                         idx,

@@ -5,7 +5,6 @@ using System.Web.UI.WebControls;
 using MelnoLia.BLL;
 using MelnoLia.CMS;
 using MelnoLia.CMS.Build;
-using MelnoLia.CMS.ExLableParse;
 using MelnoLia.Config;
 using MelnoLia.Model;
 using MelnoLia.Utility;
@@ -13,11 +12,12 @@ using MelnoLia.Web.Manage._control;
 
 namespace MelnoLia.Web.Manage.Content
 {
+    using Model = MelnoLia.Data.Model;
     public partial class Content_Add : MelnoLia.Web.UI.ManagePagebasic
     {
         #region 数据实体
 
-        BLL.dorbefen_Content bll_content = new BLL.dorbefen_Content();
+        Basic.BLL.dorbefen_Content bll_content = new Basic.BLL.dorbefen_Content();
         Model.dorbefen_Content model_content = new Model.dorbefen_Content();
         public string E_DateNow = string.Empty;
         public string E_BuildPattern = string.Empty;

@@ -10,13 +10,14 @@ using MelnoLia.CMS.Build;
 
 namespace MelnoLia.Web.Manage.Content
 {
+    using Model = MelnoLia.Data.Model;
     public partial class Content_Edit : MelnoLia.Web.UI.ManagePagebasic
     {
         public string E_DateNow = string.Empty;
         public string E_BuildPattern = string.Empty;
         public string from_url = string.Empty;
         #region 内容类接口实例化
-        private BLL.dorbefen_Content bll_content = new BLL.dorbefen_Content();//内容类实例化
+        private Basic.BLL.dorbefen_Content bll_content = new Basic.BLL.dorbefen_Content();//内容类实例化
         private BLL.dorbefen_ContentValue bll_contentvalue = new BLL.dorbefen_ContentValue();
         public Model.dorbefen_Content model_content = new Model.dorbefen_Content();//内容Model实例化
         public List<Model.dorbefen_ContentValue> contentValueList = new List<Model.dorbefen_ContentValue>();//内容值List

@@ -33,7 +33,7 @@ namespace MelnoLia.Web.Manage.Content
             }
 
 
-            List<MelnoLia.Model.dorbefen_ContentItem> ciList = new List<MelnoLia.Model.dorbefen_ContentItem>();
+            List<MelnoLia.Data.Model.dorbefen_ContentItem> ciList = new List<MelnoLia.Data.Model.dorbefen_ContentItem>();
 
             StringBuilder sbList = new StringBuilder();
             sbList.AppendLine("<!--temr-->");
@@ -67,7 +67,7 @@ namespace MelnoLia.Web.Manage.Content
                 sbCon.AppendLine(string.Format(trHtml, dc.ColumnName, "{" + dc.ColumnName + "}"));
             }
 
-            foreach (MelnoLia.Model.dorbefen_ContentItem ci in ciList)
+            foreach (MelnoLia.Data.Model.dorbefen_ContentItem ci in ciList)
             {
                 sbList.AppendLine(string.Format("{0}<br/>",  "{" + ci.ItemName + "}"));
 

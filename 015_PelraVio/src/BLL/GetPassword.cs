@@ -9,7 +9,7 @@ namespace PelraVio.BLL
     /// </summary>
     public static class GetPassword
     {
-        public static MelnoLia.Model.CMS.DiscuzApiData dad;
+        public static MelnoLia.Data.Build.DiscuzApiData dad;
         static GetPassword()
         {
             dad = MelnoLia.Config.DiscuzApiData.GetData();
@@ -118,7 +118,7 @@ namespace PelraVio.BLL
                 {
                     string smssubject = "密码找回-" + MelnoLia.Config.Basic.GetModelSiteInfo.SiteName;
                     string guid = Guid.NewGuid().ToString();
-                    PelraVio.Model.dorbefen_UsersGetPassword gplm = new Model.dorbefen_UsersGetPassword();
+                    MelnoLia.Data.Model.dorbefen_UsersGetPassword gplm = new MelnoLia.Data.Model.dorbefen_UsersGetPassword();
                     gplm.AddTime = DateTime.Now;
                     gplm.Email = email;
                     gplm.Guid = guid;
@@ -139,7 +139,7 @@ namespace PelraVio.BLL
                     sb.Replace("{aurl}", MelnoLia.Utility.xytools.ApplicationPath() + "/"+MelnoLia.Config.PelraVio.PelraVioDir+"/activpassword.aspx?g=" + guid + "");
                     sb.Replace("{siteurl}", MelnoLia.Config.Basic.GetModelSiteInfo.SiteUrl);
                     smsbody = sb.ToString();
-                    MelnoLia.CMS.Mail.SendStmp(email, smssubject, smsbody, true);
+                    MelnoLia.Basic.Mail.SendStmp(email, smssubject, smsbody, true);
                     returncode = 4;
                 }
                 catch

@@ -13,7 +13,7 @@ namespace PelraVio.BLL
     public class Login
     {
         private static int _state;
-        public static MelnoLia.Model.CMS.DiscuzApiData dad = MelnoLia.Config.DiscuzApiData.GetData();
+        public static MelnoLia.Data.Build.DiscuzApiData dad = MelnoLia.Config.DiscuzApiData.GetData();
 
         public static int State
         {

@@ -4,6 +4,7 @@ using Discuz.Toolkit;
 using MelnoLia.Utility;
 using MelnoLia.Model.CMS;
 using MelnoLia.Config;
+using UsersCenter;
 namespace PelraVio.BLL
 {
     /// <summary>
@@ -12,7 +13,7 @@ namespace PelraVio.BLL
   public static class OutLogin
     {
       //站点基础数据
-      public static MelnoLia.Model.CMS.DiscuzApiData dad;
+      public static MelnoLia.Data.Build.DiscuzApiData dad;
        /// <summary>
         ///静态构造函数
         /// </summary>

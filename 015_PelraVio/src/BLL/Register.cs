@@ -5,7 +5,7 @@ namespace PelraVio.BLL
 {
     public class Register
     {
-        public static MelnoLia.Model.CMS.DiscuzApiData dad;
+        public static MelnoLia.Data.Build.DiscuzApiData dad;
 
         static Register()
         {

@@ -9,7 +9,7 @@ namespace PelraVio.BLL
 	/// </summary>
 	public class dorbefen_UsersVotingItem
 	{
-		private readonly PelraVio.DAL.dorbefen_UsersVotingItem dal=new PelraVio.DAL.dorbefen_UsersVotingItem();
+		private readonly UsersCenter.DAL.dorbefen_UsersVotingItem dal=new UsersCenter.DAL.dorbefen_UsersVotingItem();
 		public dorbefen_UsersVotingItem()
 		{}
 		#region  BasicMethod
@@ -33,14 +33,14 @@ namespace PelraVio.BLL
 		/// <summary>
 		/// 增加一条数据
 		/// </summary>
-		public int  Add(PelraVio.Model.dorbefen_UsersVotingItem model)
+		public int  Add(UsersCenter.Model.dorbefen_UsersVotingItem model)
 		{
 			return dal.Add(model);
 		}
 		/// <summary>
 		/// 更新一条数据
 		/// </summary>
-		public void Update(PelraVio.Model.dorbefen_UsersVotingItem model)
+		public void Update(UsersCenter.Model.dorbefen_UsersVotingItem model)
 		{
 			dal.Update(model);
 		}
@@ -57,7 +57,7 @@ namespace PelraVio.BLL
 		/// <summary>
 		/// 得到一个对象实体
 		/// </summary>
-		public PelraVio.Model.dorbefen_UsersVotingItem GetModel(int uvi_ID)
+		public UsersCenter.Model.dorbefen_UsersVotingItem GetModel(int uvi_ID)
 		{
 			
 			return dal.GetModel(uvi_ID);
@@ -73,17 +73,17 @@ namespace PelraVio.BLL
 		/// <summary>
 		/// 获得数据列表
 		/// </summary>
-		public List<PelraVio.Model.dorbefen_UsersVotingItem> GetModelList(string strWhere)
+		public List<UsersCenter.Model.dorbefen_UsersVotingItem> GetModelList(string strWhere)
 		{
 			DataSet ds = dal.GetList(strWhere);
-			List<PelraVio.Model.dorbefen_UsersVotingItem> modelList = new List<PelraVio.Model.dorbefen_UsersVotingItem>();
+			List<UsersCenter.Model.dorbefen_UsersVotingItem> modelList = new List<UsersCenter.Model.dorbefen_UsersVotingItem>();
 			int rowsCount = ds.Tables[0].Rows.Count;
 			if (rowsCount > 0)
 			{
-				PelraVio.Model.dorbefen_UsersVotingItem model;
+				UsersCenter.Model.dorbefen_UsersVotingItem model;
 				for (int n = 0; n < rowsCount; n++)
 				{
-					model = new PelraVio.Model.dorbefen_UsersVotingItem();
+					model = new UsersCenter.Model.dorbefen_UsersVotingItem();
 					if(ds.Tables[0].Rows[n]["uvi_ID"].ToString()!="")
 					{
 						model.uvi_ID=int.Parse(ds.Tables[0].Rows[n]["uvi_ID"].ToString());

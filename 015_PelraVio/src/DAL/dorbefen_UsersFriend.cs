@@ -42,7 +42,7 @@ namespace PelraVio.DAL
 		/// <summary>
 		/// 增加一条数据
 		/// </summary>
-		public int  Add(PelraVio.Model.dorbefen_UsersFriend model)
+		public int  Add(UsersCenter.Model.dorbefen_UsersFriend model)
 		{
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("insert into dorbefen_UsersFriend(");
@@ -73,7 +73,7 @@ namespace PelraVio.DAL
 		/// <summary>
 		/// 更新一条数据
 		/// </summary>
-		public void Update(PelraVio.Model.dorbefen_UsersFriend model)
+		public void Update(UsersCenter.Model.dorbefen_UsersFriend model)
 		{
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("update dorbefen_UsersFriend set ");
@@ -117,7 +117,7 @@ namespace PelraVio.DAL
 		/// <summary>
 		/// 得到一个对象实体
 		/// </summary>
-		public PelraVio.Model.dorbefen_UsersFriend GetModel(int uf_ID)
+		public UsersCenter.Model.dorbefen_UsersFriend GetModel(int uf_ID)
 		{
 			
 			StringBuilder strSql=new StringBuilder();
@@ -127,7 +127,7 @@ namespace PelraVio.DAL
 					new SqlParameter("@uf_ID", SqlDbType.Int,4)			};
 			parameters[0].Value = uf_ID;
 
-			PelraVio.Model.dorbefen_UsersFriend model=new PelraVio.Model.dorbefen_UsersFriend();
+			UsersCenter.Model.dorbefen_UsersFriend model=new UsersCenter.Model.dorbefen_UsersFriend();
 			DataSet ds=DbHelperSQL.Query(strSql.ToString(),parameters);
 			if(ds.Tables[0].Rows.Count>0)
 			{

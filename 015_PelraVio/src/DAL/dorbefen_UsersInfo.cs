@@ -5,6 +5,7 @@ using System.Data.SqlClient;
 using MelnoLia.Utility;
 using MelnoLia.Model;
 using MelnoLia.CMS;
+using UsersCenter.DAL;
 namespace PelraVio.DAL
 {
 	/// <summary>

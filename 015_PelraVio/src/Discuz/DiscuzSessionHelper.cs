@@ -22,7 +22,7 @@ namespace PelraVio.Discuz
             apikey = string.Empty;
             secret = string.Empty;
             url = string.Empty;
-            MelnoLia.Model.CMS.DiscuzApiData mdad = MelnoLia.Config.DiscuzApiData.GetData();
+            MelnoLia.Data.Build.DiscuzApiData mdad = MelnoLia.Config.DiscuzApiData.GetData();
             if (mdad != null && mdad.IsUse == "1")
 			{
 				apikey = mdad.ApiKey;

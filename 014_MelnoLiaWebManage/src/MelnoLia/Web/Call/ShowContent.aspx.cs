@@ -22,7 +22,7 @@ namespace MelnoLia.Web.Call
         BLL.dorbefen_Video bll_video;//视频
         BLL.dorbefen_SinglePage bll_singlepage;//单网页
         BLL.dorbefen_Special bll_special;//专题
-        BLL.dorbefen_Content bll_content;//多内容  
+        Basic.BLL.dorbefen_Content bll_content;//多内容  
 
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -123,7 +123,7 @@ namespace MelnoLia.Web.Call
                     break;
                 case "dorbefen_content":
                     //多内容                    
-                    bll_content = new BLL.dorbefen_Content();
+                    bll_content = new Basic.BLL.dorbefen_Content();
                     PathHtml = Server.MapPath("~/" + bll_content.GetTemPathById(id));
                     break;
             }

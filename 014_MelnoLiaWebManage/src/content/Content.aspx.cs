@@ -6,7 +6,7 @@ using MelnoLia.Parse;
 using MelnoLia.Model.CMS;
 using MelnoLia.Config;
 using MelnoLia.Model;
-using MelnoLia.Parse.BodyInfo.Repeate;
+using static MelnoLia.Parse.BodyInfo.Repeate;
 using MelnoLia.CMS.Build;
 
 namespace MelnoLia.Web.Manage.Content

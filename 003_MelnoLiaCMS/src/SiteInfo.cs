@@ -16,7 +16,7 @@ namespace MelnoLia.CMS
         /// <summary>
         /// The base folder is taken once, when the instance is created.
         /// </summary>
-        private string ConfigPath=Basic.ConfigPath;
+        private string ConfigPath=Config.Basic.ConfigPath;
 
         /// <summary>
         /// 设置网站信息

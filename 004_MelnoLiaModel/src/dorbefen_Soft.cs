@@ -145,6 +145,14 @@ namespace MelnoLia.Model
    get;
   }
   /// <summary>
+  /// 热门(dorbefen_Soft.s_Hot, 新增时写入)
+  /// </summary>
+  public int s_Hot
+  {
+   set;
+   get;
+  }
+  /// <summary>
   /// 联系人
   /// </summary>
   public string s_Linkman

@@ -173,7 +173,9 @@ namespace MelnoLia.BLL
 		{
 		    // The two out values are filled by the data layer and returned to the caller
 		    // unchanged.
-		    return dal.GetListPage( PageSize, PageIndex, strWhere, out _zs,out _datacount);
+		    _zs = 0;
+		    _datacount = 0;
+		    return dal.GetListPage( PageSize, PageIndex, strWhere, ref _zs,ref _datacount);
 		}
 
 		#endregion  BasicMethod

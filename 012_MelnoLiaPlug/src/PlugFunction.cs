@@ -30,7 +30,7 @@ namespace MelnoLia.Plug
             string _html = "";//模板Html
             if (File.Exists(plug_item_tem_path))
             {
-                using (StreamReader objReader = new StreamReader(plug_item_tem_path, Encoding.GetEncoding(Basic.Encoding)))
+                using (StreamReader objReader = new StreamReader(plug_item_tem_path, Encoding.GetEncoding(Config.Basic.Encoding)))
                 {
                     _html = objReader.ReadToEnd();
                 }
@@ -53,7 +53,7 @@ namespace MelnoLia.Plug
             string _html = "";//模板Html
             if (File.Exists(plug_item_tem_path))
             {
-                using (StreamReader objReader = new StreamReader(plug_item_tem_path, Encoding.GetEncoding(Basic.Encoding)))
+                using (StreamReader objReader = new StreamReader(plug_item_tem_path, Encoding.GetEncoding(Config.Basic.Encoding)))
                 {
                     _html = objReader.ReadToEnd();
                 }

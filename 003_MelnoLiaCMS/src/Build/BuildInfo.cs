@@ -13,7 +13,7 @@ namespace MelnoLia.CMS.Build
         /// <summary>
         /// 配置文件存储路径
         /// </summary>
-        private string ConfigPath = Basic.ConfigPath;
+        private string ConfigPath = Config.Basic.ConfigPath;
 
         public BuildInfo() { }
 

@@ -227,11 +227,11 @@ namespace MelnoLia.Web.Manage.basiccontent
                 ctrl_addres.FromTable = "dorbefen_Article";
                 ctrl_addres.FiledId = this.str_art_id;
 
-                MelnoLia.BLL.dorbefen_Res bllres = new MelnoLia.BLL.dorbefen_Res();
-                List<MelnoLia.Model.dorbefen_Res> List_res = bllres.GetModelList(string.Format("res_Key_Table='{0}' and res_Key_Id={1}", ctrl_addres.FromTable, ctrl_addres.FiledId));
+                MelnoLia.Basic.BLL.dorbefen_Res bllres = new MelnoLia.Basic.BLL.dorbefen_Res();
+                List<MelnoLia.Data.Model.dorbefen_Res> List_res = bllres.GetModelList(string.Format("res_Key_Table='{0}' and res_Key_Id={1}", ctrl_addres.FromTable, ctrl_addres.FiledId));
                 List<AddRes.FieldItem> _listResItem = new List<AddRes.FieldItem>();
 
-                foreach (MelnoLia.Model.dorbefen_Res modelres in List_res)
+                foreach (MelnoLia.Data.Model.dorbefen_Res modelres in List_res)
                 {
                     _listResItem = new List<AddRes.FieldItem>();
                     _listResItem.Add(new AddRes.FieldItem("res_Id", "资源id", modelres.res_ID.ToString(), 6, "width:80%"));

@@ -221,10 +221,10 @@ namespace MelnoLia.Web.Manage.basiccontent
                 addRes.FromTable = "dorbefen_Soft";
                 addRes.FiledId = model_soft.s_ID.ToString();
 
-                dorbefen_Res bllxycRes = new dorbefen_Res();
-                List<Model.dorbefen_Res> lstRes = bllxycRes.GetModelList(string.Format("res_Key_Table='{0}' and res_Key_Id={1}", addRes.FromTable, addRes.FiledId));
+                Basic.BLL.dorbefen_Res bllxycRes = new Basic.BLL.dorbefen_Res();
+                List<Data.Model.dorbefen_Res> lstRes = bllxycRes.GetModelList(string.Format("res_Key_Table='{0}' and res_Key_Id={1}", addRes.FromTable, addRes.FiledId));
                 List<AddRes.FieldItem> fieldItem = new List<AddRes.FieldItem>();
-                foreach (Model.dorbefen_Res resModel in lstRes)
+                foreach (Data.Model.dorbefen_Res resModel in lstRes)
                 {
                     fieldItem = new List<AddRes.FieldItem>();
                     fieldItem.Add(new AddRes.FieldItem("res_Id", "资源id", resModel.res_ID.ToString(), 6, "width:80%"));

@@ -112,7 +112,7 @@ namespace MelnoLia.Web.Manage.user
                     page_lineg = 10;
                 }
 
-                DataSet ds_list = bll_users.GetListPage(page_lineg, _page, wz_sql.ToString(), out this.zs, out this.item_zs);
+                DataSet ds_list = bll_users.GetListPage(page_lineg, _page, wz_sql.ToString(), ref this.zs, ref this.item_zs);
                 benye_url = xyurl.GetQueryRemovePage();
                 pagehtml = ParseHTML.PageLabel(string.Format("UsersInfo.aspx?{0}", benye_url), _page, zs);
                 R1.DataSource = ds_list.Tables[0];

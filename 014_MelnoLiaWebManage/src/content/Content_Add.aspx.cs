@@ -71,7 +71,7 @@ namespace MelnoLia.Web.Manage.Content
                 //取得当然栏目编号
                 TypeId = xytools.StringToInt(xytools.url_get("typeid"), 0);
                 //获取设置的生成模式
-                BuildInfo BuildInfoModel = new BuildInfo();
+                MelnoLia.CMS.Build.BuildInfo BuildInfoModel = new MelnoLia.CMS.Build.BuildInfo();
                 E_BuildPattern = BuildInfoModel.GetBuildPattern();
 
                 //加载模块

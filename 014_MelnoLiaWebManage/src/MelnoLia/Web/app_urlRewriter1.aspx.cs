@@ -40,7 +40,7 @@ namespace MelnoLia.Web
                     else
                     {
                         Response.Write("不存在此html文件,也无对应的模板");
-                        SystemLog.Add(Request.UserHostName.ToString(), Request.UserHostAddress.ToString(), Request.Url.ToString(), "不存在此html文件,也无对应的模板");
+                        MelnoLia.CMS.SystemLog.Add(Request.UserHostName.ToString(), Request.UserHostAddress.ToString(), Request.Url.ToString(), "不存在此html文件,也无对应的模板");
                     }
                 }
             }

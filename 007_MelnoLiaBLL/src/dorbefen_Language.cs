@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using MelnoLia.DAL;
 using MelnoLia.Model;
 using MelnoLia.Utility;
+using static MelnoLia.Config.Language;
 namespace MelnoLia.BLL
 {
 	/// <summary>

@@ -14,3 +14,9 @@ namespace MelnoLia.Utility.Database { }
 namespace MelnoLia.Utility.Validata { }
 namespace MelnoLia.Web.Manage.Block { }
 namespace MelnoLia.Web._App_GlobalCache { }
+namespace MelnoLia.CMS.Content { }
+namespace MelnoLia.CMS.ExLableParse { }
+namespace MelnoLia.CMS.Page { }
+namespace MelnoLia.CMS.Sys { }
+namespace MelnoLia.Parse.Rule { }
+namespace MelnoLia.Utility.Drawing { }

@@ -8,6 +8,7 @@ using System.Drawing.Imaging;
 using MelnoLia.Utility;
 using MelnoLia.Model.CMS;
 using MelnoLia.Config;
+using MelnoLia.Utility.Drawing;
 using MelnoLia.Web.UI;
 using MelnoLia.CMS;
 #endregion

@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 using MelnoLia.BLL;
+using MelnoLia.CMS.Page;
+using static MelnoLia.Parse.ParseEnum;
 using MelnoLia.Model.CMS.Build;
 using MelnoLia.Model;
 

@@ -10,6 +10,7 @@ using System.IO;
 using System.Text;
 using MelnoLia.Parse;
 using static MelnoLia.Parse.BodyInfo.Repeate;
+using MelnoLia.Parse.Rule;
 using MelnoLia.Config;
 using MelnoLia.Model.CMS;
 using MelnoLia.Model;

@@ -5,8 +5,10 @@ using MelnoLia.Utility;
 using MelnoLia.Parse;
 using MelnoLia.Model.CMS;
 using MelnoLia.Config;
+using MelnoLia.CMS.Sys;
 using MelnoLia.Model;
 using static MelnoLia.Parse.BodyInfo.Repeate;
+using MelnoLia.CMS.Content;
 using MelnoLia.CMS.Build;
 
 namespace MelnoLia.Web.Manage.Content

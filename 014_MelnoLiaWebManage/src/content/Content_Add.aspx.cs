@@ -5,6 +5,7 @@ using System.Web.UI.WebControls;
 using MelnoLia.BLL;
 using MelnoLia.CMS;
 using MelnoLia.CMS.Build;
+using MelnoLia.CMS.ExLableParse;
 using MelnoLia.Config;
 using MelnoLia.Model;
 using MelnoLia.Utility;

@@ -22,6 +22,11 @@ namespace MelnoLia.Basic.BLL
             return this.dal.Delete(ContentId);
         }
 
+        public bool DeleteList(string ContentIdlist)
+        {
+            return this.dal.DeleteList(ContentIdlist);
+        }
+
         public MelnoLia.Data.Model.dorbefen_Content GetModel(int ContentId)
         {
             return this.dal.GetModel(ContentId);

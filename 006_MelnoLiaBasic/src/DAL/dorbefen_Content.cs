@@ -294,6 +294,22 @@ namespace MelnoLia.Basic.DAL
             return false;
         }
 
+        /// <summary>
+        /// ContentIdlist is a comma-separated id list or a sub-query that selects ids; it is spliced into the SQL as given.
+        /// </summary>
+        public bool DeleteList(string ContentIdlist)
+        {
+            StringBuilder builder = new StringBuilder();
+            builder.Append("delete from dorbefen_Content ");
+            builder.Append(" where ContentId in (" + ContentIdlist + ")  ");
+            int num = DbHelperSQL.ExecuteSql(builder.ToString());
+            if (num > 0)
+            {
+                return true;
+            }
+            return false;
+        }
+
         public MelnoLia.Data.Model.dorbefen_Content GetModel(int ContentId)
         {
             StringBuilder builder = new StringBuilder();

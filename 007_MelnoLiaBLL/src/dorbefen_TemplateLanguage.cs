@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Collections.Generic;
 namespace MelnoLia.BLL
 {
 	/// <summary>
@@ -45,6 +46,19 @@ namespace MelnoLia.BLL
 		public DataSet GetList(string strWhere)
 		{
 			return dal.GetList(strWhere);
+		}
+		/// <summary>
+		/// 获得数据列表
+		/// </summary>
+		public List<MelnoLia.Data.Model.dorbefen_TemplateLanguage> GetModelList(string strWhere)
+		{
+			DataSet ds = dal.GetList(strWhere);
+			List<MelnoLia.Data.Model.dorbefen_TemplateLanguage> modelList = new List<MelnoLia.Data.Model.dorbefen_TemplateLanguage>();
+			foreach (DataRow row in ds.Tables[0].Rows)
+			{
+				modelList.Add(dal.DataRowToModel(row));
+			}
+			return modelList;
 		}
 		#endregion  BasicMethod
 	}

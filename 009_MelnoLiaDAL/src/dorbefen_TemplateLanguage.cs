@@ -107,43 +107,50 @@ namespace MelnoLia.DAL
 					new SqlParameter("@Id", SqlDbType.Int,4)			};
 			parameters[0].Value = Id;
 
-			MelnoLia.Data.Model.dorbefen_TemplateLanguage model=new MelnoLia.Data.Model.dorbefen_TemplateLanguage();
 			DataSet ds=DbHelperSQL.Query(strSql.ToString(),parameters);
 			if(ds.Tables[0].Rows.Count>0)
 			{
-				DataRow row=ds.Tables[0].Rows[0];
-				if(row["Id"].ToString()!="")
-				{
-					model.Id=int.Parse(row["Id"].ToString());
-				}
-				if(row["TemId"].ToString()!="")
-				{
-					model.TemId=int.Parse(row["TemId"].ToString());
-				}
-				model.ChineseValue=row["ChineseValue"].ToString();
-				model.TraditionalChineseValue=row["TraditionalChineseValue"].ToString();
-				model.EnglishValue=row["EnglishValue"].ToString();
-				model.JapaneseValue=row["JapaneseValue"].ToString();
-				model.KoreanValue=row["KoreanValue"].ToString();
-				model.OtherValue=row["OtherValue"].ToString();
-				if(row["Uid"].ToString()!="")
-				{
-					model.Uid=int.Parse(row["Uid"].ToString());
-				}
-				if(row["UpTime"].ToString()!="")
-				{
-					model.UpTime=DateTime.Parse(row["UpTime"].ToString());
-				}
-				if(row["AddTime"].ToString()!="")
-				{
-					model.AddTime=DateTime.Parse(row["AddTime"].ToString());
-				}
-				return model;
+				return DataRowToModel(ds.Tables[0].Rows[0]);
 			}
 			else
 			{
 				return null;
 			}
+		}
+
+		/// <summary>
+		/// 得到一个对象实体
+		/// </summary>
+		public MelnoLia.Data.Model.dorbefen_TemplateLanguage DataRowToModel(DataRow row)
+		{
+			MelnoLia.Data.Model.dorbefen_TemplateLanguage model=new MelnoLia.Data.Model.dorbefen_TemplateLanguage();
+			if(row["Id"].ToString()!="")
+			{
+				model.Id=int.Parse(row["Id"].ToString());
+			}
+			if(row["TemId"].ToString()!="")
+			{
+				model.TemId=int.Parse(row["TemId"].ToString());
+			}
+			model.ChineseValue=row["ChineseValue"].ToString();
+			model.TraditionalChineseValue=row["TraditionalChineseValue"].ToString();
+			model.EnglishValue=row["EnglishValue"].ToString();
+			model.JapaneseValue=row["JapaneseValue"].ToString();
+			model.KoreanValue=row["KoreanValue"].ToString();
+			model.OtherValue=row["OtherValue"].ToString();
+			if(row["Uid"].ToString()!="")
+			{
+				model.Uid=int.Parse(row["Uid"].ToString());
+			}
+			if(row["UpTime"].ToString()!="")
+			{
+				model.UpTime=DateTime.Parse(row["UpTime"].ToString());
+			}
+			if(row["AddTime"].ToString()!="")
+			{
+				model.AddTime=DateTime.Parse(row["AddTime"].ToString());
+			}
+			return model;
 		}
 
 		/// <summary>

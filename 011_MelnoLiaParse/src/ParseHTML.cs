@@ -1840,7 +1840,7 @@ namespace MelnoLia.Parse
                         StringBuilder sp = new StringBuilder(path.ToString());
                         sp.Replace(System.Web.HttpContext.Current.Server.MapPath("~/"), "\\").Replace("\\", "/");
                         int templateId = TemplateServer.GetTemIdByTemPath(sp.ToString());
-                        BLL.dorbefen_TemplateLanguage bllTempLanguage = new BLL.dorbefen_TemplateLanguage();
+                        MelnoLia.BLL.dorbefen_TemplateLanguage bllTempLanguage = new MelnoLia.BLL.dorbefen_TemplateLanguage();
                         List<Model.dorbefen_TemplateLanguage> liltmlt = new List<Model.dorbefen_TemplateLanguage>();
                         liltmlt = bllTempLanguage.GetModelList("TemId=" + templateId);
                         SetLanguageTem(ref sbhtml, liltmlt, binfo.Language);

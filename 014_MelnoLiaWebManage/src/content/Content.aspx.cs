@@ -18,7 +18,7 @@ namespace MelnoLia.Web.Manage.Content
         private BLL.dorbefen_ContentType bll_content;//内容类型操作类接口
         private PelraVio.BLL.dorbefen_UsersInfo bll_users;//用户操作类接口
 
-        private Model.CMS.SiteInfo model_siteinfo;//获取站点基本信息
+        private Data.Build.SiteInfo model_siteinfo;//获取站点基本信息
 
         //分页
         public int _page = 1;//当前页为1

@@ -13,11 +13,12 @@ using MelnoLia.Web.Manage._control;
 
 namespace MelnoLia.Web.Manage.Content
 {
+    using Model = MelnoLia.Data.Model;
     public partial class Content_Add : MelnoLia.Web.UI.ManagePagebasic
     {
         #region 数据实体
 
-        BLL.dorbefen_Content bll_content = new BLL.dorbefen_Content();
+        Basic.BLL.dorbefen_Content bll_content = new Basic.BLL.dorbefen_Content();
         Model.dorbefen_Content model_content = new Model.dorbefen_Content();
         public string E_DateNow = string.Empty;
         public string E_BuildPattern = string.Empty;
@@ -71,7 +72,7 @@ namespace MelnoLia.Web.Manage.Content
                 //取得当然栏目编号
                 TypeId = xytools.StringToInt(xytools.url_get("typeid"), 0);
                 //获取设置的生成模式
-                BuildInfo BuildInfoModel = new BuildInfo();
+                MelnoLia.CMS.Build.BuildInfo BuildInfoModel = new MelnoLia.CMS.Build.BuildInfo();
                 E_BuildPattern = BuildInfoModel.GetBuildPattern();
 
                 //加载模块

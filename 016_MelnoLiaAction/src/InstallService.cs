@@ -76,7 +76,8 @@ namespace MelnoLia.Action
         }
 
         /// <summary>
-        /// 站点信息: saves the posted txt_SiteName and txt_SiteUrl into siteinfo.config.
+        /// 站点信息: saves the posted txt_SiteName and txt_SiteUrl into siteinfo.config; the
+        /// administrator's txt_AdmName and txt_AdmPwd, checked here, are written by SetUpCom.
         /// </summary>
         public static string SiteData()
         {
@@ -84,6 +85,10 @@ namespace MelnoLia.Action
             if (name == string.Empty)
             {
                 return Json("0", "网站名称不能为空");
+            }
+            if (xytools.form_get("txt_AdmName") == string.Empty || xytools.form_get("txt_AdmPwd") == string.Empty)
+            {
+                return Json("0", "管理员帐号和密码不能为空");
             }
             MelnoLia.Data.Build.SiteInfo info = MelnoLia.Config.SiteInfo.GetSiteInfo() ?? new MelnoLia.Data.Build.SiteInfo();
             info.SiteName = name;
@@ -94,7 +99,8 @@ namespace MelnoLia.Action
 
         /// <summary>
         /// 完成安装: runs every .sql file of ~/Install/SQL in name order (the schema, then the rows
-        /// the program starts with), batch by batch at the GO lines.
+        /// the program starts with), batch by batch at the GO lines, then adds the posted
+        /// administrator (txt_AdmName, txt_AdmPwd) with the seeded role 1, which holds every permission.
         /// </summary>
         public static void SetUpCom()
         {
@@ -110,6 +116,16 @@ namespace MelnoLia.Action
                     }
                 }
             }
+            MelnoLia.Data.Model.dorbefen_AdminInfo admin = new MelnoLia.Data.Model.dorbefen_AdminInfo();
+            admin.adm_UName = xytools.form_get("txt_AdmName");
+            admin.adm_UPassword = xytools.form_get("txt_AdmPwd");
+            admin.adm_Unlock = true;
+            admin.adm_AddTime = DateTime.Now;
+            MelnoLia.Data.Model.dorbefen_RolesAdminInfo role = new MelnoLia.Data.Model.dorbefen_RolesAdminInfo();
+            role.ra_Adm_Id = new MelnoLia.Basic.BLL.dorbefen_AdminInfo().Add(admin);
+            role.ra_R_Id = 1;
+            role.ra_AddTime = DateTime.Now;
+            new MelnoLia.Basic.BLL.dorbefen_RolesAdminInfo().Add(role);
         }
 
         private static bool CanWrite(string dir)

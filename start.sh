@@ -8,7 +8,7 @@ run="$top/.run"
 PORT=${PORT:-8080}; DB_PORT=${DB_PORT:-1433}; FCGI_PORT=${FCGI_PORT:-9000}
 mkdir -p "$run/tmp"
 stop() {
-  for f in "$run"/*.pid; do [ -f "$f" ] && kill "$(cat "$f")" 2>/dev/null; rm -f "$f"; done
+  for f in "$run"/*.pid; do [ -f "$f" ] && { kill "$(cat "$f")" 2>/dev/null || true; }; rm -f "$f"; done
   return 0
 }
 stop

@@ -10,6 +10,8 @@ namespace MelnoLia.Tests
     // SQL Server stand-in that .ci/run starts with the install schema; rows are told apart by a fresh tag.
     public class BasicDataLayerTests
     {
+        static BasicDataLayerTests() { TestEnvironment.UseTestDatabase(); }
+
         static string Tag()
         {
             return Guid.NewGuid().ToString("N");

@@ -14,6 +14,8 @@ namespace MelnoLia.Tests
     // install schema loaded; DbHelperSQL takes its connection string from App.config.
     public class DataLayerTests
     {
+        static DataLayerTests() { TestEnvironment.UseTestDatabase(); }
+
         static readonly DateTime Up = new DateTime(2024, 3, 5, 13, 14, 15), Added = new DateTime(2023, 12, 31, 23, 59, 58);
 
         static MelnoLia.Data.Model.Area NewArea(string name)

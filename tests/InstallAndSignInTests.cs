@@ -1,0 +1,91 @@
+using System;
+using System.Net;
+using MelnoLia.Utility;
+using Xunit;
+
+namespace MelnoLia.Tests
+{
+    // J31 install wizard, J01 sign-in and guard, J15 verification image, J02 home and menu, on the started site.
+    public class InstallAndSignInTests
+    {
+        [Fact]
+        public void WizardInstallsSchemaSeedRowsAndAdministrator()
+        {
+            Site.EnsureInstalled();
+            if (Site.InstallAnswers != null)
+            {
+                Assert.DoesNotContain("\"code\":\"0\"", Site.InstallAnswers[2]);
+                Assert.Contains("数据库连接成功", Site.InstallAnswers[3]);
+                Assert.Contains("\"code\":\"1\"", Site.InstallAnswers[4]);
+            }
+            string home = Browser.SignedIn().Get("/Manage/Index.aspx");
+            foreach (string menu in new[] { "/Manage/Column/ColumnList.aspx", "/Manage/Content/ArticleList.aspx", "/Manage/User/AdministratorList.aspx" })
+            {
+                Assert.Contains("href=\"" + menu + "\"", home);
+            }
+        }
+
+        [Fact]
+        public void WizardRefusesSiteDataWithoutNameOrAdministrator()
+        {
+            var browser = new Browser();
+            Assert.Contains("\"code\":\"0\"", browser.Post("/Install/ajax/item.aspx?action=setup_4", "txt_SiteName", "", "txt_AdmName", "a", "txt_AdmPwd", "b"));
+            Assert.Contains("\"code\":\"0\"", browser.Post("/Install/ajax/item.aspx?action=setup_4", "txt_SiteName", "站", "txt_AdmName", "", "txt_AdmPwd", ""));
+        }
+
+        [Fact]
+        public void VerificationImageIsAPng()
+        {
+            var browser = new Browser();
+            browser.Get("/Call/VerifyCode.aspx");
+            Assert.Equal(HttpStatusCode.OK, browser.Status);
+            var request = (HttpWebRequest)WebRequest.Create(TestEnvironment.SiteUrl + "/Call/VerifyCode.aspx");
+            using (var response = request.GetResponse())
+            {
+                Assert.Equal("image/png", response.ContentType.ToLowerInvariant());
+                var head = new byte[4];
+                response.GetResponseStream().Read(head, 0, 4);
+                Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, head);
+            }
+        }
+
+        [Fact]
+        public void WrongCodeIsRefused()
+        {
+            Site.EnsureInstalled();
+            var browser = new Browser();
+            browser.Get("/Manage/Login.aspx");
+            browser.Get("/Call/VerifyCode.aspx");
+            string page = browser.Post("/Manage/Login.aspx?action=login", "txt_admname", Browser.AdminName, "txt_admpassword", Browser.AdminPassword, "ui_Code", "#####");
+            Assert.Contains("你输入的验证码不正确请重新输入", page);
+            Assert.Null(browser.Cookies.GetCookies(new Uri(TestEnvironment.SiteUrl))["melnolia_aid"]);
+        }
+
+        [Fact]
+        public void WrongPasswordIsRefused()
+        {
+            TestEnvironment.UseTestDatabase();
+            string name = "adm" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            new MelnoLia.Basic.BLL.dorbefen_AdminInfo().Add(new MelnoLia.Data.Model.dorbefen_AdminInfo { adm_UName = name, adm_UPassword = "right", adm_Unlock = true, adm_AddTime = DateTime.Now });
+            Assert.False(MelnoLia.Basic.Login.LoginAdminValidation(name, "wrong", 7));
+            Assert.False(MelnoLia.Basic.Login.LoginAdminValidation(name, "", 7));
+        }
+
+        [Fact]
+        public void SignedOutVisitorIsSentToSignIn()
+        {
+            Site.EnsureInstalled();
+            string page = new Browser().Get("/Manage/Index.aspx");
+            Assert.Contains("location.href='/Manage/Login.aspx'", page);
+        }
+
+        [Fact]
+        public void SignOutRemovesTheSignInCookies()
+        {
+            var browser = Browser.SignedIn();
+            Assert.Contains("Login.aspx", browser.Get("/Manage/OutLog.aspx"));
+            Assert.Null(browser.Cookies.GetCookies(new Uri(TestEnvironment.SiteUrl))["melnolia_aid"]);
+            Assert.Contains("location.href='/Manage/Login.aspx'", browser.Get("/Manage/Index.aspx"));
+        }
+    }
+}

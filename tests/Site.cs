@@ -1,0 +1,129 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace MelnoLia.Tests
+{
+    // Where the tests find the program: the started site (SiteUrl in App.config, or MELNOLIA_SITE) and,
+    // for the in-process data-layer tests, the SQL Server stand-in (App.config, or MELNOLIA_TEST_DB).
+    public static class TestEnvironment
+    {
+        public static readonly string SiteUrl = (Environment.GetEnvironmentVariable("MELNOLIA_SITE") ?? ConfigurationManager.AppSettings["SiteUrl"]).TrimEnd('/');
+
+        public static void UseTestDatabase()
+        {
+            string db = Environment.GetEnvironmentVariable("MELNOLIA_TEST_DB");
+            if (!string.IsNullOrEmpty(db))
+            {
+                MelnoLia.Utility.DbHelperSQL.connectionString = db;
+            }
+        }
+    }
+
+    // A browser on the started site: keeps its cookies, follows no redirects, posts forms as a page would.
+    public class Browser
+    {
+        public const string AdminName = "admin", AdminPassword = "melnolia";
+        public readonly CookieContainer Cookies = new CookieContainer();
+        public HttpStatusCode Status;
+        public string Location;
+
+        public string Get(string path)
+        {
+            return Send(path, null);
+        }
+
+        public string Post(string path, params string[] fields)
+        {
+            var form = new StringBuilder();
+            for (int i = 0; i + 1 < fields.Length; i += 2)
+            {
+                form.Append(form.Length > 0 ? "&" : "").Append(Uri.EscapeDataString(fields[i])).Append('=').Append(Uri.EscapeDataString(fields[i + 1]));
+            }
+            return Send(path, form.ToString());
+        }
+
+        public string Send(string path, string form, string contentType = "application/x-www-form-urlencoded")
+        {
+            var request = (HttpWebRequest)WebRequest.Create(TestEnvironment.SiteUrl + path);
+            request.CookieContainer = Cookies;
+            request.AllowAutoRedirect = false;
+            request.Timeout = 120000;
+            if (form != null)
+            {
+                request.Method = "POST";
+                request.ContentType = contentType;
+                byte[] body = Encoding.UTF8.GetBytes(form);
+                using (var stream = request.GetRequestStream()) stream.Write(body, 0, body.Length);
+            }
+            HttpWebResponse response;
+            try { response = (HttpWebResponse)request.GetResponse(); }
+            catch (WebException ex) when (ex.Response != null) { response = (HttpWebResponse)ex.Response; }
+            using (response)
+            using (var reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
+            {
+                Status = response.StatusCode;
+                Location = response.Headers["Location"];
+                return reader.ReadToEnd();
+            }
+        }
+
+        // The administrator signed in as the program itself records it: the cookies the sign-in page sets.
+        public static Browser SignedIn()
+        {
+            Site.EnsureInstalled();
+            var browser = new Browser();
+            var site = new Uri(TestEnvironment.SiteUrl);
+            browser.Cookies.Add(site, new Cookie("melnolia_aid", "1", "/"));
+            browser.Cookies.Add(site, new Cookie("melnolia_aname", AdminName, "/"));
+            return browser;
+        }
+    }
+
+    // The site installed once through its own wizard (unless the administrator's home already opens), as
+    // InstallAndSignInTests checks step by step.
+    public static class Site
+    {
+        static readonly object gate = new object();
+        static bool installed;
+
+        public const string SiteName = "测试网站";
+        // What each step of the wizard answered (index 2 to 5) when these tests installed the site; null when it was installed before.
+        public static string[] InstallAnswers;
+
+        public static void EnsureInstalled()
+        {
+            lock (gate)
+            {
+                if (installed) return;
+                var browser = new Browser();
+                var site = new Uri(TestEnvironment.SiteUrl);
+                browser.Cookies.Add(site, new Cookie("melnolia_aid", "1", "/"));
+                browser.Get("/Manage/Index.aspx");
+                if (browser.Status != HttpStatusCode.OK)
+                {
+                    browser = new Browser();
+                    InstallAnswers = new string[6];
+                    for (int step = 2; step <= 5; step++)
+                    {
+                        InstallAnswers[step] = browser.Post("/Install/ajax/item.aspx?action=setup_" + step,
+                            "txt_DbServer", Environment.GetEnvironmentVariable("MELNOLIA_SITE_DB") ?? "127.0.0.1,1433",
+                            "txt_DbName", "MelnoLia", "txt_DbUid", "sa", "txt_DbPwd", "melnolia",
+                            "txt_SiteName", SiteName, "txt_SiteUrl", TestEnvironment.SiteUrl + "/",
+                            "txt_AdmName", Browser.AdminName, "txt_AdmPwd", Browser.AdminPassword);
+                        Assert.Equal(HttpStatusCode.OK, browser.Status);
+                        if (step == 3) System.Threading.Thread.Sleep(3000); // the saved Web.config restarts the application
+                    }
+                }
+                installed = true;
+            }
+        }
+    }
+}

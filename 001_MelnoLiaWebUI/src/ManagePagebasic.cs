@@ -81,7 +81,7 @@ namespace MelnoLia.Web.UI
         {
             if (mypage.Page.Session["vu"] == null || mypage.Page.Session["vu"].ToString() == "")
             {
-                string jumploginUrl = Utility.xytools.ApplicationPath() + "/manage/login.aspx";
+                string jumploginUrl = Utility.xytools.ApplicationPath() + "/manage/login1.aspx";
                 string strWrite = "<script>if(top==self){alert('未登录或操作超时,请登录!');window.location.href='" + jumploginUrl + "'}else{alert('未登录或操作超时,请登录!');window.top.location.href='" + jumploginUrl + "'}</script>";
                 Utility.xytools.write(strWrite);
                 mypage.Page.Response.End();

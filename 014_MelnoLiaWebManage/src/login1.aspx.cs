@@ -60,7 +60,7 @@ namespace MelnoLia.Web.Manage
                         mdl_SLog.sys_Log_Logcon = "登录成功!";//说明
                         SystemLog.Add(mdl_SLog);//记录日志
                         //结束记录日志
-                        xytools.href_url_new("index.aspx");//登录后跳转到首页
+                        xytools.href_url_new("index_1.aspx");//登录后跳转到首页
                     }
                     else
                     {

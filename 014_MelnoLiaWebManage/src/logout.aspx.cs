@@ -11,7 +11,7 @@ namespace MelnoLia.Web.Manage
         protected void Page_Load(object sender, EventArgs e)
         {
             Session.Clear();
-            Utility.xytools.web_alert_new_url("您已退出系统,期待您下次使用!", "login.aspx");
+            Utility.xytools.web_alert_new_url("您已退出系统,期待您下次使用!", "login1.aspx");
         }
     }
 }

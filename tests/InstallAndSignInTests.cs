@@ -23,6 +23,9 @@ namespace MelnoLia.Tests
             {
                 Assert.Contains("href=\"" + menu + "\"", home);
             }
+            string front = new Browser().Get("/");
+            Assert.Contains(">关于我们</a></li>", front);
+            Assert.Contains("<h2>最新文章</h2>", front);
         }
 
         [Fact]

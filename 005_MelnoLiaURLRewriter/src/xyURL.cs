@@ -40,7 +40,7 @@ namespace MelnoLia.URLRewriter
             }
             else
             {
-                return System.Web.UI.PageParser.GetCompiledPageInstance(rq_url, fakeFilePhysicalFileName, cx);
+                return System.Web.UI.PageParser.GetCompiledPageInstance(fakeFileRelativeUrl, fakeFilePhysicalFileName, cx);
             }
         }
         #endregion

@@ -372,7 +372,7 @@ namespace MelnoLia.Parse
         public static void AppReplace(ref StringBuilder html, ref BodyInfo binfo)
         {
             string respath = xytools.ApplicationPath().TrimEnd(new char[]{'/'});
-            if (!string.IsNullOrEmpty(respath))
+            if (respath != null)
             {
                 html.Replace("{dorbefen:path}", respath); //资源注入网站相对路径            
                 html.Replace("{dorbefen:plug}", respath + "/" + MelnoLia.Config.Plug.GetPlugFile().TrimStart(new char[] { '~' }).TrimStart(new char[] { '/' }).TrimEnd(new char[] { '/' }));
@@ -1838,7 +1838,7 @@ namespace MelnoLia.Parse
                     if (binfo.Language != Basic.DefualtLanguag) //不是默认语言文化，执行语言文化
                     {
                         StringBuilder sp = new StringBuilder(path.ToString());
-                        sp.Replace(System.Web.HttpContext.Current.Server.MapPath("~/"), "\\").Replace("\\", "/");
+                        sp.Replace(System.Web.HttpContext.Current.Server.MapPath("~/"), "~\\").Replace("\\", "/");
                         int templateId = TemplateServer.GetTemIdByTemPath(sp.ToString());
                         MelnoLia.BLL.dorbefen_TemplateLanguage bllTempLanguage = new MelnoLia.BLL.dorbefen_TemplateLanguage();
                         List<Model.dorbefen_TemplateLanguage> liltmlt = new List<Model.dorbefen_TemplateLanguage>();

@@ -62,7 +62,7 @@ namespace MelnoLia.Web.Call
                 return false;
             }
             Uri uri;
-            if (Uri.TryCreate(url, UriKind.Absolute, out uri))
+            if (!url.StartsWith("/") && Uri.TryCreate(url, UriKind.Absolute, out uri))
             {
                 return (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps)
                     && string.Equals(uri.Host, Request.Url.Host, StringComparison.OrdinalIgnoreCase);

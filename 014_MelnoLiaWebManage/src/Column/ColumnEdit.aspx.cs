@@ -194,7 +194,7 @@ namespace MelnoLia.Web.Manage.Column
                         E_tem_Type = "1";
                         break;
                     case "2":
-                        E_tem_Type = "-2";
+                        E_tem_Type = "2";
                         break;
                 }
 

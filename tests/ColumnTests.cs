@@ -9,37 +9,12 @@ namespace MelnoLia.Tests
     {
         const string Group = "2B62EB20-67AA-4295-9EF2-B866569887FB";
 
-        // Until the install ships the default template group, its group row and one template are set up here
-        // with the program's own business layer, on the site's database.
-        static void EnsureTemplates()
+        // What the template picker offers (SelectTemplate.aspx?o_table=&type=): the first template's file path and GUID.
+        static string[] Pick(Browser browser, string query)
         {
-            string before = MelnoLia.Utility.DbHelperSQL.connectionString;
-            MelnoLia.Utility.DbHelperSQL.connectionString = "Data Source=" + (Environment.GetEnvironmentVariable("MELNOLIA_SITE_DB") ?? "127.0.0.1,1433")
-                + ";Initial Catalog=MelnoLia;User ID=sa;Password=melnolia;";
-            try
-            {
-                var groups = new MelnoLia.Basic.BLL.dorbefen_TemplateGroup();
-                if (groups.GetModelList("Guid='" + Group + "'").Count == 0)
-                {
-                    groups.Add(new MelnoLia.Data.Model.dorbefen_TemplateGroup { Guid = Group, Name = "默认模板", IsUse = 1, AddTime = DateTime.Now, UpTime = DateTime.Now });
-                    new MelnoLia.Basic.BLL.dorbefen_Template().Add(new MelnoLia.Data.Model.dorbefen_Template
-                    {
-                        Guid = Guid.NewGuid().ToString().ToUpper(), Acon = "列表", Con = "", FilePath = "~/Template/" + Group + "/list.html",
-                        ConTable = "dorbefen_Article", TYPE = 1, GroupGuid = Group, AddTime = DateTime.Now, UpTime = DateTime.Now
-                    });
-                }
-            }
-            finally
-            {
-                MelnoLia.Utility.DbHelperSQL.connectionString = before;
-            }
-        }
-
-        static Browser SignedIn()
-        {
-            var browser = Browser.SignedIn();
-            EnsureTemplates();
-            return browser;
+            Match picked = Regex.Match(browser.Get("/Manage/Column/SelectTemplate.aspx?ele=e&" + query), "data-path=\"([^\"]+)\" data-guid=\"([^\"]+)\"");
+            Assert.True(picked.Success);
+            return new[] { picked.Groups[1].Value, picked.Groups[2].Value };
         }
 
         // The column's id in the parent choice the create page offers (Ajax/Action.aspx?action=selectcustom).
@@ -61,30 +36,29 @@ namespace MelnoLia.Tests
         [Fact]
         public void ColumnsAreCreatedListedEditedAndDeleted()
         {
-            var browser = SignedIn();
+            var browser = Browser.SignedIn();
             string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
             Assert.Contains("name=\"hidItemCount\" value=\"2\"", browser.Get("/Manage/Column/ColumnCreate.aspx"));
-            Match picked = Regex.Match(browser.Get("/Manage/Column/SelectTemplate.aspx?o_table=dorbefen_Article&ele=t_tem_list"), "data-path=\"([^\"]+)\" data-guid=\"([^\"]+)\"");
-            string path = picked.Groups[1].Value, guid = picked.Groups[2].Value;
-            Assert.NotEqual("", guid);
+            string[] list = Pick(browser, "o_table=dorbefen_Article&type=1"), single = Pick(browser, "o_table=dorbefen_SinglePage&type=2");
+            string path = list[0], guid = list[1];
 
             Assert.Contains("栏目发布成功", Create(browser, "-1", "0", "top" + tag, "t_tem_index", path, "hid_t_tem_index", guid, "txt_cc_Dirname", "d" + tag, "txt_cc_HtmlFile", "index.html"));
             string top = IdOf(browser, "top" + tag);
             Assert.Contains("栏目发布成功", Create(browser, "1", top, "list" + tag, "t_tem_list", path, "hid_t_tem_list", guid, "t_tem_con", path, "hid_t_tem_con", guid, "txt_cc_Dirname", "l", "txt_cc_HtmlFile", "index.html"));
-            Assert.Contains("栏目发布成功", Create(browser, "2", "0", "page" + tag, "t_tem_dy", path, "hid_t_tem_dy", guid, "txt_cc_HtmlFile", "p" + tag + ".html"));
-            string list = IdOf(browser, "list" + tag), page = IdOf(browser, "page" + tag);
+            Assert.Contains("栏目发布成功", Create(browser, "2", "0", "page" + tag, "t_tem_dy", single[0], "hid_t_tem_dy", single[1], "txt_cc_HtmlFile", "p" + tag + ".html"));
+            string listId = IdOf(browser, "list" + tag), page = IdOf(browser, "page" + tag);
 
             string tree = browser.Get("/Manage/Column/ColumnList.aspx");
             Assert.True(tree.IndexOf("top" + tag) < tree.IndexOf("list" + tag) && tree.IndexOf("list" + tag) < tree.IndexOf("page" + tag));
             Assert.Contains("/d" + tag + "/l/index.html", tree);
             Assert.Contains("/p" + tag + ".html", tree);
 
-            string edit = browser.Get("/Manage/Column/ColumnEdit.aspx?cid=" + list);
+            string edit = browser.Get("/Manage/Column/ColumnEdit.aspx?cid=" + listId);
             Assert.Contains("value=\"EN list" + tag + "\"", edit);
-            Assert.Contains("已更新", browser.Post("/Manage/Column/ColumnEdit.aspx?action=edit", "hid_ccid", list, "hid_pid", top, "txt_cc_Name", "news" + tag,
+            Assert.Contains("已更新", browser.Post("/Manage/Column/ColumnEdit.aspx?action=edit", "hid_ccid", listId, "hid_pid", top, "txt_cc_Name", "news" + tag,
                 "txt_cc_Tax", "7", "txt_cc_Display", "none", "txt_cc_Type", "1", "txt_cc_ConTable", "dorbefen_Article", "txt_cc_Dirname", "l", "txt_cc_HtmlFile", "index.html",
                 "hid_txt_cc_Template", guid, "sel_language", "3", "t_from_table", "dorbefen_CustomClass", "hidItemCount", "2", "_ele_name_1", "cc_Name", "_ele_value_1", "EN news" + tag));
-            edit = browser.Get("/Manage/Column/ColumnEdit.aspx?cid=" + list);
+            edit = browser.Get("/Manage/Column/ColumnEdit.aspx?cid=" + listId);
             Assert.Contains("value=\"EN news" + tag + "\"", edit);
             Assert.Contains("name=\"txt_cc_Tax\" value=\"7\"", edit);
             Assert.Contains("value=\"none\" selected", edit);
@@ -99,7 +73,7 @@ namespace MelnoLia.Tests
         [Fact]
         public void CreateRefusesAWrongParentMissingFieldsAndAPathOutsideTheSite()
         {
-            var browser = SignedIn();
+            var browser = Browser.SignedIn();
             string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
             Assert.Contains("顶级栏目不能有上级栏目", Create(browser, "-1", "5", "a" + tag, "t_tem_index", "x", "txt_cc_Dirname", "a", "txt_cc_HtmlFile", "a.html"));
             Assert.Contains("过渡栏目需要指定所属上级栏目", Create(browser, "0", "0", "b" + tag, "t_tem_class_list", "x", "t_tem_con", "x", "txt_cc_Dirname", "b", "txt_cc_HtmlFile", "b.html"));

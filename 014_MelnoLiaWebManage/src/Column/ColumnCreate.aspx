@@ -18,13 +18,13 @@
             <option value="dorbefen_Article">新闻文章</option><option value="dorbefen_SinglePage">单页内容</option><option value="dorbefen_Content">自定义</option></select>
             数据模板 <select name="sel_temc_extf_id"><option value="0">无</option></select></td></tr>
         <tr data-types="-1"><td>首页模板</td><td><input type="text" name="t_tem_index" readonly="readonly" /><input type="hidden" name="hid_t_tem_index" />
-            <input type="button" value="选择" onclick="pickTemplate('t_tem_index', '-1', 'hid_o_table')" /></td></tr>
+            <input type="button" value="选择" onclick="pickTemplate('t_tem_index', '', 'hid_o_table')" /></td></tr>
         <tr data-types="0"><td>栏目列表模板</td><td><input type="text" name="t_tem_class_list" readonly="readonly" /><input type="hidden" name="hid_t_tem_class_list" />
             <input type="button" value="选择" onclick="pickTemplate('t_tem_class_list', '0', 'hid_o_table')" /></td></tr>
         <tr data-types="1"><td>列表模板</td><td><input type="text" name="t_tem_list" readonly="readonly" /><input type="hidden" name="hid_t_tem_list" />
             <input type="button" value="选择" onclick="pickTemplate('t_tem_list', '1', 'hid_o_table')" /></td></tr>
         <tr data-types="0,1"><td>内容模板</td><td><input type="text" name="t_tem_con" readonly="readonly" /><input type="hidden" name="hid_t_tem_con" />
-            <input type="button" value="选择" onclick="pickTemplate('t_tem_con', '2', 'hid_o_table')" /></td></tr>
+            <input type="button" value="选择" onclick="pickTemplate('t_tem_con', '', 'hid_o_table')" /></td></tr>
         <tr data-types="0,1"><td>录入模板</td><td><input type="text" name="t_tem_input" readonly="readonly" /><input type="hidden" name="hid_t_tem_input" />
             <input type="button" value="选择" onclick="pickTemplate('t_tem_input', '', 'hid_o_table')" /></td></tr>
         <tr data-types="2"><td>单页模板</td><td><input type="text" name="t_tem_dy" readonly="readonly" /><input type="hidden" name="hid_t_tem_dy" />

@@ -20,7 +20,7 @@
         <tr><td>栏目模板</td><td><input type="text" name="txt_cc_Template" readonly="readonly" value="<%= E_cc_Template %>" /><input type="hidden" name="hid_txt_cc_Template" value="<%= E_cc_Template_guid %>" />
             <input type="button" value="选择" onclick="pickTemplate('txt_cc_Template', '<%= E_tem_Type %>', 'txt_cc_ConTable')" /></td></tr>
         <tr><td>内容模板</td><td><input type="text" name="txt_cc_Contemplate" readonly="readonly" value="<%= E_cc_Contemplate %>" /><input type="hidden" name="hid_txt_cc_Contemplate" value="<%= E_cc_Contemplate_guid %>" />
-            <input type="button" value="选择" onclick="pickTemplate('txt_cc_Contemplate', '2', 'txt_cc_ConTable')" /></td></tr>
+            <input type="button" value="选择" onclick="pickTemplate('txt_cc_Contemplate', '', 'txt_cc_ConTable')" /></td></tr>
         <tr><td>录入模板</td><td><input type="text" name="txt_cc_Inputtemplate" readonly="readonly" value="<%= E_cc_Inputtemplate %>" /><input type="hidden" name="hid_txt_cc_Inputtemplate" value="<%= E_cc_Inputtemplate_guid %>" />
             <input type="button" value="选择" onclick="pickTemplate('txt_cc_Inputtemplate', '', 'txt_cc_ConTable')" /></td></tr>
         <tr><td>目录名</td><td><input type="text" name="txt_cc_Dirname" value="<%= E_cc_Dirname %>" /></td></tr>

@@ -27,8 +27,8 @@ namespace MelnoLia.Basic
                 /*开始验证*/
                 if (ds.Tables.Count != 0 && ds.Tables.Count > 0)
                 {
-                    //验证成功
-                    if (ds.Tables[0].Rows.Count > 0)
+                    //验证成功 (锁定的管理员 adm_Unlock=false 不能登录)
+                    if (ds.Tables[0].Rows.Count > 0 && SafeConvert.ToBoolen(ds.Tables[0].Rows[0]["adm_Unlock"]))
                     {
                         b = true;
                         bool dataisnotnull = xytools.DataIsNoNull(ds.Tables[0].Rows[0]["adm_ID"],

@@ -1,0 +1,19 @@
+<%@ Page Language="C#" MasterPageFile="~/Manage/one.Master" AutoEventWireup="true" Inherits="MelnoLia.Web.Manage.User.AdministratorList" %>
+<asp:Content ContentPlaceHolderID="rightContent" runat="server">
+    <h3>管理员列表</h3>
+    <p><a href="AdministratorCreat.aspx">添加管理员</a></p>
+    <table border="1" cellpadding="4" cellspacing="0">
+        <tr><th>编号</th><th>用户名</th><th>状态</th><th>添加时间</th><th>操作</th></tr>
+        <asp:Repeater ID="R1" runat="server"><ItemTemplate>
+        <tr>
+            <td><%# Eval("adm_ID") %></td>
+            <td><%# HttpUtility.HtmlEncode(Eval("adm_UName")) %></td>
+            <td><%# MelnoLia.Utility.SafeConvert.ToBoolen(Eval("adm_Unlock")) ? "正常" : "锁定" %></td>
+            <td><%# Eval("adm_AddTime") %></td>
+            <td><a href="AdministratorEdit.aspx?aid=<%# Eval("adm_ID") %>">编辑</a>
+                <a href="SelectRoles.aspx?accountId=<%# Eval("adm_ID") %>" target="_blank">角色</a>
+                <a href="AdministratorEdit.aspx?action=del&amp;aid=<%# Eval("adm_ID") %>" onclick="return confirm('确定删除此管理员?')">删除</a></td>
+        </tr>
+        </ItemTemplate></asp:Repeater>
+    </table>
+</asp:Content>

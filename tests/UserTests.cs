@@ -1,0 +1,117 @@
+using System;
+using System.Net;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace MelnoLia.Tests
+{
+    // J22 administrators, J23 roles, permissions and menu rights, on the started site as the console's forms post them.
+    public class UserTests
+    {
+        static string Tag()
+        {
+            return Guid.NewGuid().ToString("N").Substring(0, 8);
+        }
+
+        // The id in the first cell of the list row whose next cell holds name.
+        static string RowId(string list, string name)
+        {
+            Match m = Regex.Match(list, @"<td>(\d+)</td>\s*<td>" + Regex.Escape(name) + "</td>");
+            Assert.True(m.Success, name + " is not listed");
+            return m.Groups[1].Value;
+        }
+
+        static string ViewState(string page)
+        {
+            return Regex.Match(page, "name=\"__VIEWSTATE\" id=\"__VIEWSTATE\" value=\"([^\"]*)\"").Groups[1].Value;
+        }
+
+        // The form name of the check box whose ToolTip is title.
+        static string CheckBox(string page, string title)
+        {
+            Match m = Regex.Match(page, "title=\"" + Regex.Escape(title) + "\"><input id=\"[^\"]*\" type=\"checkbox\" name=\"([^\"]*)\"");
+            Assert.True(m.Success, "no check box " + title);
+            return m.Groups[1].Value;
+        }
+
+        static string AddAdministrator(Browser admin, string name)
+        {
+            admin.Post("/Manage/User/AdministratorAdd.aspx?action=add", "txt_adm_uname", name, "txt_adm_password", "pw", "txt_adm_password2", "pw", "rad_adm_unlock", "True");
+            return RowId(admin.Get("/Manage/User/AdministratorList.aspx"), name);
+        }
+
+        [Fact]
+        public void AdministratorIsAddedLockedAndDeleted()
+        {
+            var admin = Browser.SignedIn();
+            string name = "adm" + Tag();
+            string id = AddAdministrator(admin, name);
+            Assert.Contains("已经存在", admin.Post("/Manage/User/AdministratorAdd.aspx?action=add", "txt_adm_uname", name, "txt_adm_password2", "x", "rad_adm_unlock", "True"));
+
+            Assert.Contains("value=\"" + name + "\"", admin.Get("/Manage/User/AdministratorEdit.aspx?aid=" + id));
+            admin.Post("/Manage/User/AdministratorEdit.aspx?action=edit", "hid_adm_id", id, "txt_adm_uname", name, "txt_adm_password", "pw2", "rad_adm_unlock", "False");
+            Assert.Matches("<td>" + name + @"</td>\s*<td>锁定</td>", admin.Get("/Manage/User/AdministratorList.aspx"));
+
+            Assert.Contains("删除成功", admin.Get("/Manage/User/AdministratorEdit.aspx?action=del&aid=" + id));
+            Assert.DoesNotContain("<td>" + name + "</td>", admin.Get("/Manage/User/AdministratorList.aspx"));
+        }
+
+        [Fact]
+        public void LockedAdministratorCannotSignIn()
+        {
+            TestEnvironment.UseTestDatabase();
+            string name = "adm" + Tag();
+            new MelnoLia.Basic.BLL.dorbefen_AdminInfo().Add(new MelnoLia.Data.Model.dorbefen_AdminInfo { adm_UName = name, adm_UPassword = "pw", adm_Unlock = false, adm_AddTime = DateTime.Now });
+            Assert.False(MelnoLia.Basic.Login.LoginAdminValidation(name, "pw", 7));
+        }
+
+        [Fact]
+        public void RoleSeesOnlyTheMenusItHolds()
+        {
+            var admin = Browser.SignedIn();
+            string tag = Tag();
+
+            admin.Post("/Manage/User/PermissionsAdd.aspx?action=add", "txt_name", "权限" + tag, "txt_per_sign", "SIGN_" + tag);
+            string per = RowId(admin.Get("/Manage/User/PermissionsList.aspx"), "权限" + tag);
+            admin.Post("/Manage/User/PermissionsEdit.aspx?action=edit", "hid_adm_id", per, "txt_name", "改" + tag, "txt_per_sign", "SIGN_" + tag);
+            Assert.Equal(per, RowId(admin.Get("/Manage/User/PermissionsList.aspx"), "改" + tag));
+            admin.Get("/Manage/User/PermissionsEdit.aspx?action=del&aid=" + per);
+            Assert.DoesNotContain("改" + tag, admin.Get("/Manage/User/PermissionsList.aspx"));
+
+            admin.Post("/Manage/User/RolePermissionsAdd.aspx?action=add", "txt_name", "角色" + tag);
+            string role = RowId(admin.Get("/Manage/User/RolePermissionsList.aspx"), "角色" + tag);
+            string tree = admin.Get("/Manage/User/RoleMenuTree.aspx?id=" + role);
+            Assert.Contains("保存成功", admin.Post("/Manage/User/RoleMenuTree.aspx?id=" + role, "__VIEWSTATE", ViewState(tree),
+                CheckBox(tree, "MENUTREE_3"), "on", "txtName", "角色" + tag, "btnSave", "保存"));
+
+            string account = AddAdministrator(admin, "adm" + tag);
+            string picker = new Browser().Get("/Manage/User/SelectRoles.aspx?accountId=" + account);
+            Assert.Equal("1", new Browser().Post("/Manage/User/SelectRoles.aspx?action=add", "__VIEWSTATE", ViewState(picker),
+                "HiddenField_AccountId", account, "HiddenField_SelectRoles", role + ","));
+
+            var editor = new Browser();
+            var site = new Uri(TestEnvironment.SiteUrl);
+            editor.Cookies.Add(site, new Cookie("melnolia_aid", account, "/"));
+            editor.Cookies.Add(site, new Cookie("melnolia_aname", "adm" + tag, "/"));
+            string home = editor.Get("/Manage/Index.aspx");
+            Assert.Contains("href=\"/Manage/Content/ArticleList.aspx\"", home);
+            Assert.DoesNotContain("href=\"/Manage/User/AdministratorList.aspx\"", home);
+            Assert.DoesNotContain("href=\"/Manage/Index.aspx\"", home);
+
+            // the role's permission panel: keeps the menu it holds (3), adds permission 1 (the home menu) and renames the role
+            string panel = admin.Get("/Manage/User/RolePermissionsEdit.aspx?rid=" + role);
+            Assert.Matches("title=\"3\"><input[^>]*checked=\"checked\"", panel);
+            admin.Post("/Manage/User/RolePermissionsEdit.aspx?rid=" + role, "__VIEWSTATE", ViewState(panel), "hidRoleId", role,
+                "txtRoleName", "新" + tag, CheckBox(panel, "3"), "on", CheckBox(panel, "1"), "on", "btn_Save", "保存");
+            Assert.Equal(role, RowId(admin.Get("/Manage/User/RolePermissionsList.aspx"), "新" + tag));
+            home = editor.Get("/Manage/Index.aspx");
+            Assert.Contains("href=\"/Manage/Index.aspx\"", home);
+            Assert.Contains("href=\"/Manage/Content/ArticleList.aspx\"", home);
+            Assert.DoesNotContain("href=\"/Manage/User/AdministratorList.aspx\"", home);
+
+            admin.Get("/Manage/User/RolePermissionsDelete.aspx?id=" + role);
+            Assert.Equal("/Manage/User/RolePermissionsList.aspx", admin.Location);
+            Assert.DoesNotContain("新" + tag, admin.Get("/Manage/User/RolePermissionsList.aspx"));
+        }
+    }
+}

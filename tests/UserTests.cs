@@ -5,7 +5,8 @@ using Xunit;
 
 namespace MelnoLia.Tests
 {
-    // J22 administrators, J23 roles, permissions and menu rights, on the started site as the console's forms post them.
+    // J22 administrators, J23 roles, permissions and menu rights, J24 site members, on the started site as the console's
+    // forms post them; J25 the member centre's back end in-process where it needs no request.
     public class UserTests
     {
         static string Tag()
@@ -112,6 +113,51 @@ namespace MelnoLia.Tests
             admin.Get("/Manage/User/RolePermissionsDelete.aspx?id=" + role);
             Assert.Equal("/Manage/User/RolePermissionsList.aspx", admin.Location);
             Assert.DoesNotContain("新" + tag, admin.Get("/Manage/User/RolePermissionsList.aspx"));
+        }
+
+        [Fact]
+        public void MembersAreAddedFoundEditedShownAndDeleted()
+        {
+            var admin = Browser.SignedIn();
+            string tag = Tag();
+            foreach (string name in new[] { "a" + tag, "b" + tag })
+            {
+                Assert.Contains("已创建成功", admin.Post("/Manage/User/UserEdit.aspx?action=edit", "hid_uid", "0", "txt_ui_Name", name,
+                    "txt_ui_Password", "pw", "txt_ui_TrueName", "张三", "txt_ui_Email", name + "@example.test", "txt_ui_AddTime", "", "rad_sex", "1"));
+            }
+            Assert.Contains("用户名已存在", admin.Post("/Manage/User/UserEdit.aspx?action=edit", "hid_uid", "0", "txt_ui_Name", "a" + tag, "txt_ui_AddTime", ""));
+
+            string found = admin.Get("/Manage/User/UserList.aspx?action=search&sel_key=1&txt_con=b" + tag);
+            Assert.DoesNotContain("a" + tag, found);
+            string id = RowId(found, "b" + tag);
+
+            Assert.Contains("value=\"张三\"", admin.Get("/Manage/User/UserEdit.aspx?uid=" + id));
+            Assert.Contains("已更新", admin.Post("/Manage/User/UserEdit.aspx?action=edit", "hid_uid", id, "txt_ui_Name", "b" + tag,
+                "txt_ui_Password", "pw", "txt_ui_TrueName", "李四" + tag, "txt_ui_Email", "b" + tag + "@example.test", "txt_ui_AddTime", "", "rad_sex", "0"));
+            Assert.Contains("<td>李四" + tag + "</td>", admin.Get("/Manage/User/UserMore.aspx?uid=" + id));
+
+            Assert.Contains("删除成功", admin.Get("/Manage/User/UserDelete.aspx?action=del&uid=" + id));
+            string list = admin.Get("/Manage/User/UserList.aspx?action=search&sel_key=1&txt_con=" + tag);
+            Assert.DoesNotContain("b" + tag, list);
+            Assert.Contains("a" + tag, list);
+        }
+
+        [Fact]
+        public void MemberRegistersAndChangesItsPassword()
+        {
+            TestEnvironment.UseTestDatabase();
+            string email = "m" + Tag() + "@example.test";
+            int uid = 0, again = 0, error = 0;
+            MelnoLia.Basic.UserService.RegUserMin(email, "old", ref uid);
+            Assert.NotEqual(0, uid);
+            MelnoLia.Basic.UserService.RegUserMin(email, "old", ref again);
+            Assert.Equal(uid, again);
+            Assert.Equal(email, MelnoLia.Basic.UserService.GetModelUsersInfo(uid).ui_Email);
+
+            Assert.False(MelnoLia.Basic.UserService.ChangeUserPassword(uid, "wrong", "new", ref error));
+            Assert.Equal(2, error);
+            Assert.True(MelnoLia.Basic.UserService.ChangeUserPassword(uid, "old", "new", ref error));
+            Assert.Equal("new", MelnoLia.Basic.UserService.GetModelUsersInfo(uid).ui_Password);
         }
     }
 }

@@ -45,6 +45,7 @@ Console.WriteLine("SQL Server stand-in listening on 127.0.0.1:" + port + ", data
 while (true)
 {
     var client = listener.AcceptTcpClient();
+    client.NoDelay = true;
     new Thread(() =>
     {
         try

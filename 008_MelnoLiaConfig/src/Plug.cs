@@ -12,19 +12,15 @@ namespace MelnoLia.Config
         public static string GetPlugFile()
         {
             string path = string.Empty;
-            // Returns empty when PlugFile is unset, and also on the call that has to create the
-            // folder.
+            // Returns empty when PlugFile is unset; the folder is created when it is missing.
             if (ConfigurationSettings.AppSettings["PlugFile"]!=null)
             {
                 string soucepath = ConfigurationSettings.AppSettings["PlugFile"].ToString();
-                if (System.IO.Directory.Exists(System.Web.HttpContext.Current.Server.MapPath(soucepath)))
-                {
-                    path = ConfigurationSettings.AppSettings["PlugFile"].ToString();
-                }
-                else
+                if (!System.IO.Directory.Exists(System.Web.HttpContext.Current.Server.MapPath(soucepath)))
                 {
                      System.IO.Directory.CreateDirectory(System.Web.HttpContext.Current.Server.MapPath(soucepath));
                 }
+                path = soucepath;
             }
 
             return path;

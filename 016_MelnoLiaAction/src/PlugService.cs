@@ -71,6 +71,8 @@ namespace MelnoLia.Action
                     plug.TableNameList = string.Join(",", tables.ToArray());
                     plug.UpTime = DateTime.Now;
                     new MelnoLia.Basic.BLL.dorbefen_Plug().Update(plug);
+                    // info.xml carries the tables to the package that installs the plug-in
+                    DataToXml.CDataToXmlFile(new MelnoLia.Basic.BLL.dorbefen_Plug().GetList(" Id=" + plugid + " "), "~" + plug.SetUpDir.TrimEnd('/') + "/info.xml");
                     code = "1";
                     msg = "已保存!";
                 }

@@ -246,6 +246,7 @@ public class action : System.Web.UI.Page
                         MelnoLia.Utility.DbHelperSQL.ExecuteSqlTran(listsql);
                     }
 
+                    MelnoLia.Utility.DbHelperSQL.ExecuteSql("delete from dorbefen_PlugMenu where PlugGuid=@PlugGuid", new System.Data.SqlClient.SqlParameter("@PlugGuid", plugmodel.PlugGuid ?? string.Empty));
                     new MelnoLia.Basic.BLL.dorbefen_Plug().Delete(plugid);
                     code = "1"; msg = "已卸载完成!";
                 }
@@ -441,6 +442,7 @@ public class action : System.Web.UI.Page
                 Plugmenu.PlugGuid = SafeConvert.ToString(item["PlugGuid"]);
                 Plugmenu.Tax = SafeConvert.ToInt(item["Tax"]);
                 menuid = new BLL.dorbefen_PlugMenu().Add(Plugmenu);
+                Plugmenu.Id = menuid;
                 ListPlugMenu.Add(Plugmenu);
                     oldid = SafeConvert.ToInt(item["Id"]);
                      oldmenuid = SafeConvert.ToInt(Plugmenu.MenuId);

@@ -1,0 +1,195 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace MelnoLia.Tests
+{
+    // J20 the plug-in kit, J19 plug-ins (pack, uninstall, install), J21 the plug-in runtime, on the started site.
+    public class PlugTests
+    {
+        // A plug-in "留言" designed as a developer does it: DesignPlug, a table of two fields in the table
+        // designer, its pages generated, two menu entries.
+        class PlugIn
+        {
+            public string Id, Name, Guid, Table, Pages;
+        }
+
+        static PlugIn Design(Browser browser)
+        {
+            var plug = new PlugIn { Name = "ly" + System.Guid.NewGuid().ToString("N").Substring(0, 8) };
+            plug.Table = plug.Name + "_msg";
+            string saved = PostBack(browser, "/Manage/Plug/DesignPlug.aspx", "PlugName", "留言", "PlugNameEn", plug.Name, "Author", "测试",
+                "Con", "留言插件", "ApiCon", "", "IsEdit", "1", "DefaultPage", "", "HttpUrl", "", "Button1", "保存插件");
+            plug.Id = Regex.Match(saved, @"DesignPlug\.aspx\?plugid=(\d+)").Groups[1].Value;
+            Assert.NotEqual("0", plug.Id);
+
+            // what the table designer's script posts: the design and its CREATE script
+            string xml = "<tables><table name=\"" + plug.Table + "\"><field name=\"id\" type=\"int\" key=\"1\" />"
+                + "<field name=\"title\" type=\"nvarchar\" length=\"50\" /><field name=\"body\" type=\"nvarchar\" length=\"500\" /></table></tables>";
+            string sql = "CREATE TABLE [" + plug.Table + "] (\n    [id] int IDENTITY(1,1) NOT NULL PRIMARY KEY,\n"
+                + "    [title] nvarchar(50) NULL,\n    [body] nvarchar(500) NULL\n)\nGO\n";
+            Assert.Contains("\"code\":\"1\"", browser.Post("/Manage/wsql/backend/action.aspx?item=savexmlsql", "plugid", plug.Id, "xml", xml, "sql", sql));
+
+            Assert.Contains("<option value=\"" + plug.Table + "\">", browser.Get("/Manage/Plug/GenerateCode.aspx?plugid=" + plug.Id));
+            browser.Get("/Manage/Plug/Ajax/action.aspx?action=GenerateCode&HiddenField_SelectTables=" + plug.Table
+                + "&ck_action=1,2,3,4,5&sel_tem=prilenor-basic&hidPlug=" + plug.Name + "&hidPlugId=" + plug.Id);
+            plug.Pages = "/plug/" + plug.Name + "/" + plug.Table + "/";
+
+            plug.Guid = Regex.Match(browser.Get("/Manage/Plug/PlugMenu.aspx?id=" + plug.Id), @"plugguid=([0-9A-F-]{36})").Groups[1].Value;
+            foreach (var entry in new[] { new[] { "留言列表", plug.Pages + "list.aspx" }, new[] { "前台留言", plug.Pages + "list.html" } })
+            {
+                Assert.Contains("保存成功", PostBack(browser, "/Manage/Plug/PlugAdd.aspx?plugid=" + plug.Id + "&plugguid=" + plug.Guid,
+                    "txtName", entry[0], "DropDownList_MenuTreeId", "0", "txtChainedAddress", entry[1], "txtIsShow", "1", "txtSort", "1",
+                    "txtDescription", "", "Button1", "添加"));
+            }
+            return plug;
+        }
+
+        static void AddRow(Browser browser, PlugIn plug, string title)
+        {
+            browser.Post(plug.Pages + "add.aspx", "title", title, "body", "内容" + title);
+            Assert.Equal(HttpStatusCode.Found, browser.Status);
+        }
+
+        // J20: design, tables, generated pages that add and list rows, menu entries in the back office, pack.
+        [Fact]
+        public void DeveloperDesignsAPlugInWhosePagesAddAndListRows()
+        {
+            var browser = Browser.SignedIn();
+            var plug = Design(browser);
+            Assert.Contains("name=\"title\"", browser.Get(plug.Pages + "add.aspx"));
+            AddRow(browser, plug, "第一条");
+            AddRow(browser, plug, "second");
+            string list = browser.Get(plug.Pages + "list.aspx");
+            Assert.Matches("<td>第一条</td><td>内容第一条</td>[\\s\\S]*", list);
+            Assert.Contains("<td>second</td>", list);
+
+            string admin = browser.Get("/Manage/Plug/PlugAdmin.aspx?id=" + plug.Id);
+            Assert.Contains("d-href=\"" + plug.Pages + "list.aspx\">留言列表</a>", admin);
+            Assert.Contains(">前台留言</a>", admin);
+
+            Assert.Contains("setDir('~/plug/" + plug.Name + ".zip')", browser.Get("/Manage/Plug/Ajax/action.aspx?action=PlugPack&plugid=" + plug.Id));
+            byte[] zip = Download(browser, "/plug/" + plug.Name + ".zip");
+            string names = Encoding.ASCII.GetString(zip);
+            foreach (string entry in new[] { "info.xml", "menu.xml", "init.sql", plug.Table + "/list.aspx" })
+            {
+                Assert.Contains(entry, names);
+            }
+        }
+
+        // J19: the packed plug-in uninstalled (tables and files go) and installed again from its zip
+        // (tables, menu and files come back).
+        [Fact]
+        public void AdministratorUninstallsAPlugInAndInstallsItsPackageAgain()
+        {
+            var browser = Browser.SignedIn();
+            var plug = Design(browser);
+            browser.Get("/Manage/Plug/Ajax/action.aspx?action=PlugPack&plugid=" + plug.Id);
+            byte[] zip = Download(browser, "/plug/" + plug.Name + ".zip");
+
+            Assert.Contains("\"code\":\"1\"", browser.Get("/Manage/Plug/Ajax/action.aspx?action=xiezai&id=" + plug.Id));
+            Assert.DoesNotContain(plug.Name, browser.Get("/Manage/Plug/PlugList.aspx"));
+            browser.Get(plug.Pages + "list.aspx");
+            Assert.Equal(HttpStatusCode.NotFound, browser.Status);
+            Assert.DoesNotContain(plug.Table, TableNames());
+
+            string uploaded = Upload(browser, zip);
+            string dir = Regex.Match(uploaded, @"parent\.uploadsuccess\('([^']+)'").Groups[1].Value;
+            Assert.Contains("\"code\":\"1\"", browser.Get("/Manage/Plug/Ajax/action.aspx?action=wirte_setupplug&dir=" + Uri.EscapeDataString(dir)));
+            string setupId = Regex.Match(browser.Get("/Manage/Plug/InstallPlugin.aspx"), @"<td>(\d+)</td>\s*<td>" + Regex.Escape(dir)).Groups[1].Value;
+            Assert.Contains("action=actionsetup&amp;id=" + setupId, browser.Get("/Manage/Plug/ActionSetUp.aspx?id=" + setupId));
+            Assert.Contains("SetProgress('4','4','安装已完成...','1')", browser.Get("/Manage/Plug/Ajax/action.aspx?action=actionsetup&id=" + setupId));
+
+            Assert.Contains(plug.Table, TableNames());
+            AddRow(browser, plug, "again");
+            Assert.Contains("<td>again</td>", browser.Get(plug.Pages + "list.aspx"));
+            string newId = Regex.Match(browser.Get("/Manage/Plug/PlugList.aspx"), @"PlugAdmin\.aspx\?id=(\d+)""[^>]*>留言</a></td>\s*<td>" + plug.Name).Groups[1].Value;
+            string admin = browser.Get("/Manage/Plug/PlugAdmin.aspx?id=" + newId);
+            Assert.Single(Regex.Matches(admin, ">留言列表</a>"));
+            Assert.Contains(">前台留言</a>", admin);
+            Assert.Contains("<option value=\"" + plug.Table + "\">", browser.Get("/Manage/Plug/GenerateCode.aspx?plugid=" + newId));
+            // the package is installed once: a second run of it is refused
+            Assert.Contains("已经安装过此包", browser.Get("/Manage/Plug/Ajax/action.aspx?action=actionsetup&id=" + setupId));
+        }
+
+        [Fact]
+        public void UninstallOfAnUnknownPlugInIsRefused()
+        {
+            var browser = Browser.SignedIn();
+            Assert.Contains("\"code\":\"-1\"", browser.Get("/Manage/Plug/Ajax/action.aspx?action=xiezai&id=0"));
+            Assert.Contains("\"code\":\"-1\"", browser.Get("/Manage/Plug/Ajax/action.aspx?action=xiezai&id=987654"));
+        }
+
+        // The site's tables, read from its database server.
+        static string TableNames()
+        {
+            string server = Environment.GetEnvironmentVariable("MELNOLIA_SITE_DB") ?? "127.0.0.1,1433";
+            var names = new StringBuilder();
+            using (var connection = new System.Data.SqlClient.SqlConnection("Data Source=" + server + ";Initial Catalog=MelnoLia;User ID=sa;Password=melnolia;"))
+            using (var command = new System.Data.SqlClient.SqlCommand("select TABLE_NAME from INFORMATION_SCHEMA.TABLES", connection))
+            {
+                connection.Open();
+                using (var reader = command.ExecuteReader()) while (reader.Read()) names.Append(reader.GetString(0)).Append(',');
+            }
+            return names.ToString();
+        }
+
+        // Posts a page's server form back with the page's own hidden fields (view state).
+        static string PostBack(Browser browser, string path, params string[] fields)
+        {
+            var all = Hidden(browser.Get(path));
+            all.AddRange(fields);
+            return browser.Post(path, all.ToArray());
+        }
+
+        static System.Collections.Generic.List<string> Hidden(string page)
+        {
+            var all = new System.Collections.Generic.List<string>();
+            foreach (Match hidden in Regex.Matches(page, "<input type=\"hidden\" name=\"(__\\w+)\" id=\"\\w+\" value=\"([^\"]*)\""))
+            {
+                all.Add(hidden.Groups[1].Value);
+                all.Add(WebUtility.HtmlDecode(hidden.Groups[2].Value));
+            }
+            return all;
+        }
+
+        static byte[] Download(Browser browser, string path)
+        {
+            var client = new WebClient();
+            client.Headers.Add(HttpRequestHeader.Cookie, browser.Cookies.GetCookieHeader(new Uri(TestEnvironment.SiteUrl)));
+            return client.DownloadData(TestEnvironment.SiteUrl + path);
+        }
+
+        // The upload frame of the install page, as the browser posts its form.
+        static string Upload(Browser browser, byte[] zip)
+        {
+            const string path = "/Manage/_minupload/UpLoad.aspx?p=plug&type=zip&israndom=1";
+            string boundary = "----plug" + DateTime.Now.Ticks;
+            var body = new MemoryStream();
+            Action<string> write = text => { byte[] b = Encoding.UTF8.GetBytes(text); body.Write(b, 0, b.Length); };
+            var fields = Hidden(browser.Get(path));
+            fields.AddRange(new[] { "hid_aimPath", "plug", "hid_itemID", "", "hid_israndom", "1" });
+            for (int i = 0; i + 1 < fields.Count; i += 2)
+            {
+                write("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + fields[i] + "\"\r\n\r\n" + fields[i + 1] + "\r\n");
+            }
+            write("--" + boundary + "\r\nContent-Disposition: form-data; name=\"file1\"; filename=\"plug.zip\"\r\nContent-Type: application/zip\r\n\r\n");
+            body.Write(zip, 0, zip.Length);
+            write("\r\n--" + boundary + "--\r\n");
+            var request = (HttpWebRequest)WebRequest.Create(TestEnvironment.SiteUrl + path);
+            request.Method = "POST";
+            request.CookieContainer = browser.Cookies;
+            request.ContentType = "multipart/form-data; boundary=" + boundary;
+            byte[] data = body.ToArray();
+            using (var stream = request.GetRequestStream()) stream.Write(data, 0, data.Length);
+            using (var response = request.GetResponse())
+            using (var reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
+            {
+                return reader.ReadToEnd();
+            }
+        }
+    }
+}

@@ -115,6 +115,40 @@ namespace MelnoLia.Tests
             Assert.Contains("已经安装过此包", browser.Get("/Manage/Plug/Ajax/action.aspx?action=actionsetup&id=" + setupId));
         }
 
+        // J21: a template's <plug> tag shows the plug-in's page (its menu entry's page) on the front; the
+        // plug-in's own pages are for the administrator only.
+        [Fact]
+        public void TemplatePlugTagShowsThePlugInsPageOnTheFront()
+        {
+            var browser = Browser.SignedIn();
+            var plug = Design(browser);
+            AddRow(browser, plug, "前台可见");
+            var visitor = new Browser();
+            Assert.Contains("登陆超时或未登陆", visitor.Get(plug.Pages + "list.aspx"));
+            visitor.Post(plug.Pages + "add.aspx", "title", "匿名", "body", "x");
+            Assert.DoesNotContain("匿名", browser.Get(plug.Pages + "list.aspx"));
+
+            // a template uploaded through the upload frame, and a column of the site that shows it
+            string template = "<html><body><h1>栏目</h1><!--temr--><plug name=\"" + plug.Name + "\" item=\"前台留言\" mode=\"1\"></plug><!--endtemr--></body></html>";
+            string uploaded = Upload(browser, Encoding.UTF8.GetBytes(template), "p=tem&type=html", "front.html");
+            string path = Regex.Match(uploaded, @"parent\.uploadsuccess\('([^']+)'").Groups[1].Value;
+            string testDatabase = MelnoLia.Utility.DbHelperSQL.connectionString;
+            int cid;
+            try
+            {
+                MelnoLia.Utility.DbHelperSQL.connectionString = SiteDatabase;
+                cid = new MelnoLia.BLL.dorbefen_CustomClass().Add(new MelnoLia.Model.dorbefen_CustomClass { cc_Name = "留言" + plug.Name, cc_P_id = 0, cc_Template = path });
+            }
+            finally
+            {
+                MelnoLia.Utility.DbHelperSQL.connectionString = testDatabase;
+            }
+
+            string front = visitor.Get("/Call/ShowCustomClass.aspx?cid=" + cid);
+            Assert.Contains("<h1>栏目</h1>", front);
+            Assert.Contains("<td>前台可见</td>", front);
+        }
+
         [Fact]
         public void UninstallOfAnUnknownPlugInIsRefused()
         {
@@ -123,12 +157,15 @@ namespace MelnoLia.Tests
             Assert.Contains("\"code\":\"-1\"", browser.Get("/Manage/Plug/Ajax/action.aspx?action=xiezai&id=987654"));
         }
 
-        // The site's tables, read from its database server.
+        // The site's database, on the server the wizard was given (Site.EnsureInstalled).
+        static readonly string SiteDatabase = "Data Source=" + (Environment.GetEnvironmentVariable("MELNOLIA_SITE_DB") ?? "127.0.0.1,1433")
+            + ";Initial Catalog=MelnoLia;User ID=sa;Password=melnolia;";
+
+        // The site's tables.
         static string TableNames()
         {
-            string server = Environment.GetEnvironmentVariable("MELNOLIA_SITE_DB") ?? "127.0.0.1,1433";
             var names = new StringBuilder();
-            using (var connection = new System.Data.SqlClient.SqlConnection("Data Source=" + server + ";Initial Catalog=MelnoLia;User ID=sa;Password=melnolia;"))
+            using (var connection = new System.Data.SqlClient.SqlConnection(SiteDatabase))
             using (var command = new System.Data.SqlClient.SqlCommand("select TABLE_NAME from INFORMATION_SCHEMA.TABLES", connection))
             {
                 connection.Open();
@@ -164,20 +201,20 @@ namespace MelnoLia.Tests
         }
 
         // The upload frame of the install page, as the browser posts its form.
-        static string Upload(Browser browser, byte[] zip)
+        static string Upload(Browser browser, byte[] file, string query = "p=plug&type=zip", string fileName = "plug.zip")
         {
-            const string path = "/Manage/_minupload/UpLoad.aspx?p=plug&type=zip&israndom=1";
+            string path = "/Manage/_minupload/UpLoad.aspx?" + query + "&israndom=1";
             string boundary = "----plug" + DateTime.Now.Ticks;
             var body = new MemoryStream();
             Action<string> write = text => { byte[] b = Encoding.UTF8.GetBytes(text); body.Write(b, 0, b.Length); };
             var fields = Hidden(browser.Get(path));
-            fields.AddRange(new[] { "hid_aimPath", "plug", "hid_itemID", "", "hid_israndom", "1" });
+            fields.AddRange(new[] { "hid_aimPath", Regex.Match(query, "p=(\\w+)").Groups[1].Value, "hid_itemID", "", "hid_israndom", "1" });
             for (int i = 0; i + 1 < fields.Count; i += 2)
             {
                 write("--" + boundary + "\r\nContent-Disposition: form-data; name=\"" + fields[i] + "\"\r\n\r\n" + fields[i + 1] + "\r\n");
             }
-            write("--" + boundary + "\r\nContent-Disposition: form-data; name=\"file1\"; filename=\"plug.zip\"\r\nContent-Type: application/zip\r\n\r\n");
-            body.Write(zip, 0, zip.Length);
+            write("--" + boundary + "\r\nContent-Disposition: form-data; name=\"file1\"; filename=\"" + fileName + "\"\r\nContent-Type: application/octet-stream\r\n\r\n");
+            body.Write(file, 0, file.Length);
             write("\r\n--" + boundary + "--\r\n");
             var request = (HttpWebRequest)WebRequest.Create(TestEnvironment.SiteUrl + path);
             request.Method = "POST";

@@ -92,8 +92,9 @@ namespace MelnoLia.Tests
 
             Assert.Contains("\"code\":\"1\"", browser.Get("/Manage/Plug/Ajax/action.aspx?action=xiezai&id=" + plug.Id));
             Assert.DoesNotContain(plug.Name, browser.Get("/Manage/Plug/PlugList.aspx"));
-            browser.Get(plug.Pages + "list.aspx");
+            browser.Get(plug.Pages + "list.html");
             Assert.Equal(HttpStatusCode.NotFound, browser.Status);
+            Assert.DoesNotContain("<th>title</th>", browser.Get(plug.Pages + "list.aspx"));
             Assert.DoesNotContain(plug.Table, TableNames());
 
             string uploaded = Upload(browser, zip);

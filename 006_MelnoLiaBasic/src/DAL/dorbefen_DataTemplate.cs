@@ -190,6 +190,8 @@ namespace MelnoLia.Basic.DAL
             {
                 builder.Append(" where " + strWhere);
             }
+            // In the order of Sort: SetUsual's grid moves a field by swapping Sort with the row beside it.
+            builder.Append(" order by Sort");
             return DbHelperSQL.Query(builder.ToString());
         }
     }

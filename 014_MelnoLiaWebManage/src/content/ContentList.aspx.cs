@@ -87,7 +87,9 @@ namespace MelnoLia.Web.Manage.Content
                     {
                         i++;
                         tr_count++;
-                        var tpl = SafeConvert.ToInt(dr["TemplateProjectId"]);
+                        // A field's values stand in column Usual<Sort> (SetUsual moves them with the
+                        // field); the model's own row (TemplateProjectId 0) names no column.
+                        var tpl = SafeConvert.ToInt(dr["TemplateProjectId"]) == 0 ? 0 : SafeConvert.ToInt(dr["Sort"]);
                         var tplText = SafeConvert.ToString(dr["TemplateName"]);
                         switch (tpl)
                         {

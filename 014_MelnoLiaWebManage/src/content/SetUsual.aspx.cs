@@ -85,15 +85,15 @@ namespace MelnoLia.Web.Manage.Content
         {
             if (e.Row.RowType == DataControlRowType.DataRow)
             {
-                // Ddl_Type is expected to list "txt" first. Any other control value selects the
-                // second item.
+                // Ddl_Type is expected to list "txt" first. Any other control value selects its own
+                // item (ddl or button).
                 if (Gvw_Twotype.DataKeys[e.Row.RowIndex]["Control"].ToString() == "txt")
                 {
                     ((DropDownList)(e.Row.Cells[2].FindControl("Ddl_Type"))).SelectedIndex = 0;
                 }
                 else
                 {
-                    ((DropDownList)(e.Row.Cells[2].FindControl("Ddl_Type"))).SelectedIndex = 1;
+                    ((DropDownList)(e.Row.Cells[2].FindControl("Ddl_Type"))).SelectedValue = Gvw_Twotype.DataKeys[e.Row.RowIndex]["Control"].ToString();
                 }
                 ((Button)e.Row.Cells[4].Controls[0]).CommandArgument = e.Row.RowIndex.ToString();
                 ((Button)e.Row.Cells[5].Controls[0]).CommandArgument = e.Row.RowIndex.ToString();
@@ -162,13 +162,16 @@ namespace MelnoLia.Web.Manage.Content
 
             if (ds != null && ds.Tables[0].Rows.Count > 0)
             {
-                // If the first remaining field's Sort is above the deleted row's 1-based position,
-                // it is lowered by one.
-                if ((e.RowIndex + 1) < Utility.SafeConvert.ToInt(ds.Tables[0].Rows[0]["Sort"]))
+                // Each remaining field whose Sort is above the deleted row's 1-based position is
+                // lowered by one, as its values move one column left below.
+                foreach (DataRow row in ds.Tables[0].Rows)
                 {
-                    model = bll.GetModel(Utility.SafeConvert.ToInt(ds.Tables[0].Rows[0]["Id"]));
-                    model.Sort = model.Sort - 1;
-                    bll.Update(model);
+                    if ((e.RowIndex + 1) < Utility.SafeConvert.ToInt(row["Sort"]))
+                    {
+                        model = bll.GetModel(Utility.SafeConvert.ToInt(row["Id"]));
+                        model.Sort = model.Sort - 1;
+                        bll.Update(model);
+                    }
                 }
                 // Deleting the row at index n shifts every stored column after Usual(n+1) left by
                 // one and blanks Usual15. For example, index 2 gives Usual3=Usual4, …,
@@ -317,6 +320,7 @@ namespace MelnoLia.Web.Manage.Content
                 string up = string.Format(" Usual{0}=Usual{1},Usual{1}=Usual{0} ", sortvalue, sortvalue1);
                 strwhere = "TempleteId=" + Utility.SafeConvert.ToInt(hidDTID.Value);
                 Basic.UpTemplate.UpByWhere(strwhere, up);
+                Gvw_TwotypeBind();
             }
             
         }

@@ -138,6 +138,9 @@ namespace MelnoLia.Web.Manage.Content
                     case "dorbefen_Content": //下载信息->删除
                         new dorbefen_Content().Delete(id);
                         break;
+                    case "dorbefen_SinglePage": //单页->删除
+                        new dorbefen_SinglePage().Delete(id);
+                        break;
                 }
             }
             catch

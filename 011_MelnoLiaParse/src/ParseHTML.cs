@@ -983,7 +983,7 @@ namespace MelnoLia.Parse
             {
                 if (intPage != 1)
                 {
-                    sb.Append("<span class='current'><language>未页</language></span>");
+                    sb.Append("<span class='current'><language>末页</language></span>");
                 }
             }
             if (pageshowfl == "1")

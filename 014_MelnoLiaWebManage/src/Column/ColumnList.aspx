@@ -1,5 +1,6 @@
 <%@ Page Language="C#" MasterPageFile="~/Manage/one.Master" AutoEventWireup="true" Inherits="MelnoLia.Web.Manage.Column.ColumnList" %>
 <asp:Content ContentPlaceHolderID="planHead" runat="server">
+    <script type="text/javascript" src="../Build/build.js"></script>
     <style type="text/css">
         .btn-group { position: relative; }
         .dropdown-menu { display: none; position: absolute; background: #fff; border: 1px solid #ccc; list-style: none; margin: 0; padding: 4px; z-index: 10; }
@@ -16,6 +17,7 @@
         <tr><th></th><th>栏目名称</th><th>操作</th><th>内容类型</th><th>静态地址</th><th>模板</th></tr>
         <%= strHTML %>
     </table>
+    <p><input type="button" value="生成选中" onclick="buildChecked('col', 'dorbefen_CustomClass')" /></p>
     <script type="text/javascript">
         // Row actions: the menu button opens its list; delete asks first.
         var toggles = document.querySelectorAll(".dropdown-toggle");

@@ -1,5 +1,5 @@
 <%@ Page Language="C#" MasterPageFile="~/Manage/one.Master" AutoEventWireup="true" Inherits="MelnoLia.Web.Manage.Content.ArticleList" %>
-<asp:Content ContentPlaceHolderID="planHead" runat="server"><script type="text/javascript" src="content.js"></script></asp:Content>
+<asp:Content ContentPlaceHolderID="planHead" runat="server"><script type="text/javascript" src="content.js"></script><script type="text/javascript" src="../Build/build.js"></script></asp:Content>
 <asp:Content ContentPlaceHolderID="rightContent" runat="server">
     <p>
         <select id="hi_p_id"><option value="0">全部栏目</option></select>
@@ -24,7 +24,8 @@
                     <td><%# Eval("art_AudiTing").ToString() == "1" ? "已通过" : Eval("art_AudiTing").ToString() == "2" ? "未通过" : "未审核" %></td>
                     <td><%# Eval("art_AddTime") %></td>
                     <td><a href="ArticleEdit.aspx?action=edit&aid=<%# Eval("art_ID") %>&from=<%= from_url %>">编辑</a>
-                        <a href="ArticleEdit.aspx?action=del&aid=<%# Eval("art_ID") %>&from=<%= from_url %>" onclick="return confirm('确定删除?')">删除</a></td>
+                        <a href="ArticleEdit.aspx?action=del&aid=<%# Eval("art_ID") %>&from=<%= from_url %>" onclick="return confirm('确定删除?')">删除</a>
+                        <a href="../Build/BuildItem.aspx?key_table=dorbefen_Article&key_id=<%# Eval("art_ID") %>&action=go" target="_blank">生成</a></td>
                 </tr>
             </ItemTemplate>
         </asp:Repeater>
@@ -33,6 +34,7 @@
         <input type="button" value="删除选中" onclick="batch('delall', 'dorbefen_Article')" />
         <input type="button" value="审核通过" onclick="batch('auditing', 'dorbefen_Article')" />
         <input type="button" value="审核不通过" onclick="batch('auditing2', 'dorbefen_Article')" />
+        <input type="button" value="生成选中" onclick="buildChecked('listid', 'dorbefen_Article')" />
     </p>
     <%= pagehtml %>
     <script type="text/javascript">loadColumns('hi_p_id', 'hi_p_id', 'dorbefen_Article');</script>

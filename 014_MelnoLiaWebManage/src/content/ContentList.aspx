@@ -1,5 +1,5 @@
 <%@ Page Language="C#" MasterPageFile="~/Manage/one.Master" AutoEventWireup="true" Inherits="MelnoLia.Web.Manage.Content.ContentList" %>
-<asp:Content ContentPlaceHolderID="planHead" runat="server"><script type="text/javascript" src="CustomContent.js"></script></asp:Content>
+<asp:Content ContentPlaceHolderID="planHead" runat="server"><script type="text/javascript" src="CustomContent.js"></script><script type="text/javascript" src="../Build/build.js"></script></asp:Content>
 <asp:Content ContentPlaceHolderID="rightContent" runat="server">
     <h3>内容列表 <a href="CreateContent.aspx?dtid=<%= dtid %>">添加内容</a> <a href="CustomContentList.aspx">模型列表</a></h3>
     <div id="search">
@@ -35,13 +35,15 @@
             <td><%# Eval("AudiTing") %></td>
             <td><%# Eval("AddTime") %></td>
             <td><a href="EditContent.aspx?contentId=<%# Eval("ContentId") %>&amp;from=<%= from_url %>">编辑</a>
-                <a href="EditContent.aspx?action=del&amp;ContentId=<%# Eval("ContentId") %>&amp;from=<%= from_url %>" onclick="return del(this.href, this.parentNode.parentNode.cells[2].innerText)">删除</a></td>
+                <a href="EditContent.aspx?action=del&amp;ContentId=<%# Eval("ContentId") %>&amp;from=<%= from_url %>" onclick="return del(this.href, this.parentNode.parentNode.cells[2].innerText)">删除</a>
+                <a href="../Build/BuildItem.aspx?key_table=dorbefen_Content&amp;key_id=<%# Eval("ContentId") %>&amp;action=go" target="_blank">生成</a></td>
         </tr>
         </ItemTemplate></asp:Repeater>
     </table>
     <p>共 <%= zs %> 条 <%= pagehtml %></p>
     <p><input type="button" value="删除选中" onclick="listAction('delall', 'dorbefen_Content')" />
         <input type="button" value="审核通过" onclick="listAction('auditing', 'dorbefen_Content')" />
-        <input type="button" value="审核不通过" onclick="listAction('auditing2', 'dorbefen_Content')" /></p>
+        <input type="button" value="审核不通过" onclick="listAction('auditing2', 'dorbefen_Content')" />
+        <input type="button" value="生成选中" onclick="buildChecked('listid', 'dorbefen_Content')" /></p>
     <script type="text/javascript">pickColumn(document.getElementById('sel_Sub'), '<%= int_cid %>');</script>
 </asp:Content>

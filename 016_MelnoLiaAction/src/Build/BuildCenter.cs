@@ -3,6 +3,7 @@ using System.Text;
 using System.Web;
 using MelnoLia.Basic;
 using MelnoLia.BLL.DataCenter;
+using MelnoLia.Config;
 using MelnoLia.Data.Build;
 using MelnoLia.Parse;
 namespace MelnoLia.Action.Build
@@ -101,24 +102,33 @@ namespace MelnoLia.Action.Build
 
         /// <summary>
         /// 页数 of the paged datalist in the template, counted on the same table and where as the
-        /// parser pages it; 0 when the template pages nothing.
+        /// parser pages it (the datalist's own attributes, else those of its item); 0 when the
+        /// template pages nothing.
         /// </summary>
         private static int PageCount(string template, int cid)
         {
             string html = DistillData.GetHtmlByTamPath(HttpContext.Current.Server.MapPath(template));
-            string page = DistillData.GetStringAttributeValue(html, "datalist", "page");
-            string table = DistillData.GetStringAttributeValue(html, "datalist", "table");
-            int linage = Utility.SafeConvert.ToInt(DistillData.GetStringAttributeValue(html, "datalist", "linage"));
+            string item = DistillData.GetStringAttributeValue(html, "datalist", "item");
+            TagSql tag = ParseCorrSql.ItemTagSql.ContainsKey(item) ? ParseCorrSql.GetCorrSqlByIname(item) : new TagSql();
+            string page = Attribute(html, "page", tag.Page);
+            string table = Attribute(html, "table", tag.Table);
+            int linage = Utility.SafeConvert.ToInt(Attribute(html, "linage", tag.Linage));
             if (page.ToLower() != "on" || table == string.Empty || linage <= 0)
             {
                 return 0;
             }
-            string where = DistillData.GetStringAttributeValue(html, "datalist", "where").Replace("{key_id}", cid.ToString()).Replace("{key_table}", "dorbefen_CustomClass");
-            string sort = DistillData.GetStringAttributeValue(html, "datalist", "pagesort");
+            string where = Attribute(html, "where", tag.Where).Replace("{key_id}", cid.ToString()).Replace("{key_table}", "dorbefen_CustomClass");
+            string sort = Attribute(html, "pagesort", tag.PageSort);
             int pageCount = 0;
             int recordCount = 0;
             new PageDataSet().AppPageDataSet(table, sort, linage, 1, where, ref pageCount, ref recordCount);
             return pageCount;
+        }
+
+        private static string Attribute(string html, string name, string itemValue)
+        {
+            string value = DistillData.GetStringAttributeValue(html, "datalist", name);
+            return value != string.Empty ? value : itemValue ?? string.Empty;
         }
 
         private static string Parse(string template, string key_table, int key_id, int cid, BodyInfo.Repeate.PageAttribute page)

@@ -1,8 +1,8 @@
 -- The default template group (the one siteinfo.config's TemplateGroup names), laid down as
 -- Templates/Create.aspx.cs lays down a new group, but in use: its files are under
 -- ~/Template/2B62EB20-67AA-4295-9EF2-B866569887FB/. Templates: the home page, an article list, an
--- article page and a single page; columns: 首页 (which the front / shows), 新闻 (a list of
--- articles) and 关于我们 (a single page).
+-- article page, a single page and the page of a custom content item; columns: 首页 (which the front /
+-- shows), 新闻 (a list of articles) and 关于我们 (a single page).
 
 INSERT INTO dorbefen_TemplateGroup (Guid, Name, OfficialTemplate, Authen, Author, DownUrl, HttpUrl, ConPic, Pic, Con, IsUse, AddTime, UpTime)
 VALUES ('2B62EB20-67AA-4295-9EF2-B866569887FB', '默认模板', 1, 0, 'MelnoLia', '', '', '', '', '系统默认模板集', 1, getdate(), getdate())
@@ -15,6 +15,8 @@ INSERT INTO dorbefen_Template (Guid, Acon, Con, FilePath, ConTable, TYPE, GroupG
 VALUES ('9F4E5A61-2C1B-4D3E-8A7F-0B1C2D3E4F03', '文章内容', '文章的内容页', '~/Template/2B62EB20-67AA-4295-9EF2-B866569887FB/_文章.html', 'dorbefen_Article', 1, '2B62EB20-67AA-4295-9EF2-B866569887FB', getdate(), getdate())
 INSERT INTO dorbefen_Template (Guid, Acon, Con, FilePath, ConTable, TYPE, GroupGuid, AddTime, UpTime)
 VALUES ('9F4E5A61-2C1B-4D3E-8A7F-0B1C2D3E4F04', '单页', '单页栏目', '~/Template/2B62EB20-67AA-4295-9EF2-B866569887FB/_单页.html', 'dorbefen_SinglePage', 2, '2B62EB20-67AA-4295-9EF2-B866569887FB', getdate(), getdate())
+INSERT INTO dorbefen_Template (Guid, Acon, Con, FilePath, ConTable, TYPE, GroupGuid, AddTime, UpTime)
+VALUES ('9F4E5A61-2C1B-4D3E-8A7F-0B1C2D3E4F05', '内容', '自定义内容的内容页', '~/Template/2B62EB20-67AA-4295-9EF2-B866569887FB/_内容.html', 'dorbefen_Content', 1, '2B62EB20-67AA-4295-9EF2-B866569887FB', getdate(), getdate())
 
 INSERT INTO dorbefen_CustomClass (cc_Name, cc_P_id, cc_Dirname, cc_HtmlFile, cc_Link, cc_Tax, cc_Display, cc_ConTable, cc_Type, cc_Domain, cc_Title, cc_KeyWords, cc_Description, cc_Con, cc_Pic, cc_AddTime, cc_TemplateGroup, cc_Guid, cc_PGuid, cc_TemplateGuid, cc_ContemplateGuid, cc_InputTemplateGuid, cc_Target, cc_UpTime)
 VALUES ('首页', 0, '', 'index.html', '', 0, 'block', 'dorbefen_CustomClass', 2, '', '首页', '', '', '此处为模板初始化的首页模板,名为''首页''的栏目是所有模板集必须的。', '', getdate(), '2B62EB20-67AA-4295-9EF2-B866569887FB', '5d0c1a6e-3b7f-4e42-9a1d-7c2e8f4b6a01', '', '9F4E5A61-2C1B-4D3E-8A7F-0B1C2D3E4F01', '', '', '', getdate())

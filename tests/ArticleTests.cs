@@ -1,0 +1,225 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Text.RegularExpressions;
+using MelnoLia.Utility;
+using Xunit;
+
+namespace MelnoLia.Tests
+{
+    // J04 articles, J05 single pages, J10 batch actions (ActionCenter), J11 language and resource controls
+    // and the upload frame, driven on the started site as the pages' own forms post them.
+    public class ArticleTests : IDisposable
+    {
+        readonly Browser browser = Browser.SignedIn();
+        readonly string key = Guid.NewGuid().ToString("N").Substring(0, 8);
+        static readonly string Today = DateTime.Now.ToString("yyyy-MM-dd");
+
+        // test data (columns, and rows the batch and paging tests act on) goes in with the program's own BLL
+        // straight into the site's database; the column pages are another issue's
+        readonly string testDatabase = DbHelperSQL.connectionString;
+
+        public ArticleTests()
+        {
+            DbHelperSQL.connectionString = "Data Source=" + (Environment.GetEnvironmentVariable("MELNOLIA_SITE_DB") ?? "127.0.0.1,1433") + ";Initial Catalog=MelnoLia;User ID=sa;Password=melnolia;";
+        }
+
+        public void Dispose()
+        {
+            DbHelperSQL.connectionString = testDatabase;
+        }
+
+        [Fact]
+        public void ArticleWithUploadedPictureEnglishTitleAndResourceIsListedFoundEditedAndDeleted()
+        {
+            int cid = Column("新闻" + key, 1, "dorbefen_Article");
+            string frame = browser.Send("/Manage/_minupload/UpLoad.aspx?p=Article&type=images&id=txt_art_Pic",
+                Multipart(FormOf(browser.Get("/Manage/_minupload/UpLoad.aspx?p=Article&type=images&id=txt_art_Pic")), "file1", "pic.png", "picture " + key), MultipartType);
+            string pic = Regex.Match(frame, @"parent\.uploadsuccess\('([^']+)','txt_art_Pic'\)").Groups[1].Value;
+            Assert.StartsWith("/upload/Article/", pic);
+            Assert.Equal("picture " + key, new Browser().Get(pic));
+
+            var form = FormOf(browser.Get("/Manage/Content/ArticleCreat.aspx"));
+            Set(form, "hid_ccid", cid.ToString(), "txt_art_Title", "标题" + key, "txt_art_Con", "正文" + key, "txt_art_Author", "作者",
+                "txt_art_Pic", pic, "txt_art_HtmlFile", key, "txt_art_AddTime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+            Set(form, LanguageField(form, "art_Title"), "Title " + key);
+            Set(form, "res_title_1", "附件" + key);
+            string created = browser.Send("/Manage/Content/ArticleCreat.aspx?action=add", Multipart(form, "res_file_1", "a.txt", "resource " + key), MultipartType);
+            Assert.Contains("添加成功", created);
+
+            string id = Ids(browser.Get("/Manage/Content/ArticleList.aspx?action=search&hi_p_id=0&sel_key=art_title&txt_con=" + Uri.EscapeDataString("标题" + key))).Single();
+            Assert.Equal(new[] { id }, Ids(browser.Get("/Manage/Content/ArticleList.aspx?action=search&hi_p_id=" + cid + "&sel_key=art_title&txt_con=&fitime=1&time_name=art_AddTime&txt_start_time=" + Today + "&txt_end_time=" + Today)));
+            Assert.Empty(Ids(browser.Get("/Manage/Content/ArticleList.aspx?action=search&hi_p_id=" + cid + "&sel_key=art_title&txt_con=&fitime=1&time_name=art_AddTime&txt_start_time=2001-01-01&txt_end_time=2001-01-02")));
+
+            string edit = browser.Get("/Manage/Content/ArticleEdit.aspx?action=edit&aid=" + id + "&from=ArticleList.aspx");
+            Assert.Contains("value=\"" + pic + "\"", edit);
+            Assert.Contains("value=\"Title " + key + "\"", edit);
+            string res = Regex.Match(edit, "<a href=\"(/upload/Res/[^\"]+)\"").Groups[1].Value;
+            Assert.Equal("resource " + key, new Browser().Get(res));
+
+            form = FormOf(edit);
+            Set(form, "txt_art_Title", "改" + key);
+            Set(form, LanguageField(form, "art_Title"), "Changed " + key);
+            Assert.Contains("已更新", browser.Send("/Manage/Content/ArticleEdit.aspx?action=edit", Multipart(form), MultipartType));
+            Assert.Equal(new[] { id }, Ids(browser.Get("/Manage/Content/ArticleList.aspx?action=search&hi_p_id=0&sel_key=art_title&txt_con=" + Uri.EscapeDataString("改" + key))));
+            Assert.Contains("value=\"Changed " + key + "\"", browser.Get("/Manage/Content/ArticleEdit.aspx?action=edit&aid=" + id));
+
+            Assert.Contains("已删除", browser.Get("/Manage/Content/ArticleEdit.aspx?action=del&aid=" + id + "&from=ArticleList.aspx"));
+            Assert.Empty(Ids(browser.Get("/Manage/Content/ArticleList.aspx?cid=" + cid)));
+        }
+
+        [Fact]
+        public void SinglePageWithEnglishTitleIsListedFoundEditedAndDeleted()
+        {
+            int cid = Column("关于" + key, 2, "dorbefen_SinglePage");
+            var form = FormOf(browser.Get("/Manage/Content/SinglePageCreat.aspx"));
+            Set(form, "hid_cc_id", cid.ToString(), "txt_title", "单页" + key, "txt_con", "介绍" + key);
+            Set(form, LanguageField(form, "sp_Title"), "About " + key);
+            Assert.Contains("已发布成功", browser.Send("/Manage/Content/SinglePageCreat.aspx?action=add", Multipart(form, "res_file_1", "b.txt", "page resource"), MultipartType));
+
+            string id = Ids(browser.Get("/Manage/Content/SinglePageList.aspx?action=search&hi_p_id=" + cid + "&sel_key=sp_title&txt_con=" + Uri.EscapeDataString("单页" + key) + "&fitime=1&time_name=sp_AddTime&txt_start_time=" + Today + "&txt_end_time=" + Today)).Single();
+            string edit = browser.Get("/Manage/Content/SinglePageEdit.aspx?action=edit&sp_id=" + id + "&from=SinglePageList.aspx");
+            Assert.Contains("value=\"About " + key + "\"", edit);
+            Assert.Matches("<a href=\"/upload/Res/[^\"]+\\.txt\"", edit);
+
+            form = FormOf(edit);
+            Set(form, "txt_con", "新介绍" + key);
+            Assert.Contains("单页内容已更新", browser.Send("/Manage/Content/SinglePageEdit.aspx?action=edit", Multipart(form), MultipartType));
+            Assert.Equal(new[] { id }, Ids(browser.Get("/Manage/Content/SinglePageList.aspx?action=search&hi_p_id=0&sel_key=sp_con&txt_con=" + Uri.EscapeDataString("新介绍" + key))));
+
+            Assert.Contains("已删除", browser.Get("/Manage/Content/SinglePageEdit.aspx?action=del&sp_id=" + id + "&from=SinglePageList.aspx"));
+            Assert.Empty(Ids(browser.Get("/Manage/Content/SinglePageList.aspx?cid=" + cid)));
+        }
+
+        [Fact]
+        public void ActionCenterAuditsAndDeletesTheCheckedRows()
+        {
+            int cid = Column("批量" + key, 1, "dorbefen_Article");
+            string[] ids = Enumerable.Range(1, 3).Select(i => Article(cid, "批量" + key + i).ToString()).ToArray();
+            Assert.Equal("已完成2条数据审核[已通过]", browser.Get("/Manage/Content/ActionCenter.aspx?action=auditing&key_table=dorbefen_Article&listid=" + ids[0] + "," + ids[1]));
+            Assert.Equal("已完成1条数据审核[未通过]", browser.Get("/Manage/Content/ActionCenter.aspx?action=auditing2&key_table=dorbefen_Article&listid=" + ids[2]));
+            string list = browser.Get("/Manage/Content/ArticleList.aspx?cid=" + cid);
+            Assert.Equal(2, Regex.Matches(list, "<td>已通过</td>").Count);
+            Assert.Single(Regex.Matches(list, "<td>未通过</td>").Cast<Match>());
+
+            Assert.Equal("已完成3条数据删除", browser.Get("/Manage/Content/ActionCenter.aspx?action=delall&key_table=dorbefen_Article&listid=" + string.Join(",", ids)));
+            Assert.Empty(Ids(browser.Get("/Manage/Content/ArticleList.aspx?cid=" + cid)));
+
+            int pages = Column("单页批量" + key, 2, "dorbefen_SinglePage");
+            int page = new MelnoLia.Basic.BLL.dorbefen_SinglePage().Add(new MelnoLia.Data.Model.dorbefen_SinglePage { sp_Title = "t", sp_Con = "c", sp_CustomClassId = pages, sp_AddTime = DateTime.Now });
+            Assert.Equal("已完成1条数据删除", browser.Get("/Manage/Content/ActionCenter.aspx?action=delall&key_table=dorbefen_SinglePage&listid=" + page));
+            Assert.Empty(Ids(browser.Get("/Manage/Content/SinglePageList.aspx?cid=" + pages)));
+        }
+
+        [Fact]
+        public void ArticleListPagesByTheSiteSettingsPageSize()
+        {
+            int cid = Column("分页" + key, 1, "dorbefen_Article");
+            for (int i = 1; i <= 11; i++) Article(cid, "分页" + key + i);
+            string first = browser.Get("/Manage/Content/ArticleList.aspx?cid=" + cid);
+            Assert.Equal(10, Ids(first).Count);
+            Assert.Contains("page=2", first);
+            Assert.Single(Ids(browser.Get("/Manage/Content/ArticleList.aspx?cid=" + cid + "&page=2")));
+        }
+
+        [Fact]
+        public void ArticleFormsRefuseAnArticleWithoutTitleOrColumn()
+        {
+            int cid = Column("拒绝" + key, 1, "dorbefen_Article");
+            var form = FormOf(browser.Get("/Manage/Content/ArticleCreat.aspx"));
+            Set(form, "hid_ccid", cid.ToString(), "txt_art_Title", "", "txt_art_Con", "c");
+            Assert.Contains("必要有表单项为空值", browser.Send("/Manage/Content/ArticleCreat.aspx?action=add", Multipart(form), MultipartType));
+            Assert.Empty(Ids(browser.Get("/Manage/Content/ArticleList.aspx?cid=" + cid)));
+
+            int id = Article(cid, "拒绝" + key);
+            form = FormOf(browser.Get("/Manage/Content/ArticleEdit.aspx?action=edit&aid=" + id));
+            Set(form, "hid_ccid", "0", "txt_art_Title", "改" + key);
+            Assert.Contains("所属栏目未选择", browser.Send("/Manage/Content/ArticleEdit.aspx?action=edit", Multipart(form), MultipartType));
+            Assert.Equal("拒绝" + key, new MelnoLia.Basic.BLL.dorbefen_Article().GetModel(id).art_Title);
+        }
+
+        [Fact]
+        public void UploadFrameKeepsTheFileNameWhenNotRandom()
+        {
+            string url = "/Manage/_minupload/UpLoad.aspx?p=Template&type=zip&israndom=0&id=txt_file";
+            string frame = browser.Send(url, Multipart(FormOf(browser.Get(url)), "file1", key + ".zip", "zip " + key), MultipartType);
+            Assert.Contains("parent.uploadsuccess('/upload/Template/" + key + ".zip','txt_file')", frame);
+            Assert.Equal("zip " + key, new Browser().Get("/upload/Template/" + key + ".zip"));
+        }
+
+        static int Column(string name, int type, string table)
+        {
+            return new MelnoLia.Basic.BLL.dorbefen_CustomClass().Add(new MelnoLia.Data.Model.dorbefen_CustomClass
+            {
+                cc_Name = name, cc_Type = type, cc_ConTable = table, cc_Dirname = "c" + Guid.NewGuid().ToString("N").Substring(0, 8), cc_HtmlFile = "index.html", cc_Display = "1", cc_AddTime = DateTime.Now
+            });
+        }
+
+        static int Article(int cid, string title)
+        {
+            return new MelnoLia.Basic.BLL.dorbefen_Article().Add(new MelnoLia.Data.Model.dorbefen_Article { CustomClassId = cid, art_Title = title, art_Con = "c", art_AddTime = DateTime.Now });
+        }
+
+        static List<string> Ids(string list)
+        {
+            return Regex.Matches(list, "name=\"listid\" value=\"(\\d+)\"").Cast<Match>().Select(m => m.Groups[1].Value).ToList();
+        }
+
+        // what a browser posts from a page: its text, hidden and checked fields and its textareas
+        static List<KeyValuePair<string, string>> FormOf(string html)
+        {
+            var form = new List<KeyValuePair<string, string>>();
+            foreach (Match input in Regex.Matches(html, "<input\\b[^>]*>"))
+            {
+                string tag = input.Value, name = Attribute(tag, "name"), type = Attribute(tag, "type") ?? "text";
+                if (name == null || type == "file" || type == "button" || type == "submit" || ((type == "radio" || type == "checkbox") && !tag.Contains("checked"))) continue;
+                form.Add(new KeyValuePair<string, string>(name, WebUtility.HtmlDecode(Attribute(tag, "value") ?? "")));
+            }
+            foreach (Match area in Regex.Matches(html, "<textarea\\b[^>]*\\bname=\"([^\"]+)\"[^>]*>(.*?)</textarea>", RegexOptions.Singleline))
+            {
+                form.Add(new KeyValuePair<string, string>(area.Groups[1].Value, WebUtility.HtmlDecode(area.Groups[2].Value)));
+            }
+            return form;
+        }
+
+        static string Attribute(string tag, string name)
+        {
+            Match m = Regex.Match(tag, "\\b" + name + "=[\"']([^\"']*)[\"']");
+            return m.Success ? m.Groups[1].Value : null;
+        }
+
+        static void Set(List<KeyValuePair<string, string>> form, params string[] fields)
+        {
+            for (int i = 0; i + 1 < fields.Length; i += 2)
+            {
+                form.RemoveAll(f => f.Key == fields[i]);
+                form.Add(new KeyValuePair<string, string>(fields[i], fields[i + 1]));
+            }
+        }
+
+        // the language control's value field for a field of the record (_ele_value_N beside _ele_name_N)
+        static string LanguageField(List<KeyValuePair<string, string>> form, string field)
+        {
+            return form.First(f => f.Key.StartsWith("_ele_name_") && f.Value == field).Key.Replace("_name_", "_value_");
+        }
+
+        const string Boundary = "----articletests";
+        const string MultipartType = "multipart/form-data; boundary=" + Boundary;
+
+        static string Multipart(List<KeyValuePair<string, string>> form, string fileField = null, string fileName = null, string fileText = null)
+        {
+            var body = new StringBuilder();
+            foreach (var f in form)
+            {
+                body.Append("--" + Boundary + "\r\nContent-Disposition: form-data; name=\"" + f.Key + "\"\r\n\r\n" + f.Value + "\r\n");
+            }
+            if (fileField != null)
+            {
+                body.Append("--" + Boundary + "\r\nContent-Disposition: form-data; name=\"" + fileField + "\"; filename=\"" + fileName + "\"\r\nContent-Type: application/octet-stream\r\n\r\n" + fileText + "\r\n");
+            }
+            return body.Append("--" + Boundary + "--\r\n").ToString();
+        }
+    }
+}

@@ -1,17 +1,17 @@
 <%@ Page Language="C#" MasterPageFile="~/Manage/one.Master" AutoEventWireup="true" Inherits="MelnoLia.Web.Manage.Content.ContentList" %>
-<asp:Content ContentPlaceHolderID="planHead" runat="server"><script type="text/javascript" src="CustomContent.js"></script></asp:Content>
+<asp:Content ContentPlaceHolderID="planHead" runat="server"><script type="text/javascript" src="content.js"></script><script type="text/javascript" src="CustomContent.js"></script></asp:Content>
 <asp:Content ContentPlaceHolderID="rightContent" runat="server">
     <h3>内容列表 <a href="CreateContent.aspx?dtid=<%= dtid %>">添加内容</a> <a href="CustomContentList.aspx">模型列表</a></h3>
     <div id="search">
         <input type="hidden" name="action" value="search" /><input type="hidden" name="dtid" value="<%= dtid %>" />
-        栏目 <select id="sel_Sub" name="sel_Sub"><option value="0">全部</option></select>
+        栏目 <input type="hidden" id="cur_Sub" value="<%= int_cid %>" /><select id="sel_Sub" name="sel_Sub"><option value="0">全部</option></select>
         <select name="sel_key"><option value="art_title">标题</option><option value="art_con">内容</option></select>
         <input name="txt_con" />
         <label><input type="checkbox" name="fitime" value="1" />添加时间</label> <input name="txt_start_time" size="10" /> - <input name="txt_end_time" size="10" />
         <input type="button" value="搜索" onclick="getForm('ContentList.aspx', document.getElementById('search'))" />
     </div>
     <table border="1" cellpadding="4" cellspacing="0">
-        <tr><th></th><th>id</th><th>标题</th><th style="<%= Style1 %>"><%: Usual1 %></th><th style="<%= Style2 %>"><%: Usual2 %></th><th style="<%= Style3 %>"><%: Usual3 %></th><th style="<%= Style4 %>"><%: Usual4 %></th><th style="<%= Style5 %>"><%: Usual5 %></th><th style="<%= Style6 %>"><%: Usual6 %></th><th style="<%= Style7 %>"><%: Usual7 %></th><th style="<%= Style8 %>"><%: Usual8 %></th><th style="<%= Style9 %>"><%: Usual9 %></th><th style="<%= Style10 %>"><%: Usual10 %></th><th style="<%= Style11 %>"><%: Usual11 %></th><th style="<%= Style12 %>"><%: Usual12 %></th><th style="<%= Style13 %>"><%: Usual13 %></th><th style="<%= Style14 %>"><%: Usual14 %></th><th style="<%= Style15 %>"><%: Usual15 %></th><th>审核</th><th>添加时间</th><th>操作</th></tr>
+        <tr><th><input type="checkbox" onclick="checkAll(this)" /></th><th>id</th><th>标题</th><th style="<%= Style1 %>"><%: Usual1 %></th><th style="<%= Style2 %>"><%: Usual2 %></th><th style="<%= Style3 %>"><%: Usual3 %></th><th style="<%= Style4 %>"><%: Usual4 %></th><th style="<%= Style5 %>"><%: Usual5 %></th><th style="<%= Style6 %>"><%: Usual6 %></th><th style="<%= Style7 %>"><%: Usual7 %></th><th style="<%= Style8 %>"><%: Usual8 %></th><th style="<%= Style9 %>"><%: Usual9 %></th><th style="<%= Style10 %>"><%: Usual10 %></th><th style="<%= Style11 %>"><%: Usual11 %></th><th style="<%= Style12 %>"><%: Usual12 %></th><th style="<%= Style13 %>"><%: Usual13 %></th><th style="<%= Style14 %>"><%: Usual14 %></th><th style="<%= Style15 %>"><%: Usual15 %></th><th>审核</th><th>添加时间</th><th>操作</th></tr>
         <asp:Repeater ID="R1" runat="server"><ItemTemplate>
         <tr>
             <td><input type="checkbox" name="listid" value="<%# Eval("ContentId") %>" /></td>
@@ -35,13 +35,13 @@
             <td><%# Eval("AudiTing") %></td>
             <td><%# Eval("AddTime") %></td>
             <td><a href="EditContent.aspx?contentId=<%# Eval("ContentId") %>&amp;from=<%= from_url %>">编辑</a>
-                <a href="EditContent.aspx?action=del&amp;ContentId=<%# Eval("ContentId") %>&amp;from=<%= from_url %>" onclick="return del(this.href, this.parentNode.parentNode.cells[2].innerText)">删除</a></td>
+                <a href="EditContent.aspx?action=del&amp;ContentId=<%# Eval("ContentId") %>&amp;from=<%= from_url %>" onclick="return confirm('确定删除?')">删除</a></td>
         </tr>
         </ItemTemplate></asp:Repeater>
     </table>
     <p>共 <%= zs %> 条 <%= pagehtml %></p>
-    <p><input type="button" value="删除选中" onclick="listAction('delall', 'dorbefen_Content')" />
-        <input type="button" value="审核通过" onclick="listAction('auditing', 'dorbefen_Content')" />
-        <input type="button" value="审核不通过" onclick="listAction('auditing2', 'dorbefen_Content')" /></p>
-    <script type="text/javascript">pickColumn(document.getElementById('sel_Sub'), '<%= int_cid %>');</script>
+    <p><input type="button" value="删除选中" onclick="batch('delall', 'dorbefen_Content')" />
+        <input type="button" value="审核通过" onclick="batch('auditing', 'dorbefen_Content')" />
+        <input type="button" value="审核不通过" onclick="batch('auditing2', 'dorbefen_Content')" /></p>
+    <script type="text/javascript">loadColumns('sel_Sub', 'cur_Sub', 'dorbefen_Content');</script>
 </asp:Content>

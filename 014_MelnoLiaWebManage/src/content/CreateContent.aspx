@@ -1,10 +1,10 @@
 <%@ Page Language="C#" MasterPageFile="~/Manage/one.Master" AutoEventWireup="true" Inherits="MelnoLia.Web.Manage.Content.CreateContent" %>
-<asp:Content ContentPlaceHolderID="planHead" runat="server"><script type="text/javascript" src="CustomContent.js"></script></asp:Content>
+<asp:Content ContentPlaceHolderID="planHead" runat="server"><script type="text/javascript" src="content.js"></script><script type="text/javascript" src="CustomContent.js"></script></asp:Content>
 <asp:Content ContentPlaceHolderID="rightContent" runat="server">
     <h3>添加内容 <a href="ContentList.aspx?dtid=<%= dtid %>">内容列表</a></h3>
     <input type="hidden" id="dtid" name="dtid" value="<%= dtid %>" />
     <table border="1" cellpadding="4" cellspacing="0">
-        <tr><td>栏目</td><td><select id="hid_ccid" name="hid_ccid"></select></td></tr>
+        <tr><td>栏目</td><td><input type="hidden" id="hid_ccid" name="hid_ccid" value="0" /><select id="sel_ccid"><option value="0">请选择栏目</option></select></td></tr>
         <tr><td>标题</td><td><input name="txt_art_Title" size="60" /> 颜色 <input name="txt_art_TitleColor" size="8" />
             <label><input type="checkbox" name="ck_art_Attribute" value="1" />推荐</label></td></tr>
         <tr><td>副标题</td><td><input name="txt_art_AbTitle" size="60" /></td></tr>
@@ -28,6 +28,7 @@
     <asp:PlaceHolder ID="pRes" runat="server" />
     <p><input type="button" value="发布" onclick="plainPost('CreateContent.aspx?action=add')" /></p>
     <script type="text/javascript">
-        pickColumn(document.getElementById('hid_ccid'), '', function (cid) { showFields(cid, document.getElementById('fields')); });
+        loadColumns('sel_ccid', 'hid_ccid', 'dorbefen_Content');
+        el('sel_ccid').addEventListener('change', function () { showFields(this.value, el('fields')); });
     </script>
 </asp:Content>

@@ -1,4 +1,5 @@
-// Script of the custom content pages (content models, their fields and their content items).
+// Script of the custom content pages (content models, their fields and their content items), beside
+// content.js (column picker, batch actions).
 
 // Posts the page's form to url as a plain form: its __ state fields stay behind, so the page takes the
 // post as a first request (the pages read it on !IsPostBack with ?action=...).
@@ -24,31 +25,8 @@ function getForm(url, box) {
     return false;
 }
 
-function getText(url, done) {
-    var x = new XMLHttpRequest();
-    x.open('GET', url, true);
-    x.onreadystatechange = function () { if (x.readyState == 4) done(x.status == 200 ? x.responseText : ''); };
-    x.send(null);
-}
-
 function esc(s) {
     return String(s == null ? '' : s).replace(/&/g, '&amp;').replace(/</g, '&lt;').replace(/"/g, '&quot;');
-}
-
-// The column picker: fills sel with the custom-content columns ("name,id,type,table|..."), selects
-// selected and calls onpick(cid) now and on each change.
-function pickColumn(sel, selected, onpick) {
-    getText('/Manage/Column/Ajax/Action.aspx?action=selectcustom&totable=dorbefen_Content', function (text) {
-        var rows = text ? text.split('|') : [];
-        for (var i = 0; i < rows.length; i++) {
-            var c = rows[i].split(',');
-            sel.options.add(new Option(c[0], c[1], false, c[1] == selected));
-        }
-        if (onpick) {
-            sel.onchange = function () { onpick(sel.value); };
-            onpick(sel.value);
-        }
-    });
 }
 
 // The fields of the column's content model into box, one input a field named Usual<Sort> (the column of
@@ -56,8 +34,10 @@ function pickColumn(sel, selected, onpick) {
 // (TemplateProjectId 0) gives the form's dtid.
 function showFields(cid, box, values) {
     if (!cid) { box.innerHTML = ''; return; }
-    getText('/Manage/ajax/item.aspx?action=getdatatemplate&cid=' + cid, function (text) {
-        var rows = text ? JSON.parse(text) : [], html = '';
+    var x = new XMLHttpRequest();
+    x.open('GET', '../ajax/item.aspx?action=getdatatemplate&cid=' + cid, true);
+    x.onload = function () {
+        var rows = x.responseText ? JSON.parse(x.responseText) : [], html = '';
         for (var i = 0; i < rows.length; i++) {
             var r = rows[i], name = 'Usual' + r.Sort, v = (values && values[r.Sort]) || '', input = '';
             if (r.TemplateProjectId == 0) { document.getElementById('dtid').value = r.TemplateId; continue; }
@@ -73,24 +53,6 @@ function showFields(cid, box, values) {
             html += '<tr><td>' + esc(r.TemplateName) + '</td><td>' + input + '</td></tr>';
         }
         box.innerHTML = html;
-    });
-}
-
-// List rows: the ticked ids (checkboxes named listid) to ActionCenter.aspx, which answers what it did.
-function listAction(action, table) {
-    var ids = [], boxes = document.getElementsByName('listid');
-    for (var i = 0; i < boxes.length; i++) if (boxes[i].checked) ids.push(boxes[i].value);
-    if (ids.length == 0) { alert('未选择任何项'); return false; }
-    if (action == 'delall' && !confirm('确定删除选中的 ' + ids.length + ' 项?')) return false;
-    getText('ActionCenter.aspx?action=' + action + '&key_table=' + table + '&listid=' + ids.join(','), function (text) {
-        alert(text);
-        location.reload();
-    });
-    return false;
-}
-
-// A row's delete link: asks first.
-function del(url, name) {
-    if (confirm('确定删除 ' + name + ' ?')) location.href = url;
-    return false;
+    };
+    x.send();
 }

@@ -1,5 +1,4 @@
 <%@ Page Language="C#" MasterPageFile="~/Manage/one.Master" AutoEventWireup="true" Inherits="MelnoLia.Web.Manage.Content.CustomContentList" %>
-<asp:Content ContentPlaceHolderID="planHead" runat="server"><script type="text/javascript" src="CustomContent.js"></script></asp:Content>
 <asp:Content ContentPlaceHolderID="rightContent" runat="server">
     <h3>自定义模型 <a href="CreateDataTemplate.aspx">添加模型</a></h3>
     <table border="1" cellpadding="4" cellspacing="0">
@@ -14,7 +13,7 @@
                 <a href="ContentList.aspx?dtid=<%# Eval("TemplateId") %>">内容</a>
                 <a href="CreateContent.aspx?dtid=<%# Eval("TemplateId") %>">添加内容</a>
                 <a href="EditDataTemplate.aspx?dtid=<%# Eval("Id") %>">编辑</a>
-                <a href="EditDataTemplate.aspx?action=del&amp;id=<%# Eval("Id") %>" onclick="return del(this.href, this.parentNode.parentNode.cells[1].innerText)">删除</a></td>
+                <a href="EditDataTemplate.aspx?action=del&amp;id=<%# Eval("Id") %>" onclick="return confirm('确定删除模型?')">删除</a></td>
         </tr>
         </ItemTemplate></asp:Repeater>
     </table>

@@ -1,5 +1,5 @@
 <%@ Page Language="C#" MasterPageFile="~/Manage/one.Master" AutoEventWireup="true" Inherits="MelnoLia.Web.Manage.Content.EditContent" %>
-<asp:Content ContentPlaceHolderID="planHead" runat="server"><script type="text/javascript" src="CustomContent.js"></script></asp:Content>
+<asp:Content ContentPlaceHolderID="planHead" runat="server"><script type="text/javascript" src="content.js"></script><script type="text/javascript" src="CustomContent.js"></script></asp:Content>
 <asp:Content ContentPlaceHolderID="rightContent" runat="server">
     <h3>编辑内容 <a href="ContentList.aspx?dtid=<%= dtid %>">内容列表</a></h3>
     <input type="hidden" name="ContentId" value="<%= ContentId %>" />
@@ -7,7 +7,7 @@
     <input type="hidden" id="dtid" name="dtid" value="<%= dtid %>" />
     <input type="hidden" name="from_url" value="<%: from_url %>" />
     <table border="1" cellpadding="4" cellspacing="0">
-        <tr><td>栏目</td><td><select id="hid_ccid" name="hid_ccid"></select></td></tr>
+        <tr><td>栏目</td><td><input type="hidden" id="hid_ccid" name="hid_ccid" value="<%= str_cid %>" /><select id="sel_ccid"><option value="0">请选择栏目</option></select></td></tr>
         <tr><td>标题</td><td><input name="txt_art_Title" size="60" value="<%: model_content.Title %>" /> 颜色 <input name="txt_art_TitleColor" size="8" value="<%: model_content.TitleColor %>" />
             <label><input type="checkbox" name="ck_art_Attribute" value="1" <%= model_content.Attribute == "1" ? "checked=\"checked\"" : "" %> />推荐</label></td></tr>
         <tr><td>副标题</td><td><input name="txt_art_AbTitle" size="60" value="<%: model_content.AbTitle %>" /></td></tr>
@@ -31,6 +31,8 @@
     <p><input type="button" value="保存" onclick="plainPost('EditContent.aspx?action=edit')" /></p>
     <script type="text/javascript">
         var values = [''<% foreach (var v in new[] { Usual1, Usual2, Usual3, Usual4, Usual5, Usual6, Usual7, Usual8, Usual9, Usual10, Usual11, Usual12, Usual13, Usual14, Usual15 }) { %>, '<%= HttpUtility.JavaScriptStringEncode(v) %>'<% } %>];
-        pickColumn(document.getElementById('hid_ccid'), '<%= str_cid %>', function (cid) { showFields(cid, document.getElementById('fields'), values); });
+        loadColumns('sel_ccid', 'hid_ccid', 'dorbefen_Content');
+        el('sel_ccid').addEventListener('change', function () { showFields(this.value, el('fields'), values); });
+        showFields(<%= str_cid %>, el('fields'), values);
     </script>
 </asp:Content>

@@ -2,8 +2,8 @@
 // URL paths (the code links /Manage/Content/... for the folder content, /manage/login.aspx, index.aspx
 // for Index.aspx) and serves a folder's default document. This module rewrites a request whose path
 // names no file to the file or folder that matches it ignoring case, and a folder to its index.aspx.
-// Like ASP.NET on IIS it also names the response's charset (Mono's host leaves it out unless a page sets
-// it), so that an answer that is only a script, such as an alert, is read as UTF-8.
+// Like ASP.NET on IIS it also names the charset of an HTML answer (Mono's host leaves it out unless a page
+// sets it), so that an answer that is only a script, such as an alert, is read as UTF-8.
 using System;
 using System.IO;
 using System.Web;
@@ -15,6 +15,11 @@ namespace Stubs.Host
         public void Init(HttpApplication app)
         {
             app.BeginRequest += OnBeginRequest;
+            app.PreSendRequestHeaders += (sender, e) =>
+            {
+                HttpResponse response = ((HttpApplication)sender).Response;
+                if (response.ContentType == "text/html") response.Charset = response.ContentEncoding.WebName;
+            };
         }
 
         public void Dispose() { }
@@ -22,7 +27,6 @@ namespace Stubs.Host
         private static void OnBeginRequest(object sender, EventArgs e)
         {
             HttpContext context = ((HttpApplication)sender).Context;
-            context.Response.Charset = context.Response.ContentEncoding.WebName;
             HttpRequest request = context.Request;
             string root = request.PhysicalApplicationPath;
             string appPath = request.ApplicationPath.TrimEnd('/');

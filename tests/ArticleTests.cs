@@ -17,8 +17,7 @@ namespace MelnoLia.Tests
         readonly string key = Guid.NewGuid().ToString("N").Substring(0, 8);
         static readonly string Today = DateTime.Now.ToString("yyyy-MM-dd");
 
-        // test data (columns, and rows the batch and paging tests act on) goes in with the program's own BLL
-        // straight into the site's database; the column pages are another issue's
+        // the rows the batch and paging tests act on go in with the program's own BLL straight into the site's database
         readonly string testDatabase = DbHelperSQL.connectionString;
 
         public ArticleTests()
@@ -32,9 +31,9 @@ namespace MelnoLia.Tests
         }
 
         [Fact]
-        public void ArticleWithUploadedPictureEnglishTitleAndResourceIsListedFoundEditedAndDeleted()
+        public void ArticleWithUploadedPictureEnglishTitleAndResourceIsBuiltListedFoundEditedAndDeleted()
         {
-            int cid = Column("新闻" + key, 1, "dorbefen_Article");
+            int cid = Column("新闻" + key, 1);
             string frame = browser.Send("/Manage/_minupload/UpLoad.aspx?p=Article&type=images&id=txt_art_Pic",
                 Multipart(FormOf(browser.Get("/Manage/_minupload/UpLoad.aspx?p=Article&type=images&id=txt_art_Pic")), "file1", "pic.png", "picture " + key), MultipartType);
             string pic = Regex.Match(frame, @"parent\.uploadsuccess\('([^']+)','txt_art_Pic'\)").Groups[1].Value;
@@ -43,13 +42,16 @@ namespace MelnoLia.Tests
 
             var form = FormOf(browser.Get("/Manage/Content/ArticleCreat.aspx"));
             Set(form, "hid_ccid", cid.ToString(), "txt_art_Title", "标题" + key, "txt_art_Con", "正文" + key, "txt_art_Author", "作者",
-                "txt_art_Pic", pic, "txt_art_HtmlFile", key, "txt_art_AddTime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+                "txt_art_Pic", pic, "txt_BuildPattern", "b", "txt_art_HtmlFile", key, "ra_art_Build", "True", "txt_art_AddTime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
             Set(form, LanguageField(form, "art_Title"), "Title " + key);
             Set(form, "res_title_1", "附件" + key);
             string created = browser.Send("/Manage/Content/ArticleCreat.aspx?action=add", Multipart(form, "res_file_1", "a.txt", "resource " + key), MultipartType);
             Assert.Contains("添加成功", created);
+            Assert.Contains("<h2>标题" + key + "</h2>", new Browser().Get("/html/c" + key + "/b/" + key + ".html"));
 
-            string id = Ids(browser.Get("/Manage/Content/ArticleList.aspx?action=search&hi_p_id=0&sel_key=art_title&txt_con=" + Uri.EscapeDataString("标题" + key))).Single();
+            string found = browser.Get("/Manage/Content/ArticleList.aspx?action=search&hi_p_id=0&sel_key=art_title&txt_con=" + Uri.EscapeDataString("标题" + key));
+            string id = Ids(found).Single();
+            Assert.Contains("<td>新闻" + key + "</td>", found);
             Assert.Equal(new[] { id }, Ids(browser.Get("/Manage/Content/ArticleList.aspx?action=search&hi_p_id=" + cid + "&sel_key=art_title&txt_con=&fitime=1&time_name=art_AddTime&txt_start_time=" + Today + "&txt_end_time=" + Today)));
             Assert.Empty(Ids(browser.Get("/Manage/Content/ArticleList.aspx?action=search&hi_p_id=" + cid + "&sel_key=art_title&txt_con=&fitime=1&time_name=art_AddTime&txt_start_time=2001-01-01&txt_end_time=2001-01-02")));
 
@@ -73,7 +75,7 @@ namespace MelnoLia.Tests
         [Fact]
         public void SinglePageWithEnglishTitleIsListedFoundEditedAndDeleted()
         {
-            int cid = Column("关于" + key, 2, "dorbefen_SinglePage");
+            int cid = Column("关于" + key, 2);
             var form = FormOf(browser.Get("/Manage/Content/SinglePageCreat.aspx"));
             Set(form, "hid_cc_id", cid.ToString(), "txt_title", "单页" + key, "txt_con", "介绍" + key);
             Set(form, LanguageField(form, "sp_Title"), "About " + key);
@@ -96,7 +98,7 @@ namespace MelnoLia.Tests
         [Fact]
         public void ActionCenterAuditsAndDeletesTheCheckedRows()
         {
-            int cid = Column("批量" + key, 1, "dorbefen_Article");
+            int cid = Column("批量" + key, 1);
             string[] ids = Enumerable.Range(1, 3).Select(i => Article(cid, "批量" + key + i).ToString()).ToArray();
             Assert.Equal("已完成2条数据审核[已通过]", browser.Get("/Manage/Content/ActionCenter.aspx?action=auditing&key_table=dorbefen_Article&listid=" + ids[0] + "," + ids[1]));
             Assert.Equal("已完成1条数据审核[未通过]", browser.Get("/Manage/Content/ActionCenter.aspx?action=auditing2&key_table=dorbefen_Article&listid=" + ids[2]));
@@ -107,7 +109,7 @@ namespace MelnoLia.Tests
             Assert.Equal("已完成3条数据删除", browser.Get("/Manage/Content/ActionCenter.aspx?action=delall&key_table=dorbefen_Article&listid=" + string.Join(",", ids)));
             Assert.Empty(Ids(browser.Get("/Manage/Content/ArticleList.aspx?cid=" + cid)));
 
-            int pages = Column("单页批量" + key, 2, "dorbefen_SinglePage");
+            int pages = Column("单页批量" + key, 2);
             int page = new MelnoLia.Basic.BLL.dorbefen_SinglePage().Add(new MelnoLia.Data.Model.dorbefen_SinglePage { sp_Title = "t", sp_Con = "c", sp_CustomClassId = pages, sp_AddTime = DateTime.Now });
             Assert.Equal("已完成1条数据删除", browser.Get("/Manage/Content/ActionCenter.aspx?action=delall&key_table=dorbefen_SinglePage&listid=" + page));
             Assert.Empty(Ids(browser.Get("/Manage/Content/SinglePageList.aspx?cid=" + pages)));
@@ -116,7 +118,7 @@ namespace MelnoLia.Tests
         [Fact]
         public void ArticleListPagesByTheSiteSettingsPageSize()
         {
-            int cid = Column("分页" + key, 1, "dorbefen_Article");
+            int cid = Column("分页" + key, 1);
             for (int i = 1; i <= 11; i++) Article(cid, "分页" + key + i);
             string first = browser.Get("/Manage/Content/ArticleList.aspx?cid=" + cid);
             Assert.Equal(10, Ids(first).Count);
@@ -127,7 +129,7 @@ namespace MelnoLia.Tests
         [Fact]
         public void ArticleFormsRefuseAnArticleWithoutTitleOrColumn()
         {
-            int cid = Column("拒绝" + key, 1, "dorbefen_Article");
+            int cid = Column("拒绝" + key, 1);
             var form = FormOf(browser.Get("/Manage/Content/ArticleCreat.aspx"));
             Set(form, "hid_ccid", cid.ToString(), "txt_art_Title", "", "txt_art_Con", "c");
             Assert.Contains("必要有表单项为空值", browser.Send("/Manage/Content/ArticleCreat.aspx?action=add", Multipart(form), MultipartType));
@@ -149,12 +151,17 @@ namespace MelnoLia.Tests
             Assert.Equal("zip " + key, new Browser().Get("/upload/Template/" + key + ".zip"));
         }
 
-        static int Column(string name, int type, string table)
+        // a column made on the column page with the default template group's templates (Install/SQL/template.sql),
+        // its id read from the column picker's tree
+        int Column(string name, int type)
         {
-            return new MelnoLia.Basic.BLL.dorbefen_CustomClass().Add(new MelnoLia.Data.Model.dorbefen_CustomClass
-            {
-                cc_Name = name, cc_Type = type, cc_ConTable = table, cc_Dirname = "c" + Guid.NewGuid().ToString("N").Substring(0, 8), cc_HtmlFile = "index.html", cc_Display = "1", cc_AddTime = DateTime.Now
-            });
+            string[] templates = type == 1
+                ? new[] { "hid_o_table", "dorbefen_Article", "t_tem_list", "_列表.html", "hid_t_tem_list", "9F4E5A61-2C1B-4D3E-8A7F-0B1C2D3E4F02",
+                    "t_tem_con", "_文章.html", "hid_t_tem_con", "9F4E5A61-2C1B-4D3E-8A7F-0B1C2D3E4F03", "txt_cc_Dirname", "c" + key, "txt_cc_HtmlFile", "index.html" }
+                : new[] { "hid_o_table", "dorbefen_SinglePage", "t_tem_dy", "_单页.html", "hid_t_tem_dy", "9F4E5A61-2C1B-4D3E-8A7F-0B1C2D3E4F04", "txt_cc_HtmlFile", "p" + key + ".html" };
+            Assert.Contains("栏目发布成功", browser.Post("/Manage/Column/ColumnCreate.aspx?action=add",
+                new[] { "hid_cc_type", type.ToString(), "hi_p_id", "0", "txt_cc_Name", name, "txt_cc_Tax", "1", "sel_cc_Display", "block" }.Concat(templates).ToArray()));
+            return int.Parse(Regex.Match(browser.Get("/Manage/Column/Ajax/Action.aspx?action=selectcustom"), "(?:^|\\|)" + Regex.Escape(name) + ",(\\d+),").Groups[1].Value);
         }
 
         static int Article(int cid, string title)

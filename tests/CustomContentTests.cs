@@ -98,7 +98,7 @@ namespace MelnoLia.Tests
             string[] ids = ModelWithColumn(browser, "产品" + tag, out fieldsPage, "型号", "txt", "", "颜色", "ddl", "红,绿,蓝", "包装", "button", "盒装,袋装", "备注", "txt", "");
             string dtid = ids[0], cid = ids[1], url = ids[2];
 
-            //颜色 up, 包装 edited (it stays a button field), 备注 deleted
+            // 颜色 moved up, 包装 edited (it stays a button field), 备注 deleted
             fieldsPage = PostBack(browser, url, fieldsPage, "up$1");
             Assert.True(fieldsPage.IndexOf("颜色") < fieldsPage.IndexOf("型号"));
             fieldsPage = PostBack(browser, url, fieldsPage, "Edit$2");

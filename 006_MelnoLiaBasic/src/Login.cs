@@ -57,7 +57,6 @@ namespace MelnoLia.Basic
 
                         }
                     }
-                }
                 else
                 {
                     //添加到登录日志表中
@@ -71,6 +70,7 @@ namespace MelnoLia.Basic
                     log.sys_Log_Addtime = System.DateTime.Now;
                     new BLL.dorbefen_System_Log().Add(log);
 
+                }
                 }
 
                 return b;

@@ -1,0 +1,82 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace MelnoLia.Tests
+{
+    // J26 site settings, J27 system log, J28 uploads, on the started site.
+    public class SystemTests
+    {
+        // The named inputs of a page's form with their values, as a browser would post them back.
+        static Dictionary<string, string> Inputs(string page)
+        {
+            var fields = new Dictionary<string, string>();
+            foreach (Match m in Regex.Matches(page, "<input type=\"(?:text|hidden)\" name=\"([^\"]+)\"[^>]*value=\"([^\"]*)\""))
+            {
+                fields[m.Groups[1].Value] = System.Net.WebUtility.HtmlDecode(m.Groups[2].Value);
+            }
+            return fields;
+        }
+
+        static string PostFields(Browser browser, string path, Dictionary<string, string> fields)
+        {
+            return browser.Post(path, fields.SelectMany(f => new[] { f.Key, f.Value }).ToArray());
+        }
+
+        static void CauseError(Browser browser, string marker)
+        {
+            browser.Get("/Manage/SystemManage/LogView.aspx?lid=" + marker);
+        }
+
+        [Fact]
+        public void SettingsAreSavedToSiteInfoAndUsed()
+        {
+            var browser = Browser.SignedIn();
+            var saved = Inputs(browser.Get("/Manage/SystemManage/BasicParameters.aspx"));
+            Assert.Equal(33, saved.Keys.Count(k => k.StartsWith("txt_") || k.StartsWith("hid_")));
+            string name = "站点" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            var changed = new Dictionary<string, string>(saved);
+            changed["txt_SiteName"] = name;
+            changed["txt_ConListEntry"] = "2";
+            changed["txt_EmailSmtpServer"] = "smtp." + name;
+            try
+            {
+                Assert.Contains("已经保存设置!", PostFields(browser, "/Manage/SystemManage/BasicParameters.aspx?action=edit", changed));
+                var now = Inputs(browser.Get("/Manage/SystemManage/BasicParameters.aspx"));
+                Assert.Equal(name, now["txt_SiteName"]);
+                Assert.Equal("smtp." + name, now["txt_EmailSmtpServer"]);
+                Assert.Equal(saved["txt_ImagesType"], now["txt_ImagesType"]);
+                for (int i = 0; i < 3; i++) CauseError(browser, "size" + i);
+                string list = browser.Get("/Manage/SystemManage/LogList.aspx?type=2");
+                Assert.Equal(2, Regex.Matches(list, "href=\"LogView.aspx\\?lid=").Count);
+            }
+            finally
+            {
+                PostFields(browser, "/Manage/SystemManage/BasicParameters.aspx?action=edit", saved);
+            }
+        }
+
+        [Fact]
+        public void PageErrorIsListedViewedAndDeleted()
+        {
+            var browser = Browser.SignedIn();
+            string marker = "e" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            CauseError(browser, marker);
+            string list = browser.Get("/Manage/SystemManage/LogList.aspx?type=2");
+            string lid = Regex.Match(list, "LogView.aspx\\?lid=(\\d+)\"").Groups[1].Value; // newest first
+            Assert.Contains("lid=" + marker, list);
+            Assert.Contains("lid=" + marker, browser.Get("/Manage/SystemManage/LogView.aspx?lid=" + lid));
+            Assert.Contains("日志删除成功!", browser.Get("/Manage/SystemManage/LogDelete.aspx?action=del&lid=" + lid + "&type=2"));
+            Assert.DoesNotContain("lid=" + marker, browser.Get("/Manage/SystemManage/LogList.aspx?type=2"));
+
+            CauseError(browser, marker);
+            Assert.Contains("已删除！", browser.Post("/Manage/SystemManage/Logtain.aspx?action=delall&type=2", "action", "delall", "type", "2"));
+            Assert.DoesNotContain("lid=" + marker, browser.Get("/Manage/SystemManage/LogList.aspx?type=2"));
+            CauseError(browser, marker);
+            Assert.Contains("已全部清除", browser.Post("/Manage/SystemManage/Logtain.aspx?action=delall&type=0", "action", "delall", "type", "0"));
+            Assert.DoesNotContain("LogView.aspx?lid=", browser.Get("/Manage/SystemManage/LogList.aspx"));
+        }
+    }
+}

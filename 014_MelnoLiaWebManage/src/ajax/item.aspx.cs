@@ -42,7 +42,7 @@ namespace MelnoLia.Web.Manage.ajax
         protected void GetDataTemplate()
         {
             int cid = SafeConvert.ToInt(xytools.url_get("cid"));
-            string sql_str = string.Format("select * from dorbefen_DataTemplate where TemplateId=(select cc_DataTid from dorbefen_CustomClass where Id={0}) order by Sort asc", cid);
+            string sql_str = string.Format("select * from dorbefen_DataTemplate where TemplateId=(select cc_DataTid from dorbefen_CustomClass where cc_ID={0}) order by Sort asc", cid);
             DataSet ds = DbHelperSQL.Query(sql_str);
             if (ds != null && ds.Tables[0].Rows.Count > 0)
             {

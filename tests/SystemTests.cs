@@ -41,13 +41,16 @@ namespace MelnoLia.Tests
             changed["txt_SiteName"] = name;
             changed["txt_ConListEntry"] = "2";
             changed["txt_EmailSmtpServer"] = "smtp." + name;
+            changed["txt_ImagesType"] = "png|gif";
             try
             {
                 Assert.Contains("已经保存设置!", PostFields(browser, "/Manage/SystemManage/BasicParameters.aspx?action=edit", changed));
                 var now = Inputs(browser.Get("/Manage/SystemManage/BasicParameters.aspx"));
                 Assert.Equal(name, now["txt_SiteName"]);
                 Assert.Equal("smtp." + name, now["txt_EmailSmtpServer"]);
-                Assert.Equal(saved["txt_ImagesType"], now["txt_ImagesType"]);
+                Assert.Equal(saved["txt_EmailPort"], now["txt_EmailPort"]);
+                // the upload frame's check takes the allowed types from the settings
+                Assert.Contains("var types = 'png|gif';", browser.Get("/Manage/_minupload/UpLoad.aspx?p=Article&type=images&id=x"));
                 for (int i = 0; i < 3; i++) CauseError(browser, "size" + i);
                 string list = browser.Get("/Manage/SystemManage/LogList.aspx?type=2");
                 Assert.Equal(2, Regex.Matches(list, "href=\"LogView.aspx\\?lid=").Count);
@@ -77,6 +80,21 @@ namespace MelnoLia.Tests
             CauseError(browser, marker);
             Assert.Contains("已全部清除", browser.Post("/Manage/SystemManage/Logtain.aspx?action=delall&type=0", "action", "delall", "type", "0"));
             Assert.DoesNotContain("LogView.aspx?lid=", browser.Get("/Manage/SystemManage/LogList.aspx"));
+        }
+
+        [Fact]
+        public void UploadedFileIsSavedAndDeleted()
+        {
+            var browser = Browser.SignedIn();
+            string key = Guid.NewGuid().ToString("N").Substring(0, 8);
+            string body = "--b\r\nContent-Disposition: form-data; name=\"FileData\"; filename=\"a.zip\"\r\nContent-Type: application/octet-stream\r\n\r\nzip " + key + "\r\n--b--\r\n";
+            string path = browser.Send("/Manage/XYSwfUploadDemo/upload.aspx?to=Swf" + key, body, "multipart/form-data; boundary=b").Trim();
+            Assert.Matches("^/upload/Swf" + key + "/[^/]+\\.zip$", path);
+            Assert.Equal("zip " + key, new Browser().Get(path));
+            Assert.Contains("已删除!", browser.Get("/Manage/_minupload/UpLoad.aspx?del=" + path));
+            var visitor = new Browser();
+            visitor.Get(path);
+            Assert.Equal(System.Net.HttpStatusCode.NotFound, visitor.Status);
         }
     }
 }

@@ -41,6 +41,9 @@ namespace MelnoLia.Tests
             string code = browser.Get("/Manage/API/DataViewCode.aspx?id=" + id);
             Assert.Contains("$.post(\"/API/?id=" + id + "\"", code);
             Assert.Contains("c.art_AddTime", code);
+            Assert.Contains("javascript:del(" + id + ")", browser.Get("/Manage/API/DataList.aspx"));
+            Assert.Contains("已完成1条数据删除", browser.Get("/Manage/Content/ActionCenter.aspx?action=delall&key_table=dorbefen_API&listid=" + id));
+            Assert.DoesNotContain("DataEdit.aspx?id=" + id + "\"", browser.Get("/Manage/API/DataList.aspx"));
 
             // the front's test page posts to a page of this site and shows its answer
             string answer = PostBack(new Browser(), "/API/Test.aspx", "URL", TestEnvironment.SiteUrl + "/Manage/ajax/item.aspx?action=getcolumns&tablename=dorbefen_API",

@@ -71,10 +71,12 @@ namespace MelnoLia.Tests
             string name = "adm" + Guid.NewGuid().ToString("N").Substring(0, 8);
             new MelnoLia.Basic.BLL.dorbefen_AdminInfo().Add(new MelnoLia.Data.Model.dorbefen_AdminInfo { adm_UName = name, adm_UPassword = "right", adm_Unlock = true, adm_AddTime = DateTime.Now });
             // the failed sign-in is written to the sign-in log from the request
-            System.Web.HttpContext.Current = new System.Web.HttpContext(new System.Web.Hosting.SimpleWorkerRequest("/", AppDomain.CurrentDomain.BaseDirectory, "Manage/Login.aspx", "action=login", System.IO.TextWriter.Null));
-            Assert.False(MelnoLia.Basic.Login.LoginAdminValidation(name, "wrong", 7));
-            Assert.Equal(1, new MelnoLia.Basic.BLL.dorbefen_System_Log().GetList("sys_Log_Type=1 and sys_Log_Username='" + name + "' and sys_Log_Logcon='用户名或密码错误!'").Tables[0].Rows.Count);
-            Assert.False(MelnoLia.Basic.Login.LoginAdminValidation(name, "", 7));
+            using (TestEnvironment.InRequest("Manage/Login.aspx", "action=login"))
+            {
+                Assert.False(MelnoLia.Basic.Login.LoginAdminValidation(name, "wrong", 7));
+                Assert.Equal(1, new MelnoLia.Basic.BLL.dorbefen_System_Log().GetList("sys_Log_Type=1 and sys_Log_Username='" + name + "' and sys_Log_Logcon='用户名或密码错误!'").Tables[0].Rows.Count);
+                Assert.False(MelnoLia.Basic.Login.LoginAdminValidation(name, "", 7));
+            }
         }
 
         [Fact]

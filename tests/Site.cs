@@ -17,6 +17,18 @@ namespace MelnoLia.Tests
     {
         public static readonly string SiteUrl = (Environment.GetEnvironmentVariable("MELNOLIA_SITE") ?? ConfigurationManager.AppSettings["SiteUrl"]).TrimEnd('/');
 
+        // Code that reads the request (the sign-in log, the payment form's addresses) runs inside this one.
+        public static IDisposable InRequest(string page, string query)
+        {
+            System.Web.HttpContext.Current = new System.Web.HttpContext(new System.Web.Hosting.SimpleWorkerRequest("/", AppDomain.CurrentDomain.BaseDirectory, page, query, TextWriter.Null));
+            return new Leave();
+        }
+
+        class Leave : IDisposable
+        {
+            public void Dispose() { System.Web.HttpContext.Current = null; }
+        }
+
         public static void UseTestDatabase()
         {
             string db = Environment.GetEnvironmentVariable("MELNOLIA_TEST_DB");

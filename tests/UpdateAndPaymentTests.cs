@@ -20,6 +20,7 @@ namespace MelnoLia.Tests
         [Fact]
         public void DataTemplateOfAColumnWithoutOneIsEmpty()
         {
+            Site.EnsureInstalled();
             Assert.Equal("[]", new Browser().Get("/Manage/ajax/item.aspx?action=getdatatemplate&cid=2147483647").Trim());
         }
 
@@ -38,8 +39,11 @@ namespace MelnoLia.Tests
         [Fact]
         public void PaymentRequestIsBuiltFromTheCodesParameters()
         {
-            System.Web.HttpContext.Current = new System.Web.HttpContext(new System.Web.Hosting.SimpleWorkerRequest("/", AppDomain.CurrentDomain.BaseDirectory, "default.aspx", "", System.IO.TextWriter.Null));
-            string form = new Com.Alipay.Service().Create_partner_trade_by_buyer(new SortedDictionary<string, string> { { "out_trade_no", "T1001" }, { "subject", "订单" }, { "price", "10.00" } });
+            string form;
+            using (TestEnvironment.InRequest("default.aspx", ""))
+            {
+                form = new Com.Alipay.Service().Create_partner_trade_by_buyer(new SortedDictionary<string, string> { { "out_trade_no", "T1001" }, { "subject", "订单" }, { "price", "10.00" } });
+            }
             Assert.Contains("action=\"https://mapi.alipay.com/gateway.do?\" method=\"get\"", form);
             foreach (string field in new[] { "service\" value=\"create_partner_trade_by_buyer", "partner\" value=\"PARTNER_ID_PLACEHOLDER", "out_trade_no\" value=\"T1001",
                 "notify_url\" value=\"/Plug/pay/com/alipay/notify_url.aspx", "sign_type\" value=\"MD5" })

@@ -63,7 +63,10 @@ namespace MelnoLia.Tests
             TestEnvironment.UseTestDatabase();
             string name = "adm" + Tag();
             new MelnoLia.Basic.BLL.dorbefen_AdminInfo().Add(new MelnoLia.Data.Model.dorbefen_AdminInfo { adm_UName = name, adm_UPassword = "pw", adm_Unlock = false, adm_AddTime = DateTime.Now });
-            Assert.False(MelnoLia.Basic.Login.LoginAdminValidation(name, "pw", 7));
+            using (TestEnvironment.InRequest("Manage/Login.aspx", "action=login"))
+            {
+                Assert.False(MelnoLia.Basic.Login.LoginAdminValidation(name, "pw", 7));
+            }
         }
 
         [Fact]

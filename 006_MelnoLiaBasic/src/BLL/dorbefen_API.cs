@@ -21,5 +21,10 @@ namespace MelnoLia.Basic.BLL
         {
             return this.dal.GetModel(Id);
         }
+
+        public bool Delete(int Id)
+        {
+            return this.dal.Delete(Id);
+        }
     }
 }

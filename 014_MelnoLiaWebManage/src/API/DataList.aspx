@@ -15,10 +15,20 @@
                     <td><%# Eval("AddTime") %></td>
                     <td><a href="DataEdit.aspx?id=<%# Eval("Id") %>">修改</a>
                         <a href="DataInfo.aspx?id=<%# Eval("Id") %>">详情</a>
-                        <a href="DataViewCode.aspx?id=<%# Eval("Id") %>">调用代码</a></td>
+                        <a href="DataViewCode.aspx?id=<%# Eval("Id") %>">调用代码</a>
+                        <a href="javascript:del(<%# Eval("Id") %>)">删除</a></td>
                 </tr>
             </ItemTemplate>
         </asp:Repeater>
     </table>
     <div><%= pagehtml %></div>
+    <script type="text/javascript">
+        function del(id) {
+            if (!confirm('确定删除此接口?')) return;
+            var x = new XMLHttpRequest();
+            x.open('GET', '../Content/ActionCenter.aspx?action=delall&key_table=dorbefen_API&listid=' + id, true);
+            x.onload = function () { alert(x.responseText); location.reload(); };
+            x.send();
+        }
+    </script>
 </asp:Content>

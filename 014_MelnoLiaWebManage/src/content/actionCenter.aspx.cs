@@ -141,6 +141,9 @@ namespace MelnoLia.Web.Manage.Content
                     case "dorbefen_SinglePage": //单页->删除
                         new dorbefen_SinglePage().Delete(id);
                         break;
+                    case "dorbefen_API": //数据接口->删除
+                        new dorbefen_API().Delete(id);
+                        break;
                 }
             }
             catch

@@ -93,7 +93,6 @@ namespace MelnoLia.Web.Manage.Templates {
 
 
 				model = new Basic.BLL.dorbefen_Template().GetModel(SafeConvert.ToInt(hidId.Value));
-				model.Guid = Guid;
 				model.Acon = Acon;
 				model.Con = Con;
 				model.FilePath = FilePath;

@@ -229,7 +229,7 @@ namespace MelnoLia.Web.Manage.Templates.Ajax
                     new MelnoLia.Basic.BLL.dorbefen_Template().DeleteList(string.Format("SELECT [ID] FROM [dorbefen_Template] where GroupGuid='{0}'", (gguid ?? string.Empty).Replace("'", "''")));
                     new MelnoLia.Basic.BLL.dorbefen_TemplateGroup().DeleteList(id);
                     string path = Template.TemplatePath + "/" + gguid;
-                    MelnoLia.Utility.IO.DeleteFiles(Server.MapPath(path));
+                    MelnoLia.Utility.IO.DeleteDirectory(Server.MapPath(path));
                 }
                 catch (Exception ex)
                 {

@@ -23,9 +23,9 @@
             <asp:ListItem Value="0">无</asp:ListItem>
         </asp:DropDownList></p>
         <p>类型: <asp:RadioButtonList ID="RadioButtonList_TYPE" runat="server" RepeatDirection="Horizontal" RepeatLayout="Flow">
-            <asp:ListItem Value="0" Selected="True">列表页</asp:ListItem>
-            <asp:ListItem Value="1">内容页</asp:ListItem>
-            <asp:ListItem Value="2">单页</asp:ListItem>
+            <asp:ListItem Value="0" Selected="True">栏目列表</asp:ListItem>
+            <asp:ListItem Value="1">列表/内容</asp:ListItem>
+            <asp:ListItem Value="2">单页/首页</asp:ListItem>
             <asp:ListItem Value="3">公共</asp:ListItem>
         </asp:RadioButtonList></p>
         <p><asp:Button ID="Button1" runat="server" Text="保存" OnClick="Button1_Click" /> <asp:Button ID="Button2" runat="server" Text="返回" OnClick="Button2_Click" /></p>

@@ -18,6 +18,7 @@ namespace MelnoLia.Tests
         {
             var b = Browser.SignedIn();
             string name = "组" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            b.Get("/index.aspx"); // the front has read (and cached) the columns before the group is made
             string page = b.Get("/Manage/Templates/Create.aspx");
             Assert.Contains("已保存", PostForm(b, "/Manage/Templates/Create.aspx", page, "创建", "txtName", name, "txtAuthor", "测试", "txtCon", ""));
             string[] group = GroupRow(b, name);
@@ -47,6 +48,7 @@ namespace MelnoLia.Tests
             // preview, apply (the front shows it), apply the default again, uninstall
             b.Get("/View/Template.aspx?id=" + id);
             Assert.StartsWith("/View/Column.aspx?cid=", b.Location);
+            Assert.Contains(name + " 的首页", b.Get(b.Location));
             try
             {
                 Assert.Contains("\"code\":\"1\"", b.Get("/Manage/Templates/Ajax/Item.aspx?action=settemplate&id=" + id));

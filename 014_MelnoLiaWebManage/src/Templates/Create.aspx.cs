@@ -86,6 +86,7 @@ namespace MelnoLia.Web.Manage.Templates {
 				cmodel.cc_UpTime = DateTime.Now;
 				Basic.BLL.dorbefen_CustomClass cbll = new Basic.BLL.dorbefen_CustomClass();
 				cbll.Add(cmodel);
+				ColumnServer.RemoveCurrentCacheCustomClass();
 				//完成
 
 

@@ -41,6 +41,8 @@ http {
   }
 }
 CONF
+# NUMBER_OF_PROCESSORS and PROCESSOR_IDENTIFIER: what Windows sets for every process (the v2 server page shows them)
+NUMBER_OF_PROCESSORS=$(nproc) PROCESSOR_IDENTIFIER=$(uname -m) \
 MONO_IOMAP=all nohup fastcgi-mono-server4 /applications=/:"$top/site/" /socket=tcp:127.0.0.1:$FCGI_PORT \
   > "$run/fastcgi.log" 2>&1 & echo $! > "$run/fastcgi.pid"
 nginx -c "$run/nginx.conf"

@@ -33,6 +33,7 @@
         <a href="build/build_list.aspx" target="main">生成列表</a>
         <h4>其他</h4>
         <a href="friend/fri_list.aspx" target="main">友情链接</a>
+        <a href="lore/view_lore.aspx" target="main">常用链接</a>
         <a href="tag/tag_list.aspx" target="main">标签</a>
         <a href="res/res_list.aspx" target="main">资源</a>
         <a href="plug/plug_list.aspx" target="main">插件</a>

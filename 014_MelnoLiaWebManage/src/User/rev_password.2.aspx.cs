@@ -21,7 +21,7 @@ namespace MelnoLia.Web.Manage.user
                         {
                             if (xytools.form_get("txt_new_upassword") == xytools.form_get("txt_new_upassword2"))
                             {
-                                mdl_A.adm_ID = int.Parse(Session["adm_id"].ToString());
+                                mdl_A = this.bll_A.GetModel(int.Parse(Session["adm_id"].ToString()));
                                 mdl_A.adm_UName = Session["adm_uname"].ToString();
                                 mdl_A.adm_UPassword = xytools.form_get("txt_new_upassword2");
                                 try

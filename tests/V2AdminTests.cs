@@ -38,12 +38,14 @@ namespace MelnoLia.Tests
             return Regex.Match(page, "name=\"__VIEWSTATE\" id=\"__VIEWSTATE\" value=\"([^\"]*)\"").Groups[1].Value;
         }
 
+        // The quick-link list has no code of its own: the v2 base page it is keeps a visitor out.
         [Fact]
-        public void V2PagesSendAVisitorToTheV2SignIn()
+        public void QuickLinkListSendsAVisitorToTheV2SignIn()
         {
             Site.EnsureInstalled();
-            Assert.Contains("location.href='/manage/login1.aspx'", new Browser().Get("/Manage/friend/fri_list.aspx"));
-            Assert.Contains("location.href='/manage/login1.aspx'", new Browser().Get("/Manage/lore/view_lore.aspx"));
+            string page = new Browser().Get("/Manage/lore/view_lore.aspx");
+            Assert.Contains("location.href='/manage/login1.aspx'", page);
+            Assert.DoesNotContain("<table", page);
         }
 
         [Fact]

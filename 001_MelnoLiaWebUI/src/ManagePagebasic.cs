@@ -35,7 +35,7 @@ namespace MelnoLia.Web.UI
         protected override void OnInit(EventArgs e)
         {
             base.OnInit(e);
-            this.Load += new EventHandler(PageBase_Load);
+            this.PreLoad += new EventHandler(PageBase_Load);
             this.Error += new EventHandler(PageBase_Error);
         }
 

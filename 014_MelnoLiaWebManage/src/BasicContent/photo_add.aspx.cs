@@ -113,12 +113,12 @@ namespace MelnoLia.Web.Manage.basiccontent
                 {
                     System.Drawing.Image thumimg;
                     System.Drawing.Image.GetThumbnailImageAbort callb = null;
-                    string from_fullfilename = Server.MapPath("~" + service_url.Replace("/", "\\"));
-                    string service_ufolder = System.IO.Path.GetDirectoryName(Server.MapPath("~" + service_url.Replace("/", "\\")));
+                    string from_fullfilename = Server.MapPath("~" + service_url);
+                    string service_ufolder = System.IO.Path.GetDirectoryName(Server.MapPath("~" + service_url));
                     savename = Path.GetFileNameWithoutExtension(service_url) + "_" + whlist[0] + "_" + whlist[1] + Path.GetExtension(service_url);
                     using (thumimg = System.Drawing.Image.FromFile(from_fullfilename).GetThumbnailImage(Int32.Parse(whlist[0]), Int32.Parse(whlist[1]), callb, new System.IntPtr()))
                     {
-                        thumimg.Save(service_ufolder + "\\" + savename);
+                        thumimg.Save(Path.Combine(service_ufolder, savename));
                         thumimg.Dispose();
                     }
                     service_url = service_url.Replace(Path.GetFileName(service_url), savename);

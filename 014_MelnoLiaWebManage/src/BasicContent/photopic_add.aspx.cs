@@ -74,13 +74,13 @@ namespace MelnoLia.Web.Manage.BasicContent
             String return_value = string.Empty;
             if (wh.Length == 2 && !string.IsNullOrEmpty(service_url))
             {
-                var myImage = System.Drawing.Image.FromFile(Server.MapPath("~" + service_url.Replace(@"/", @"\")));//静态方法载入图片
+                var myImage = System.Drawing.Image.FromFile(Server.MapPath("~" + service_url));//静态方法载入图片
                 System.Drawing.Image.GetThumbnailImageAbort myCallback = null;
                 return_value = System.IO.Path.GetFileNameWithoutExtension(service_url) + "_" + wh[0] + "_" + wh[1] + System.IO.Path.GetExtension(service_url);
-                var icopathdir = System.IO.Path.GetDirectoryName(Server.MapPath("~" + service_url.Replace(@"/", @"\")));//图片地址文件夹地址
+                var icopathdir = System.IO.Path.GetDirectoryName(Server.MapPath("~" + service_url));//图片地址文件夹地址
                 using (var icon = myImage.GetThumbnailImage(int.Parse(wh[0]), int.Parse(wh[1]), myCallback, System.IntPtr.Zero))
                 {
-                    icon.Save(icopathdir + "\\" + return_value);
+                    icon.Save(System.IO.Path.Combine(icopathdir, return_value));
                     icon.Dispose();
                 }
                 service_url = service_url.Replace(System.IO.Path.GetFileName(service_url), return_value);

@@ -1,0 +1,46 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="MelnoLia.Web.Manage.basiccontent.article" %>
+<!DOCTYPE html>
+<html>
+<head>
+    <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
+    <title>文章</title>
+    <script type="text/javascript" src="../content/content.js"></script>
+</head>
+<body>
+    <p>
+        <select id="hi_p_id"><option value="0">全部栏目</option></select>
+        <select id="sel_key"><option value="art_title">标题</option><option value="art_con">内容</option><option value="art_uid">会员</option></select>
+        <input type="text" id="txt_con" />
+        <label><input type="checkbox" id="fitime" />添加时间</label>
+        <input type="hidden" id="time_name" value="art_AddTime" />
+        <input type="date" id="txt_start_time" /> - <input type="date" id="txt_end_time" />
+        <input type="button" value="搜索" onclick="search('article.aspx')" />
+        <a href="article_add.aspx">添加文章</a>
+    </p>
+    <table border="1" cellpadding="4" cellspacing="0">
+        <tr><th><input type="checkbox" onclick="checkAll(this)" /></th><th>ID</th><th>标题</th><th>作者</th><th>栏目</th><th>审核</th><th>添加时间</th><th>操作</th></tr>
+        <asp:Repeater ID="R1" runat="server">
+            <ItemTemplate>
+                <tr>
+                    <td><input type="checkbox" name="listid" value="<%# Eval("art_ID") %>" /></td>
+                    <td><%# Eval("art_ID") %></td>
+                    <td><%# Server.HtmlEncode(Eval("art_Title").ToString()) %></td>
+                    <td><%# Server.HtmlEncode(Eval("art_Author").ToString()) %></td>
+                    <td><%# Server.HtmlEncode(new MelnoLia.BLL.dorbefen_CustomClass().GetCnameBycid(MelnoLia.Web.UI.ManagePagebasic.StrToIntSafe(Eval("CustomClassId")))) %></td>
+                    <td><%# Eval("art_AudiTing").ToString() == "1" ? "已通过" : Eval("art_AudiTing").ToString() == "2" ? "未通过" : "未审核" %></td>
+                    <td><%# Eval("art_AddTime") %></td>
+                    <td><a href="article_edit.aspx?action=edit&aid=<%# Eval("art_ID") %>&from=<%= from_url %>">编辑</a>
+                        <a href="article_edit.aspx?action=del&aid=<%# Eval("art_ID") %>&from=<%= from_url %>" onclick="return confirm('确定删除?')">删除</a></td>
+                </tr>
+            </ItemTemplate>
+        </asp:Repeater>
+    </table>
+    <p>
+        <input type="button" value="删除选中" onclick="batch('delall', 'dorbefen_Article')" />
+        <input type="button" value="审核通过" onclick="batch('auditing', 'dorbefen_Article')" />
+        <input type="button" value="审核不通过" onclick="batch('auditing2', 'dorbefen_Article')" />
+    </p>
+    <%= pagehtml %>
+    <script type="text/javascript">loadColumns('hi_p_id', 'hi_p_id', 'dorbefen_Article');</script>
+</body>
+</html>

@@ -63,7 +63,7 @@ namespace MelnoLia.Web.Manage.Content
 
                 }
             }
-            xytools.web_alert_new_url("添加已成功!", "ContentType.aspx");
+            xytools.web_alert_new_url("添加已成功!", "Content.aspx");
         }
 
     }

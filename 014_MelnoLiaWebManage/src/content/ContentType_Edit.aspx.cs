@@ -111,7 +111,7 @@ namespace MelnoLia.Web.Manage.Content
             bll_ContentItem.DeleteListWhere(string.Format("TypeId={0}", TypeId));
             bll_ContentType.Delete(TypeId);
 
-            xytools.web_alert_new_url("已删除!", "ContentType.aspx");
+            xytools.web_alert_new_url("已删除!", "Content.aspx");
         }
 
         #endregion
@@ -177,7 +177,7 @@ namespace MelnoLia.Web.Manage.Content
             //删除
             bll_ContentItem.DeleteListWhere(string.Format("TypeId={0} and ItemId Not In ({1})",TypeId, itemIdWhere));
 
-            xytools.web_alert_new_url("已更新! \n\n 相关的模板文件手动更新", "ContentType.aspx");
+            xytools.web_alert_new_url("已更新! \n\n 相关的模板文件手动更新", "Content.aspx");
 
         }
         #endregion

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" ContentType="text/html; charset=utf-8" Inherits="MelnoLia.Web.Manage.Templates.EditData" %>
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="MelnoLia.Web.Manage.Templates.EditData" %>
 <!DOCTYPE html>
 <html>
 <head>

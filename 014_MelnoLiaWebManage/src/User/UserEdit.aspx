@@ -1,4 +1,4 @@
-<%@ Page Language="C#" MasterPageFile="~/Manage/one.Master" AutoEventWireup="true" Inherits="MelnoLia.Web.Manage.User.UserEdit" ContentType="text/html; charset=utf-8" %>
+<%@ Page Language="C#" MasterPageFile="~/Manage/one.Master" AutoEventWireup="true" Inherits="MelnoLia.Web.Manage.User.UserEdit" %>
 <asp:Content ContentPlaceHolderID="planHead" runat="server"><script type="text/javascript" src="user.js"></script></asp:Content>
 <asp:Content ContentPlaceHolderID="rightContent" runat="server">
     <h3><%= logtype %></h3>

@@ -1,1 +1,1 @@
-<%@ Page Language="C#" AutoEventWireup="true" ContentType="text/html; charset=utf-8" Inherits="MelnoLia.Web.View.Template" %>
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="MelnoLia.Web.View.Template" %>

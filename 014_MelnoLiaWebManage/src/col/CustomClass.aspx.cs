@@ -187,7 +187,7 @@ namespace MelnoLia.Web.Manage.col
                         break;
                     default:
                         tabname = "扩展类型";
-                        conurl_ = "../Ext/extcon_list.aspx?eid=" + rt_str[1].ToString() + "&cid=" + ccid;
+                        conurl_ = "../Ext/extcon_list.aspx?eid=" + (rt_str.Length > 1 ? rt_str[1] : "") + "&cid=" + ccid;
                         break;
                 }
 

@@ -22,7 +22,7 @@ namespace MelnoLia.Web.Manage.content
   
         public void ProcessRequest(HttpContext context)
         {
-            context.Response.ContentType = "text/plain";
+            context.Response.ContentType = "text/html";
             string[] url_keys_add = { "hid_ccid", "ExtfId", "ExtfId", "EleCount", "txt_tag","hid_tag_id" }; //url参数的keys 
             if (xytools.form_exist(url_keys_add) == true && xytools.form_get("hid_ccid") != "")
             {

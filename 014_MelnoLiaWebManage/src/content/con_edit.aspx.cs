@@ -211,7 +211,7 @@ namespace MelnoLia.Web.Manage.content
             temc_extf_id = Int32.Parse(ds.Tables[0].Rows[0]["fiec_extf_id"].ToString());
             E_tags = ds.Tables[0].Rows[0]["fiec_tags"].ToString();
             key_table = ds.Tables[0].Rows[0]["fiec_key_table"].ToString();
-            key_id = Int32.Parse(ds.Tables[0].Rows[0]["fiec_key_id"].ToString());
+            key_id = Int32.Parse(ds.Tables[0].Rows[0]["CustomClassId"].ToString());
             //相对目录
             E_fiec_dirname = ds.Tables[0].Rows[0]["fiec_dirname"].ToString();
             //相对文件名称
@@ -223,7 +223,7 @@ namespace MelnoLia.Web.Manage.content
         /// </summary>
         protected void Get_tem()
         {
-            DataSet ds = bll_Tem.GetList("tem_id=" + Int32.Parse(E_temc_tem_id));
+            DataSet ds = bll_Tem.GetList("tem_id=" + XYTool.StringToInt(E_temc_tem_id, 0));
             if (ds.Tables[0].Rows.Count > 0)
                 E_temc_tem_con = ds.Tables[0].Rows[0]["tem_acon"].ToString();
         }

@@ -131,7 +131,7 @@ namespace MelnoLia.Web.Manage.ext
             string[] UrlArr = { "eid" };
             if (XYTool.url_exist(UrlArr)&&XYTool.url_get("eid")!="")
             {
-                DataSet ds = bll_FieldFrom.GetList("fief_extf_id=" + Int32.Parse(XYTool.form_get("eid")));
+                DataSet ds = bll_FieldFrom.GetList("fief_extf_id=" + Int32.Parse(XYTool.url_get("eid")));
                 if (ds.Tables[0].Rows.Count>0)
                 {
                     int t = Int32.Parse(ds.Tables[0].Rows[0]["fief_type" + ns.ToString()].ToString());

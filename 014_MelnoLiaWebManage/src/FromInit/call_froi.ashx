@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" Class="MelnoLia.Web.Manage.FromInit.call_froi" %>

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" Class="MelnoLia.Web.Manage.col.Hd_Get_Template" %>

@@ -23,7 +23,7 @@ namespace MelnoLia.Web
                 string str_url = xytools.url_get("rq_url");
                 string FileName = Path.GetFileName(str_url);//根据实际地址，得到对于的html文件名
                 BodyInfo binfo = GetBodyInfo(FileName);
-                if (binfo.key_id != null && binfo.key_table != null)
+                if (!string.IsNullOrEmpty(binfo.key_id) && !string.IsNullOrEmpty(binfo.key_table))
                 {
                     Response.Write(GetTemplate_HTML(binfo));        //得模板对应的HTML
                 }

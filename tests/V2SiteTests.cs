@@ -121,6 +121,7 @@ namespace MelnoLia.Tests
             Assert.DoesNotContain("平板" + key, b.Get("/Manage/ext/extcon_list.aspx?eid=" + eid));
             Assert.Contains("删除成功", b.Get("/Manage/ext/del_ext.aspx?action=del&eid=" + eid));
             Assert.DoesNotContain("产品" + key, b.Get("/Manage/ext/ext_type.aspx"));
+            b.Get("/Manage/col/Edit_CustomClass.aspx?action=del&cid=" + cid);
         }
 
         [Fact]
@@ -192,6 +193,7 @@ namespace MelnoLia.Tests
             Assert.Contains("生成成功", b.Get("/Manage/build/Build_Item.aspx?key_table=dorbefen_CustomClass&key_id=" + cid + "&action=go"));
             byte[] page = new WebClient().DownloadData(TestEnvironment.SiteUrl + dir.TrimStart('~').TrimEnd('/') + "/b" + key + "/index.html");
             Assert.Contains("built [v2b" + key + "]", Encoding.GetEncoding("GB2312").GetString(page));
+            b.Get("/Manage/col/Edit_CustomClass.aspx?action=del&cid=" + cid);
         }
 
         [Fact]

@@ -197,6 +197,24 @@ namespace MelnoLia.Tests
         }
 
         [Fact]
+        public void SinglePageOfAColumnIsShownThroughTheColumnTemplate()
+        {
+            var b = V2();
+            string key = Key();
+            string path = UploadTemplate(b, "<p>page <!--temr--><view sql=\"select * from dorbefen_SinglePage where sp_ID={key_id}\" table=\"dorbefen_SinglePage\">[{sp_Title}]</view><!--endtemr--></p>");
+            Assert.Contains("栏目发布成功", b.Post("/Manage/col/Add_CustomClass1.aspx?action=add", ColumnForm("2", "v2b" + key, "s" + key, "dorbefen_SinglePage", "t_tem_dy", path)));
+            int cid = ColumnId(b, "v2b" + key);
+            var form = FormOf(b.Get("/Manage/BasicContent/SinglePage_Add.aspx"));
+            Set(form, "hid_cc_id", cid.ToString(), "txt_title", "单页" + key, "txt_con", "内容");
+            Assert.Contains("已发布成功", b.Post("/Manage/BasicContent/SinglePage_Add.aspx?action=add", Flat(form)));
+            string id = Regex.Match(b.Get("/Manage/BasicContent/SinglePage.aspx?cid=" + cid), "sp_id=(\\d+)").Groups[1].Value;
+
+            Assert.Contains("<p>page [单页" + key + "]</p>", new Browser().Get("/Call/ShowContent.aspx?id=" + id + "&table=dorbefen_SinglePage"));
+            b.Get("/Manage/BasicContent/SinglePage_Edit.aspx?action=del&sp_id=" + id);
+            b.Get("/Manage/col/Edit_CustomClass.aspx?action=del&cid=" + cid);
+        }
+
+        [Fact]
         public void RewriterPageAnswersAMissingStaticFile()
         {
             string key = Key();

@@ -4,13 +4,13 @@
 <head>
     <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
     <title>添加扩展内容</title>
-    <script type="text/javascript" src="fieldcon.js"></script>
+    <script type="text/javascript" src="Generator.js"></script>
     <script type="text/javascript" src="../col/col.js"></script>
 </head>
 <body>
     <h3>添加扩展内容</h3>
     <p><a href="../ext/extcon_list.aspx?eid=<%= temc_extf_id %>">内容列表</a></p>
-    <form method="post" action="add_FieldCon_com.ashx" onsubmit="return collect(this)">
+    <form method="post" action="add_FieldCon_com.ashx">
         <input type="hidden" name="ExtfId" value="<%= temc_extf_id %>" />
         <input type="hidden" name="EleCount" value="<%= Icount %>" />
         <input type="hidden" name="hid_tag_id" value="" />

@@ -4,13 +4,13 @@
 <head>
     <meta http-equiv="Content-Type" content="text/html; charset=utf-8" />
     <title>修改扩展内容</title>
-    <script type="text/javascript" src="fieldcon.js"></script>
+    <script type="text/javascript" src="Generator.js"></script>
     <script type="text/javascript" src="../col/col.js"></script>
 </head>
 <body>
     <h3>修改扩展内容</h3>
     <p><a href="../ext/extcon_list.aspx?eid=<%= temc_extf_id %>">内容列表</a></p>
-    <form method="post" action="con_edit.aspx?action=edit" onsubmit="return collect(this)">
+    <form method="post" action="con_edit.aspx?action=edit">
         <input type="hidden" name="hid_fiec_id" value="<%= E_fiec_id %>" />
         <input type="hidden" name="ExtfId" value="<%= temc_extf_id %>" />
         <input type="hidden" name="K_table" value="<%= key_table %>" />

@@ -94,32 +94,32 @@ namespace MelnoLia.Web.Call
                 case "dorbefen_article":
                     //文章
                     bll_art = new BLL.dorbefen_Article();
-                    PathHtml = Server.MapPath("~\\" + bll_art.GetTemPathById(id));
+                    PathHtml = Server.MapPath("~/" + bll_art.GetTemPathById(id));
                     break;
                 case "dorbefen_soft":
                     //软件
                     bll_soft = new BLL.dorbefen_Soft();
-                    PathHtml = Server.MapPath("~\\" + bll_soft.GetTemPathById(id));
+                    PathHtml = Server.MapPath("~/" + bll_soft.GetTemPathById(id));
                     break;
                 case "dorbefen_photoclass":
                     //图片
                     bll_photoclass = new BLL.dorbefen_PhotoClass();
-                    PathHtml = Server.MapPath("~\\" + bll_photoclass.GetTemPathById(id));
+                    PathHtml = Server.MapPath("~/" + bll_photoclass.GetTemPathById(id));
                     break;
                 case "dorbefen_video":
                     //视频
                     bll_video = new BLL.dorbefen_Video();
-                    PathHtml = Server.MapPath("~\\" + bll_video.GetTemPathById(id));
+                    PathHtml = Server.MapPath("~/" + bll_video.GetTemPathById(id));
                     break;
                 case "dorbefen_singlepage":
                     //单网页
                     bll_singlepage = new BLL.dorbefen_SinglePage();
-                    PathHtml = Server.MapPath("~\\" + bll_singlepage.GetTemPathById(id));
+                    PathHtml = Server.MapPath("~/" + bll_singlepage.GetTemPathById(id));
                     break;
                 case "dorbefen_special":
                     //专题
                     bll_special = new BLL.dorbefen_Special();
-                    PathHtml = Server.MapPath("~\\" + bll_special.GetTemPathById(id));
+                    PathHtml = Server.MapPath("~/" + bll_special.GetTemPathById(id));
                     break;
                 case "dorbefen_content":
                     //多内容                    

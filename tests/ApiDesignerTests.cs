@@ -8,21 +8,12 @@ namespace MelnoLia.Tests
     // J30 data API designer, on the started site.
     public class ApiDesignerTests
     {
-        // The page's own state fields (__VIEWSTATE ...) and the given fields, posted back as its form would.
-        static string PostBack(Browser browser, string path, params string[] fields)
-        {
-            string page = browser.Get(path);
-            var state = Regex.Matches(page, "<input type=\"hidden\" name=\"(__\\w+)\" id=\"\\w+\" value=\"([^\"]*)\"")
-                .Cast<Match>().SelectMany(m => new[] { m.Groups[1].Value, System.Net.WebUtility.HtmlDecode(m.Groups[2].Value) });
-            return browser.Post(path, state.Concat(fields).ToArray());
-        }
-
         [Fact]
         public void ApiIsCreatedListedSearchedEditedAndShownWithSampleCode()
         {
             var browser = Browser.SignedIn();
             string name = "接口" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            Assert.Contains("创建成功!", PostBack(browser, "/Manage/API/CreateDataApi.aspx", "Name", name, "EnName", "artlist", "Con", "",
+            Assert.Contains("创建成功!", browser.PostBack("/Manage/API/CreateDataApi.aspx", "Name", name, "EnName", "artlist", "Con", "",
                 "UseType", "1", "KeyTable", "dorbefen_Article", "ShowColum", "art_ID,art_Title", "InputColum", "art_ID",
                 "IsDomain", "", "IsIpList", "", "StaticWhere", "", "RequestMode", "1", "ReturnData", "20", "Button1", "保存"));
             string today = DateTime.Now.ToString("yyyy-MM-dd");
@@ -32,7 +23,7 @@ namespace MelnoLia.Tests
             Assert.DoesNotContain(name, browser.Get("/Manage/API/DataList.aspx?action=search&fitime=1&time_name=AddTime&txt_start_time=2000-01-01&txt_end_time=2000-01-02"));
 
             string edit = "/Manage/API/DataEdit.aspx?id=" + id;
-            Assert.Contains("已修改成功!", PostBack(browser, edit, "hidId", id, "hidAddTime", DateTime.Now.ToString(), "hidCallInt", "1",
+            Assert.Contains("已修改成功!", browser.PostBack(edit, "hidId", id, "hidAddTime", DateTime.Now.ToString(), "hidCallInt", "1",
                 "Name", name + "改", "EnName", "artlist", "Con", "", "UseType", "1", "KeyTable", "dorbefen_Article", "ShowColum", "art_ID,art_Title,art_AddTime",
                 "InputColum", "art_ID", "IsDomain", "", "IsIpList", "", "StaticWhere", "", "RequestMode", "2", "ReturnData", "20", "Button1", "保存"));
             string info = browser.Get("/Manage/API/DataInfo.aspx?id=" + id);
@@ -46,7 +37,7 @@ namespace MelnoLia.Tests
             Assert.DoesNotContain("DataEdit.aspx?id=" + id + "\"", browser.Get("/Manage/API/DataList.aspx"));
 
             // the front's test page posts to a page of this site and shows its answer
-            string answer = PostBack(new Browser(), "/API/Test.aspx", "URL", TestEnvironment.SiteUrl + "/Manage/ajax/item.aspx?action=getcolumns&tablename=dorbefen_API",
+            string answer = new Browser().PostBack("/API/Test.aspx", "URL", TestEnvironment.SiteUrl + "/Manage/ajax/item.aspx?action=getcolumns&tablename=dorbefen_API",
                 "TextBox_pass", "a=1", "DropDownList1", "POST", "TextBox3", "", "Button1", "提交");
             Assert.Contains("{&quot;name&quot;:&quot;KeyTable&quot;", answer);
         }

@@ -21,7 +21,7 @@ namespace MelnoLia.Tests
         {
             var plug = new PlugIn { Name = "ly" + System.Guid.NewGuid().ToString("N").Substring(0, 8) };
             plug.Table = plug.Name + "_msg";
-            string saved = PostBack(browser, "/Manage/Plug/DesignPlug.aspx", "PlugName", "留言", "PlugNameEn", plug.Name, "Author", "测试",
+            string saved = browser.PostBack("/Manage/Plug/DesignPlug.aspx", "PlugName", "留言", "PlugNameEn", plug.Name, "Author", "测试",
                 "Con", "留言插件", "ApiCon", "", "IsEdit", "1", "DefaultPage", "", "HttpUrl", "", "Button1", "保存插件");
             plug.Id = Regex.Match(saved, @"DesignPlug\.aspx\?plugid=(\d+)").Groups[1].Value;
             Assert.NotEqual("0", plug.Id);
@@ -41,7 +41,7 @@ namespace MelnoLia.Tests
             plug.Guid = Regex.Match(browser.Get("/Manage/Plug/PlugMenu.aspx?id=" + plug.Id), @"plugguid=([0-9A-F-]{36})").Groups[1].Value;
             foreach (var entry in new[] { new[] { "留言列表", plug.Pages + "list.aspx" }, new[] { "前台留言", plug.Pages + "list.html" } })
             {
-                Assert.Contains("保存成功", PostBack(browser, "/Manage/Plug/PlugAdd.aspx?plugid=" + plug.Id + "&plugguid=" + plug.Guid,
+                Assert.Contains("保存成功", browser.PostBack("/Manage/Plug/PlugAdd.aspx?plugid=" + plug.Id + "&plugguid=" + plug.Guid,
                     "txtName", entry[0], "DropDownList_MenuTreeId", "0", "txtChainedAddress", entry[1], "txtIsShow", "1", "txtSort", "1",
                     "txtDescription", "", "Button1", "添加"));
             }
@@ -175,25 +175,6 @@ namespace MelnoLia.Tests
             return names.ToString();
         }
 
-        // Posts a page's server form back with the page's own hidden fields (view state).
-        static string PostBack(Browser browser, string path, params string[] fields)
-        {
-            var all = Hidden(browser.Get(path));
-            all.AddRange(fields);
-            return browser.Post(path, all.ToArray());
-        }
-
-        static System.Collections.Generic.List<string> Hidden(string page)
-        {
-            var all = new System.Collections.Generic.List<string>();
-            foreach (Match hidden in Regex.Matches(page, "<input type=\"hidden\" name=\"(__\\w+)\" id=\"\\w+\" value=\"([^\"]*)\""))
-            {
-                all.Add(hidden.Groups[1].Value);
-                all.Add(WebUtility.HtmlDecode(hidden.Groups[2].Value));
-            }
-            return all;
-        }
-
         static byte[] Download(Browser browser, string path)
         {
             var client = new WebClient();
@@ -208,7 +189,7 @@ namespace MelnoLia.Tests
             string boundary = "----plug" + DateTime.Now.Ticks;
             var body = new MemoryStream();
             Action<string> write = text => { byte[] b = Encoding.UTF8.GetBytes(text); body.Write(b, 0, b.Length); };
-            var fields = Hidden(browser.Get(path));
+            var fields = Browser.Hidden(browser.Get(path));
             fields.AddRange(new[] { "hid_aimPath", Regex.Match(query, "p=(\\w+)").Groups[1].Value, "hid_itemID", "", "hid_israndom", "1" });
             for (int i = 0; i + 1 < fields.Count; i += 2)
             {

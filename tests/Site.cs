@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
+using System.Text.RegularExpressions;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -60,6 +61,31 @@ namespace MelnoLia.Tests
                 form.Append(form.Length > 0 ? "&" : "").Append(Uri.EscapeDataString(fields[i])).Append('=').Append(Uri.EscapeDataString(fields[i + 1]));
             }
             return Send(path, form.ToString());
+        }
+
+        // Posts a page's server form back with the page's own hidden fields (view state) and the given fields.
+        public string PostBack(string path, params string[] fields)
+        {
+            var all = Hidden(Get(path));
+            all.AddRange(fields);
+            return Post(path, all.ToArray());
+        }
+
+        // A page's own hidden state fields (__VIEWSTATE ...), as name, value, name, value ...
+        public static List<string> Hidden(string page)
+        {
+            var all = new List<string>();
+            foreach (Match hidden in Regex.Matches(page, "<input type=\"hidden\" name=\"(__\\w+)\" id=\"\\w+\" value=\"([^\"]*)\""))
+            {
+                all.Add(hidden.Groups[1].Value);
+                all.Add(WebUtility.HtmlDecode(hidden.Groups[2].Value));
+            }
+            return all;
+        }
+
+        public static string ViewState(string page)
+        {
+            return Regex.Match(page, "name=\"__VIEWSTATE\" id=\"__VIEWSTATE\" value=\"([^\"]*)\"").Groups[1].Value;
         }
 
         public string Send(string path, string form, string contentType = "application/x-www-form-urlencoded")

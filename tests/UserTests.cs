@@ -21,12 +21,6 @@ namespace MelnoLia.Tests
             Assert.True(m.Success, name + " is not listed");
             return m.Groups[1].Value;
         }
-
-        static string ViewState(string page)
-        {
-            return Regex.Match(page, "name=\"__VIEWSTATE\" id=\"__VIEWSTATE\" value=\"([^\"]*)\"").Groups[1].Value;
-        }
-
         // The form name of the check box whose ToolTip is title.
         static string CheckBox(string page, string title)
         {
@@ -85,12 +79,12 @@ namespace MelnoLia.Tests
             admin.Post("/Manage/User/RolePermissionsAdd.aspx?action=add", "txt_name", "角色" + tag);
             string role = RowId(admin.Get("/Manage/User/RolePermissionsList.aspx"), "角色" + tag);
             string tree = admin.Get("/Manage/User/RoleMenuTree.aspx?id=" + role);
-            Assert.Contains("保存成功", admin.Post("/Manage/User/RoleMenuTree.aspx?id=" + role, "__VIEWSTATE", ViewState(tree),
+            Assert.Contains("保存成功", admin.Post("/Manage/User/RoleMenuTree.aspx?id=" + role, "__VIEWSTATE", Browser.ViewState(tree),
                 CheckBox(tree, "MENUTREE_3"), "on", "txtName", "角色" + tag, "btnSave", "保存"));
 
             string account = AddAdministrator(admin, "adm" + tag);
             string picker = new Browser().Get("/Manage/User/SelectRoles.aspx?accountId=" + account);
-            Assert.Equal("1", new Browser().Post("/Manage/User/SelectRoles.aspx?action=add", "__VIEWSTATE", ViewState(picker),
+            Assert.Equal("1", new Browser().Post("/Manage/User/SelectRoles.aspx?action=add", "__VIEWSTATE", Browser.ViewState(picker),
                 "HiddenField_AccountId", account, "HiddenField_SelectRoles", role + ","));
 
             var editor = new Browser();
@@ -105,7 +99,7 @@ namespace MelnoLia.Tests
             // the role's permission panel: keeps the menu it holds (3), adds permission 1 (the home menu) and renames the role
             string panel = admin.Get("/Manage/User/RolePermissionsEdit.aspx?rid=" + role);
             Assert.Matches("title=\"3\"><input[^>]*checked=\"checked\"", panel);
-            admin.Post("/Manage/User/RolePermissionsEdit.aspx?rid=" + role, "__VIEWSTATE", ViewState(panel), "hidRoleId", role,
+            admin.Post("/Manage/User/RolePermissionsEdit.aspx?rid=" + role, "__VIEWSTATE", Browser.ViewState(panel), "hidRoleId", role,
                 "txtRoleName", "新" + tag, CheckBox(panel, "3"), "on", CheckBox(panel, "1"), "on", "btn_Save", "保存");
             Assert.Equal(role, RowId(admin.Get("/Manage/User/RolePermissionsList.aspx"), "新" + tag));
             home = editor.Get("/Manage/Index.aspx");

@@ -32,12 +32,6 @@ namespace MelnoLia.Tests
             Assert.True(m.Success, name + " is not listed");
             return m.Groups[1].Value;
         }
-
-        static string ViewState(string page)
-        {
-            return Regex.Match(page, "name=\"__VIEWSTATE\" id=\"__VIEWSTATE\" value=\"([^\"]*)\"").Groups[1].Value;
-        }
-
         // The quick-link list has no code of its own: the v2 base page it is keeps a visitor out.
         [Fact]
         public void QuickLinkListSendsAVisitorToTheV2SignIn()
@@ -91,7 +85,7 @@ namespace MelnoLia.Tests
 
             string edit = v2.Get("/Manage/tag/tag_edit.aspx?tid=" + id);
             Assert.Contains("value=\"" + name + "\"", edit);
-            Assert.Contains("已修改", v2.Post("/Manage/tag/tag_edit.aspx?tid=" + id, "__VIEWSTATE", ViewState(edit), "txt_tag_name", name + "改", "Button1", "保存"));
+            Assert.Contains("已修改", v2.Post("/Manage/tag/tag_edit.aspx?tid=" + id, "__VIEWSTATE", Browser.ViewState(edit), "txt_tag_name", name + "改", "Button1", "保存"));
             Assert.Contains("ins('" + name + "改','" + id + "')", v2.Get("/Manage/content/tags_list.aspx"));
 
             Assert.Contains("删除成功", v2.Get("/Manage/tag/tag_edit.aspx?action=del&tid=" + id));
@@ -104,7 +98,7 @@ namespace MelnoLia.Tests
             var v2 = V2();
             string file = "res" + Tag() + ".txt", boundary = "----v2" + Tag();
             string form = v2.Get("/Manage/res/res_up.aspx");
-            string body = "--" + boundary + "\r\nContent-Disposition: form-data; name=\"__VIEWSTATE\"\r\n\r\n" + ViewState(form) + "\r\n"
+            string body = "--" + boundary + "\r\nContent-Disposition: form-data; name=\"__VIEWSTATE\"\r\n\r\n" + Browser.ViewState(form) + "\r\n"
                 + "--" + boundary + "\r\nContent-Disposition: form-data; name=\"FileUpload1\"; filename=\"" + file + "\"\r\nContent-Type: text/plain\r\n\r\nresource text\r\n"
                 + "--" + boundary + "\r\nContent-Disposition: form-data; name=\"B1\"\r\n\r\n上传\r\n--" + boundary + "--\r\n";
             Assert.Contains("已添加", v2.Send("/Manage/res/res_up.aspx", body, "multipart/form-data; boundary=" + boundary));

@@ -18,16 +18,16 @@ namespace MelnoLia.Tests
         static readonly string Today = DateTime.Now.ToString("yyyy-MM-dd");
 
         // the rows the batch and paging tests act on go in with the program's own BLL straight into the site's database
-        readonly string testDatabase = DbHelperSQL.connectionString;
+        readonly IDisposable siteDatabase;
 
         public ArticleTests()
         {
-            DbHelperSQL.connectionString = "Data Source=" + (Environment.GetEnvironmentVariable("MELNOLIA_SITE_DB") ?? "127.0.0.1,1433") + ";Initial Catalog=MelnoLia;User ID=sa;Password=melnolia;";
+            siteDatabase = TestEnvironment.UseSiteDatabase();
         }
 
         public void Dispose()
         {
-            DbHelperSQL.connectionString = testDatabase;
+            siteDatabase.Dispose();
         }
 
         [Fact]

@@ -13,19 +13,18 @@ namespace MelnoLia.Tests
     public class FrontSiteTests : IDisposable
     {
         const string Group = "2B62EB20-67AA-4295-9EF2-B866569887FB";
-        readonly string testDatabase = DbHelperSQL.connectionString;
+        readonly IDisposable siteDatabase;
         readonly string run = Guid.NewGuid().ToString("N").Substring(0, 8);
 
         public FrontSiteTests()
         {
             Site.EnsureInstalled();
-            DbHelperSQL.connectionString = "Data Source=" + (Environment.GetEnvironmentVariable("MELNOLIA_SITE_DB") ?? "127.0.0.1,1433")
-                + ";Initial Catalog=MelnoLia;User ID=sa;Password=melnolia;";
+            siteDatabase = TestEnvironment.UseSiteDatabase();
         }
 
         public void Dispose()
         {
-            DbHelperSQL.connectionString = testDatabase;
+            siteDatabase.Dispose();
         }
 
         static object Scalar(string sql, string name, object value)

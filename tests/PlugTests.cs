@@ -133,16 +133,10 @@ namespace MelnoLia.Tests
             string template = "<html><body><h1>栏目</h1><!--temr--><plug name=\"" + plug.Name + "\" item=\"前台留言\" mode=\"1\"></plug><!--endtemr--></body></html>";
             string uploaded = Upload(browser, Encoding.UTF8.GetBytes(template), "p=tem&type=html", "front.html");
             string path = Regex.Match(uploaded, @"parent\.uploadsuccess\('([^']+)'").Groups[1].Value;
-            string testDatabase = MelnoLia.Utility.DbHelperSQL.connectionString;
             int cid;
-            try
+            using (TestEnvironment.UseSiteDatabase())
             {
-                MelnoLia.Utility.DbHelperSQL.connectionString = SiteDatabase;
                 cid = new MelnoLia.BLL.dorbefen_CustomClass().Add(new MelnoLia.Model.dorbefen_CustomClass { cc_Name = "留言" + plug.Name, cc_P_id = 0, cc_Template = path });
-            }
-            finally
-            {
-                MelnoLia.Utility.DbHelperSQL.connectionString = testDatabase;
             }
 
             string front = visitor.Get("/Call/ShowCustomClass.aspx?cid=" + cid);
@@ -159,14 +153,12 @@ namespace MelnoLia.Tests
         }
 
         // The site's database, on the server the wizard was given (Site.EnsureInstalled).
-        static readonly string SiteDatabase = "Data Source=" + (Environment.GetEnvironmentVariable("MELNOLIA_SITE_DB") ?? "127.0.0.1,1433")
-            + ";Initial Catalog=MelnoLia;User ID=sa;Password=melnolia;";
 
         // The site's tables.
         static string TableNames()
         {
             var names = new StringBuilder();
-            using (var connection = new System.Data.SqlClient.SqlConnection(SiteDatabase))
+            using (var connection = new System.Data.SqlClient.SqlConnection(TestEnvironment.SiteDatabase))
             using (var command = new System.Data.SqlClient.SqlCommand("select TABLE_NAME from INFORMATION_SCHEMA.TABLES", connection))
             {
                 connection.Open();

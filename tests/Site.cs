@@ -18,6 +18,25 @@ namespace MelnoLia.Tests
     {
         public static readonly string SiteUrl = (Environment.GetEnvironmentVariable("MELNOLIA_SITE") ?? ConfigurationManager.AppSettings["SiteUrl"]).TrimEnd('/');
 
+        // The started site's own database, where tests put rows in with the program's BLL as its pages would.
+        public static readonly string SiteDatabase = "Data Source=" + (Environment.GetEnvironmentVariable("MELNOLIA_SITE_DB") ?? "127.0.0.1,1433")
+            + ";Initial Catalog=MelnoLia;User ID=sa;Password=melnolia;";
+
+        // Points the in-process data layer at the site's database until disposed.
+        public static IDisposable UseSiteDatabase()
+        {
+            var back = new Back(MelnoLia.Utility.DbHelperSQL.connectionString);
+            MelnoLia.Utility.DbHelperSQL.connectionString = SiteDatabase;
+            return back;
+        }
+
+        class Back : IDisposable
+        {
+            readonly string connection;
+            public Back(string connection) { this.connection = connection; }
+            public void Dispose() { MelnoLia.Utility.DbHelperSQL.connectionString = connection; }
+        }
+
         // Code that reads the request (the sign-in log, the payment form's addresses) runs inside this one.
         public static IDisposable InRequest(string page, string query)
         {

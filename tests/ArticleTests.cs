@@ -6,6 +6,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using MelnoLia.Utility;
 using Xunit;
+using static MelnoLia.Tests.Forms;
 
 namespace MelnoLia.Tests
 {
@@ -169,11 +170,6 @@ namespace MelnoLia.Tests
             return new MelnoLia.Basic.BLL.dorbefen_Article().Add(new MelnoLia.Data.Model.dorbefen_Article { CustomClassId = cid, art_Title = title, art_Con = "c", art_AddTime = DateTime.Now });
         }
 
-        static List<string> Ids(string list)
-        {
-            return Regex.Matches(list, "name=\"listid\" value=\"(\\d+)\"").Cast<Match>().Select(m => m.Groups[1].Value).ToList();
-        }
-
         // what a browser posts from a page: its text, hidden and checked fields and its textareas
         static List<KeyValuePair<string, string>> FormOf(string html)
         {
@@ -189,44 +185,6 @@ namespace MelnoLia.Tests
                 form.Add(new KeyValuePair<string, string>(area.Groups[1].Value, WebUtility.HtmlDecode(area.Groups[2].Value)));
             }
             return form;
-        }
-
-        static string Attribute(string tag, string name)
-        {
-            Match m = Regex.Match(tag, "\\b" + name + "=[\"']([^\"']*)[\"']");
-            return m.Success ? m.Groups[1].Value : null;
-        }
-
-        static void Set(List<KeyValuePair<string, string>> form, params string[] fields)
-        {
-            for (int i = 0; i + 1 < fields.Length; i += 2)
-            {
-                form.RemoveAll(f => f.Key == fields[i]);
-                form.Add(new KeyValuePair<string, string>(fields[i], fields[i + 1]));
-            }
-        }
-
-        // the language control's value field for a field of the record (_ele_value_N beside _ele_name_N)
-        static string LanguageField(List<KeyValuePair<string, string>> form, string field)
-        {
-            return form.First(f => f.Key.StartsWith("_ele_name_") && f.Value == field).Key.Replace("_name_", "_value_");
-        }
-
-        const string Boundary = "----articletests";
-        const string MultipartType = "multipart/form-data; boundary=" + Boundary;
-
-        static string Multipart(List<KeyValuePair<string, string>> form, string fileField = null, string fileName = null, string fileText = null)
-        {
-            var body = new StringBuilder();
-            foreach (var f in form)
-            {
-                body.Append("--" + Boundary + "\r\nContent-Disposition: form-data; name=\"" + f.Key + "\"\r\n\r\n" + f.Value + "\r\n");
-            }
-            if (fileField != null)
-            {
-                body.Append("--" + Boundary + "\r\nContent-Disposition: form-data; name=\"" + fileField + "\"; filename=\"" + fileName + "\"\r\nContent-Type: application/octet-stream\r\n\r\n" + fileText + "\r\n");
-            }
-            return body.Append("--" + Boundary + "--\r\n").ToString();
         }
     }
 }

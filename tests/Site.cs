@@ -183,4 +183,51 @@ namespace MelnoLia.Tests
             }
         }
     }
+
+    // A page's form as the tests hold it: name and value pairs, changed and posted as a browser would.
+    public static class Forms
+    {
+        public static List<string> Ids(string list)
+        {
+            return Regex.Matches(list, "name=\"listid\" value=\"(\\d+)\"").Cast<Match>().Select(m => m.Groups[1].Value).ToList();
+        }
+
+        public static string Attribute(string tag, string name)
+        {
+            Match m = Regex.Match(tag, "\\b" + name + "=[\"']([^\"']*)[\"']");
+            return m.Success ? m.Groups[1].Value : null;
+        }
+
+        public static void Set(List<KeyValuePair<string, string>> form, params string[] fields)
+        {
+            for (int i = 0; i + 1 < fields.Length; i += 2)
+            {
+                form.RemoveAll(f => f.Key == fields[i]);
+                form.Add(new KeyValuePair<string, string>(fields[i], fields[i + 1]));
+            }
+        }
+
+        // the language control's value field for a field of the record (_ele_value_N beside _ele_name_N)
+        public static string LanguageField(List<KeyValuePair<string, string>> form, string field)
+        {
+            return form.First(f => f.Key.StartsWith("_ele_name_") && f.Value == field).Key.Replace("_name_", "_value_");
+        }
+
+        public const string Boundary = "----melnoliatests";
+        public const string MultipartType = "multipart/form-data; boundary=" + Boundary;
+
+        public static string Multipart(List<KeyValuePair<string, string>> form, string fileField = null, string fileName = null, string fileText = null)
+        {
+            var body = new StringBuilder();
+            foreach (var f in form)
+            {
+                body.Append("--" + Boundary + "\r\nContent-Disposition: form-data; name=\"" + f.Key + "\"\r\n\r\n" + f.Value + "\r\n");
+            }
+            if (fileField != null)
+            {
+                body.Append("--" + Boundary + "\r\nContent-Disposition: form-data; name=\"" + fileField + "\"; filename=\"" + fileName + "\"\r\nContent-Type: application/octet-stream\r\n\r\n" + fileText + "\r\n");
+            }
+            return body.Append("--" + Boundary + "--\r\n").ToString();
+        }
+    }
 }

@@ -5,6 +5,7 @@ using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
+using static MelnoLia.Tests.Forms;
 
 namespace MelnoLia.Tests
 {
@@ -298,14 +299,6 @@ namespace MelnoLia.Tests
             return m.Success ? m.Groups[1].Value : null;
         }
 
-        static void Set(List<KeyValuePair<string, string>> form, params string[] fields)
-        {
-            for (int i = 0; i + 1 < fields.Length; i += 2)
-            {
-                form.RemoveAll(f => f.Key == fields[i]);
-                form.Add(new KeyValuePair<string, string>(fields[i], fields[i + 1]));
-            }
-        }
 
         static string[] Flat(List<KeyValuePair<string, string>> form)
         {

@@ -19,7 +19,9 @@ nohup dotnet stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll "$DB_PORT" "$run/me
   > "$run/sqlserver.log" 2>&1 & echo $! > "$run/sqlserver.pid"
 until (echo > "/dev/tcp/127.0.0.1/$DB_PORT") 2>/dev/null; do sleep 0.2; done
 sed -i "s/Data Source=127.0.0.1,[0-9]*;/Data Source=127.0.0.1,$DB_PORT;/" site/Web.config
+# the workers run as the user that starts it, so they can write request bodies to .run/tmp wherever the checkout lies
 cat > "$run/nginx.conf" <<CONF
+user $(id -un) $(id -gn);
 worker_processes 1;
 pid $run/nginx.pid;
 error_log $run/nginx-error.log;

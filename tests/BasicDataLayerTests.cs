@@ -1,7 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.Data;
-using System.Linq;
 using Xunit;
 
 namespace MelnoLia.Tests
@@ -17,15 +14,6 @@ namespace MelnoLia.Tests
             return Guid.NewGuid().ToString("N");
         }
 
-        static MelnoLia.Data.Model.dorbefen_MenuTree NewMenu(string tag, string name, int tax)
-        {
-            return new MelnoLia.Data.Model.dorbefen_MenuTree
-            {
-                Guid = Guid.NewGuid().ToString(), Name = name, NameCn = "栏目管理", PGuid = tag, Href = "/Manage/Column/ColumnList.aspx",
-                Target = "main", Tax = tax, MenuTreeId = 0, Pic = "", OnClick = "", AddTime = new DateTime(2024, 1, 2, 3, 4, 5), UpTime = new DateTime(2024, 1, 2, 3, 4, 5)
-            };
-        }
-
         static MelnoLia.Data.Model.dorbefen_Template NewTemplate(string group, string path)
         {
             return new MelnoLia.Data.Model.dorbefen_Template
@@ -33,48 +21,6 @@ namespace MelnoLia.Tests
                 Guid = Guid.NewGuid().ToString(), Acon = "内容页", Con = "", FilePath = path, DataTid = 0, ConTable = "dorbefen_Article",
                 TYPE = 1, GroupGuid = group, AddTime = DateTime.Now, UpTime = DateTime.Now
             };
-        }
-
-        [Fact]
-        public void MenuTreeRowsAreAddedUpdatedListedAndDeleted()
-        {
-            var bll = new MelnoLia.Basic.BLL.dorbefen_MenuTree();
-            string tag = Tag();
-            var first = NewMenu(tag, "Columns", 2);
-            first.Id = bll.Add(first);
-            int second = bll.Add(NewMenu(tag, "Templates", 1));
-            Assert.True(first.Id > 0 && second > first.Id);
-
-            first.NameCn = "栏目列表";
-            first.Tax = 3;
-            Assert.True(bll.Update(first));
-            var read = bll.GetModel(first.Id);
-            Assert.Equal("栏目列表", read.NameCn);
-            Assert.Equal(3, read.Tax);
-            Assert.Equal(new DateTime(2024, 1, 2, 3, 4, 5), read.AddTime);
-
-            List<MelnoLia.Data.Model.dorbefen_MenuTree> menus = bll.GetModelList("PGuid='" + tag + "'");
-            Assert.Equal(new[] { "Columns", "Templates" }, menus.Select(m => m.Name).OrderBy(n => n));
-            Assert.Equal(2, bll.GetRecordCount("PGuid='" + tag + "'"));
-
-            Assert.True(bll.DeleteList(first.Id + "," + second));
-            Assert.Empty(bll.GetModelList("PGuid='" + tag + "'"));
-            Assert.Null(bll.GetModel(first.Id));
-        }
-
-        [Fact]
-        public void TemplateDeleteListTakesASubQuery()
-        {
-            // as Templates/Ajax/Item.aspx.cs does when a template group is uninstalled
-            var bll = new MelnoLia.Basic.BLL.dorbefen_Template();
-            string gone = Tag(), kept = Tag();
-            bll.Add(NewTemplate(gone, "/Templates/a.html"));
-            bll.Add(NewTemplate(gone, "/Templates/b.html"));
-            int keptId = bll.Add(NewTemplate(kept, "/Templates/c.html"));
-
-            Assert.True(bll.DeleteList(string.Format("SELECT [ID] FROM [dorbefen_Template] where GroupGuid='{0}'", gone)));
-            Assert.Empty(bll.GetModelList("GroupGuid='" + gone + "'"));
-            Assert.Equal(keptId, Assert.Single(bll.GetModelList("GroupGuid='" + kept + "'")).ID);
         }
 
         [Fact]

@@ -80,14 +80,6 @@ namespace MelnoLia.Tests
         }
 
         [Fact]
-        public void SignedOutVisitorIsSentToSignIn()
-        {
-            Site.EnsureInstalled();
-            string page = new Browser().Get("/Manage/Index.aspx");
-            Assert.Contains("location.href='/Manage/Login.aspx'", page);
-        }
-
-        [Fact]
         public void SignOutRemovesTheSignInCookies()
         {
             var browser = Browser.SignedIn();

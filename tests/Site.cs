@@ -49,13 +49,16 @@ namespace MelnoLia.Tests
             public void Dispose() { System.Web.HttpContext.Current = null; }
         }
 
+        // The in-process data layer's connection, read before any fake request: once a request has read
+        // configuration, Mono answers AppSettings from web configuration, which has no ConnectionString.
+        static readonly string TestDatabase = Environment.GetEnvironmentVariable("MELNOLIA_TEST_DB") ?? ConfigurationManager.AppSettings["ConnectionString"];
+
+        // no beforefieldinit: the fields above are read before any member runs, InRequest's fake request included
+        static TestEnvironment() { }
+
         public static void UseTestDatabase()
         {
-            string db = Environment.GetEnvironmentVariable("MELNOLIA_TEST_DB");
-            if (!string.IsNullOrEmpty(db))
-            {
-                MelnoLia.Utility.DbHelperSQL.connectionString = db;
-            }
+            MelnoLia.Utility.DbHelperSQL.connectionString = TestDatabase;
         }
     }
 

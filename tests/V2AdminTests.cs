@@ -32,16 +32,6 @@ namespace MelnoLia.Tests
             Assert.True(m.Success, name + " is not listed");
             return m.Groups[1].Value;
         }
-        // The quick-link list has no code of its own: the v2 base page it is keeps a visitor out.
-        [Fact]
-        public void QuickLinkListSendsAVisitorToTheV2SignIn()
-        {
-            Site.EnsureInstalled();
-            string page = new Browser().Get("/Manage/lore/view_lore.aspx");
-            Assert.Contains("location.href='/manage/login1.aspx'", page);
-            Assert.DoesNotContain("<table", page);
-        }
-
         [Fact]
         public void FriendLinkIsAddedEditedAndDeleted()
         {

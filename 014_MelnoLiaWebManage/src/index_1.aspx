@@ -25,6 +25,7 @@
         <a href="Content/Content.aspx" target="main">内容类型</a>
         <a href="ext/ext_type.aspx" target="main">扩展字段</a>
         <a href="FromInit/froi_list.aspx" target="main">表单元素</a>
+        <a href="BasicContent/TransferBasicContent.aspx" target="main">JS调用</a>
         <h4>栏目与模板</h4>
         <a href="col/CustomClass.aspx" target="main">栏目</a>
         <a href="Template/tem_list.aspx" target="main">模板</a>

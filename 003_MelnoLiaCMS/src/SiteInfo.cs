@@ -127,6 +127,8 @@ namespace MelnoLia.CMS
                 textWriter.Flush();
                 textWriter.Close();
             }
+            // the front reads the settings through this cache: the next read takes the saved file
+            Config.Basic.GetModelSiteInfo = null;
         }
 
         /// <summary>

@@ -3,6 +3,24 @@
     <p>欢迎, <%= App_UserName %></p>
     <p>登录次数: <%= logcount %><br />上次登录IP: <%= sip %><br />上次登录时间: <%= stime %></p>
     <p>系统版本: <%= sysversion %></p>
+    <p id="upinfo"></p>
+    <script type="text/javascript">
+        // The update check (ajax/item.aspx?action=upcom): [{isup, v, t, d}]; no answer from the update server, nothing shown.
+        (function () {
+            var x = new XMLHttpRequest();
+            x.open('GET', '/Manage/ajax/item.aspx?action=upcom', true);
+            x.onload = function () {
+                if (x.status != 200) return;
+                var u = JSON.parse(x.responseText)[0], p = document.getElementById('upinfo');
+                if (u.isup != '1') { p.textContent = u.t; return; }
+                p.textContent = '新版本: ' + u.v + ' ' + u.t + ' ';
+                var a = p.appendChild(document.createElement('a'));
+                a.href = u.d;
+                a.textContent = '下载';
+            };
+            x.send();
+        })();
+    </script>
 </asp:Content>
 <asp:Content ContentPlaceHolderID="rightContent" runat="server">
     <table border="1" cellpadding="4" cellspacing="0">

@@ -11,7 +11,7 @@
         <p>密　码: <asp:TextBox ID="txtpassword" runat="server" TextMode="Password" /></p>
         <p>验证码: <asp:TextBox ID="txtverifycode" runat="server" Columns="6" />
             <img id="Img1" runat="server" src="/Call/VerifyCode.aspx" alt="验证码" onclick="this.src='/Call/VerifyCode.aspx?'+Math.random()" /></p>
-        <p><asp:ImageButton ID="btnLogin" runat="server" AlternateText="登录" OnClick="btnLogin_Click" /> <asp:Label ID="lblerr" runat="server" /></p>
+        <p><asp:ImageButton ID="btnLogin" runat="server" ImageUrl="~/Manage/images/login.png" AlternateText="登录" OnClick="btnLogin_Click" /> <asp:Label ID="lblerr" runat="server" /></p>
     </form>
 </body>
 </html>

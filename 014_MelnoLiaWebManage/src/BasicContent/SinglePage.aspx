@@ -33,6 +33,6 @@
         </asp:Repeater>
     </table>
     <%= pagehtml %>
-    <script type="text/javascript">loadColumns('hi_p_id', 'hi_p_id', 'dorbefen_SinglePage');</script>
+    <script type="text/javascript">loadColumns('hi_p_id', 'hi_p_id', 'dorbefen_SinglePage', null, '../col/Hd_Get_CustomClass.ashx?');</script>
 </body>
 </html>

@@ -21,6 +21,6 @@
     <asp:PlaceHolder ID="pRes" runat="server"></asp:PlaceHolder>
     <p><input type="submit" value="发布" /> <a href="SinglePage.aspx">返回列表</a></p>
 </form>
-    <script type="text/javascript">loadColumns('sel_cc_id', 'hid_cc_id', 'dorbefen_SinglePage', 2);</script>
+    <script type="text/javascript">loadColumns('sel_cc_id', 'hid_cc_id', 'dorbefen_SinglePage', 2, '../col/Hd_Get_CustomClass.ashx?');</script>
 </body>
 </html>

@@ -19,6 +19,6 @@
     </table>
     <p><input type="submit" value="保存" /> <a href="SinglePage.aspx">返回列表</a></p>
 </form>
-    <script type="text/javascript">loadColumns('sel_cc_id', 'hid_cc_id', 'dorbefen_SinglePage', 2);</script>
+    <script type="text/javascript">loadColumns('sel_cc_id', 'hid_cc_id', 'dorbefen_SinglePage', 2, '../col/Hd_Get_CustomClass.ashx?');</script>
 </body>
 </html>

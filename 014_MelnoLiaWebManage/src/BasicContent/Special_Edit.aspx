@@ -31,6 +31,6 @@
 <% } %>
     <p><input type="submit" value="保存" /> <a href="Special.aspx">返回列表</a></p>
 </form>
-    <script type="text/javascript">loadColumns('sel_ccid', 'hid_ccid', 'dorbefen_Special', 1);</script>
+    <script type="text/javascript">loadColumns('sel_ccid', 'hid_ccid', 'dorbefen_Special', 1, '../col/Hd_Get_CustomClass.ashx?');</script>
 </body>
 </html>

@@ -41,6 +41,6 @@
         <input type="button" value="审核不通过" onclick="batch('auditing2', 'dorbefen_Article')" />
     </p>
     <%= pagehtml %>
-    <script type="text/javascript">loadColumns('hi_p_id', 'hi_p_id', 'dorbefen_Article');</script>
+    <script type="text/javascript">loadColumns('hi_p_id', 'hi_p_id', 'dorbefen_Article', null, '../col/Hd_Get_CustomClass.ashx?');</script>
 </body>
 </html>

@@ -43,6 +43,6 @@
     <asp:PlaceHolder ID="pRes" runat="server"></asp:PlaceHolder>
     <p><input type="submit" value="创建" /> <a href="photo.aspx">返回列表</a></p>
 </form>
-    <script type="text/javascript">loadColumns('sel_ccid', 'hid_ccid', 'dorbefen_PhotoClass', 1);</script>
+    <script type="text/javascript">loadColumns('sel_ccid', 'hid_ccid', 'dorbefen_PhotoClass', 1, '../col/Hd_Get_CustomClass.ashx?');</script>
 </body>
 </html>

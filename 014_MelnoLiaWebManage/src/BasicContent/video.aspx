@@ -41,6 +41,6 @@
         <input type="button" value="审核不通过" onclick="batch('auditing2', 'dorbefen_Video')" />
     </p>
     <%= pagehtml %>
-    <script type="text/javascript">loadColumns('hi_p_id', 'hi_p_id', 'dorbefen_Video');</script>
+    <script type="text/javascript">loadColumns('hi_p_id', 'hi_p_id', 'dorbefen_Video', null, '../col/Hd_Get_CustomClass.ashx?');</script>
 </body>
 </html>

@@ -37,6 +37,6 @@
     <asp:PlaceHolder ID="pRes" runat="server"></asp:PlaceHolder>
     <p><input type="submit" value="发布" /> <a href="Content.aspx">返回列表</a></p>
 </form>
-    <script type="text/javascript">loadColumns('sel_ccid', 'hid_ccid', 'dorbefen_Content', 1);</script>
+    <script type="text/javascript">loadColumns('sel_ccid', 'hid_ccid', 'dorbefen_Content', 1, '../col/Hd_Get_CustomClass.ashx?');</script>
 </body>
 </html>

@@ -40,6 +40,6 @@
     <p><input type="submit" value="保存" /> <a href="Content.aspx">返回列表</a>
         <a href="Content_Edit.aspx?action=del&ContentId=<%= ContentId %>" onclick="return confirm('确定删除?')">删除</a></p>
 </form>
-    <script type="text/javascript">loadColumns('sel_ccid', 'hid_ccid', 'dorbefen_Content', 1);</script>
+    <script type="text/javascript">loadColumns('sel_ccid', 'hid_ccid', 'dorbefen_Content', 1, '../col/Hd_Get_CustomClass.ashx?');</script>
 </body>
 </html>

@@ -3,10 +3,11 @@
 function el(id) { return document.getElementById(id); }
 
 // Fills the select sel with the column tree of the content table totable ("name,id,type,table|..." from
-// Column/Ajax/Action.aspx) and keeps the chosen id in the field hid; with type, other column types can't be chosen.
-function loadColumns(sel, hid, totable, type) {
+// Column/Ajax/Action.aspx, or from the address source, ending in ? or &, that a v2 page names: ../col/Hd_Get_CustomClass.ashx?)
+// and keeps the chosen id in the field hid; with type, other column types can't be chosen.
+function loadColumns(sel, hid, totable, type, source) {
     var x = new XMLHttpRequest();
-    x.open('GET', '../Column/Ajax/Action.aspx?action=selectcustom&totable=' + totable, true);
+    x.open('GET', (source || '../Column/Ajax/Action.aspx?action=selectcustom&') + 'totable=' + totable, true);
     x.onload = function () {
         var rows = x.responseText ? x.responseText.split('|') : [];
         for (var i = 0; i < rows.length; i++) {

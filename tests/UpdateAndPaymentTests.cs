@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 using System.Text;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace MelnoLia.Tests
@@ -10,10 +11,14 @@ namespace MelnoLia.Tests
     public class UpdateAndPaymentTests
     {
         [Fact]
-        public void UpdateCheckOffersTheNewerVersionOfTheUpdateServer()
+        public void ConsoleHomeAsksTheUpdateCheckWhichOffersTheNewerVersionOfTheUpdateServer()
         {
+            // the home's script asks the update check when the page opens and shows its answer in upinfo
+            string home = Browser.SignedIn().Get("/Manage/Index.aspx");
+            Assert.Contains("id=\"upinfo\"", home);
+            string check = Regex.Match(home, @"x\.open\('GET', '([^']+)'").Groups[1].Value;
             // .ci/run starts the update server's stand-in (Web.config's UpService) with version 3.2.0
-            string answer = new Browser().Get("/Manage/ajax/item.aspx?action=upcom");
+            string answer = new Browser().Get(check);
             Assert.Contains("\"isup\":\"1\",\"v\":\"3.2.0\"", answer);
         }
 

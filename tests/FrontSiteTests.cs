@@ -6,7 +6,7 @@ using Xunit;
 
 namespace MelnoLia.Tests
 {
-    // J13 front site from the default template group, J14 language switch and view counter, J32 URL
+    // J13 front site from the default template group, J14 language switch, view counter and download, J32 URL
     // rewriting, error page and error log, on the started site. Articles, single pages and English texts
     // are written into the site's database through the program's BLL (the admin pages that write them
     // are another job's), then read as a visitor reads them.
@@ -122,6 +122,26 @@ namespace MelnoLia.Tests
             string missing = "/missing-" + run + ".aspx";
             Assert.Contains("未找到此页!", browser.Get(missing));
             Assert.Equal("未找到此页面", Scalar("select sys_Log_Logcon from dorbefen_System_Log where sys_Log_Url=@u", "@u", TestEnvironment.SiteUrl + missing));
+        }
+
+        [Fact]
+        public void SoftwareFileIsDownloadedByItsId()
+        {
+            string file = "/Template/" + Group + "/_foot.html";
+            int id = new MelnoLia.BLL.dorbefen_Soft().Add(new MelnoLia.Model.dorbefen_Soft { s_Title = "下载" + run, s_Down_Url = file, s_AddTime = DateTime.Now });
+            var browser = new Browser();
+            Assert.Equal(browser.Get(file), browser.Get("/Call/getDate.ashx?sid=" + id));
+            Assert.Equal("文件不存在", browser.Get("/Call/getDate.ashx?sid=" + (id + 1000)));
+        }
+
+        [Fact]
+        public void RewrittenColumnPageLinksBackToItsFirstPage()
+        {
+            for (int i = 1; i <= 11; i++) AddArticle("翻页" + run + "-" + i);
+            var browser = new Browser();
+            string address = "/View/column-" + Column("新闻") + "-2.aspx";
+            string back = System.Text.RegularExpressions.Regex.Match(browser.Get(address), "<a href='([^']*page=1)'>1</a>").Groups[1].Value;
+            Assert.Contains("翻页" + run + "-11</a>", browser.Get(new Uri(new Uri("http://site" + address), back).PathAndQuery));
         }
 
         [Fact]

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" Class="MelnoLia.Web.Call.getDownFile" %>

@@ -129,19 +129,39 @@ namespace MelnoLia.Tests
             visitor.Post(plug.Pages + "add.aspx", "title", "匿名", "body", "x");
             Assert.DoesNotContain("匿名", browser.Get(plug.Pages + "list.aspx"));
 
-            // a template uploaded through the upload frame, and a column of the site that shows it
-            string template = "<html><body><h1>栏目</h1><!--temr--><plug name=\"" + plug.Name + "\" item=\"前台留言\" mode=\"1\"></plug><!--endtemr--></body></html>";
-            string uploaded = Upload(browser, Encoding.UTF8.GetBytes(template), "p=tem&type=html", "front.html");
-            string path = Regex.Match(uploaded, @"parent\.uploadsuccess\('([^']+)'").Groups[1].Value;
-            int cid;
-            using (TestEnvironment.UseSiteDatabase())
-            {
-                cid = new MelnoLia.BLL.dorbefen_CustomClass().Add(new MelnoLia.Model.dorbefen_CustomClass { cc_Name = "留言" + plug.Name, cc_P_id = 0, cc_Template = path });
-            }
-
-            string front = visitor.Get("/Call/ShowCustomClass.aspx?cid=" + cid);
+            string front = visitor.Get("/Call/ShowCustomClass.aspx?cid=" + Column(browser, plug, "<h1>栏目</h1>" + PlugTag(plug)));
             Assert.Contains("<h1>栏目</h1>", front);
             Assert.Contains("<td>前台可见</td>", front);
+        }
+
+        // J21: two paged plug-in lists on one column page, whose links open the plug-in's own pages.
+        [Fact]
+        public void ColumnPageShowsTwoPlugInListsWhoseLinksOpenThePlugInsPages()
+        {
+            var browser = Browser.SignedIn();
+            var plug = Design(browser);
+            AddRow(browser, plug, "两次");
+            string front = new Browser().Get("/Call/ShowCustomClass.aspx?cid=" + Column(browser, plug, PlugTag(plug) + PlugTag(plug)));
+            Assert.DoesNotContain("Error", front);
+            Assert.Equal(2, Regex.Matches(front, "<td>两次</td>").Count);
+            string view = Regex.Match(front, "href=\"(" + plug.Pages + "view\\.aspx\\?id=\\d+)\"").Groups[1].Value;
+            Assert.Contains("<td>两次</td>", browser.Get(view));
+        }
+
+        static string PlugTag(PlugIn plug)
+        {
+            return "<!--temr--><plug name=\"" + plug.Name + "\" item=\"前台留言\" mode=\"1\"></plug><!--endtemr-->";
+        }
+
+        // a template uploaded through the upload frame, and a column of the site that shows it
+        static int Column(Browser browser, PlugIn plug, string body)
+        {
+            string uploaded = Upload(browser, Encoding.UTF8.GetBytes("<html><body>" + body + "</body></html>"), "p=tem&type=html", "front.html");
+            string path = Regex.Match(uploaded, @"parent\.uploadsuccess\('([^']+)'").Groups[1].Value;
+            using (TestEnvironment.UseSiteDatabase())
+            {
+                return new MelnoLia.BLL.dorbefen_CustomClass().Add(new MelnoLia.Model.dorbefen_CustomClass { cc_Name = "留言" + plug.Name, cc_P_id = 0, cc_Template = path });
+            }
         }
 
         [Fact]

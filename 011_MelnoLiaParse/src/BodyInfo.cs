@@ -24,7 +24,7 @@ namespace MelnoLia.Parse
             PageObj = new Repeate.PageAttribute();
             Q_keyArry = new Dictionary<string, string>();
             StandbyDataTable = new Dictionary<string, DataTable>();
-            StringCache = new Dictionary<string, string>();
+            StringCache = new Cache();
         }
 
         public BodyInfo(string key_table, string key_id)
@@ -55,7 +55,13 @@ namespace MelnoLia.Parse
         /// <summary>标签dydata存下的数据表,供后面标签的source使用</summary>
         public Dictionary<string, DataTable> StandbyDataTable { get; private set; }
         /// <summary>pagehtml/msghtml等留给cache标签输出的字符串</summary>
-        public Dictionary<string, string> StringCache { get; private set; }
+        public Cache StringCache { get; private set; }
+
+        /// <summary>A later paged list (a second list, a &lt;plug&gt; tag's) leaves the first one's string standing.</summary>
+        public class Cache : Dictionary<string, string>
+        {
+            public new void Add(string key, string value) { if (!ContainsKey(key)) base.Add(key, value); }
+        }
 
         /// <summary>
         /// Copy for one list item: its own key and parent, sharing the paging and the collections

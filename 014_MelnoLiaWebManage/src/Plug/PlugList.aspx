@@ -20,6 +20,7 @@
                         <a href="PlugAdmin.aspx?id=<%# Eval("Id") %>" target="_blank">后台</a>
                         <a href="DesignPlug.aspx?plugid=<%# Eval("Id") %>">设计</a>
                         <a href="/Manage/wsql/index.aspx?plugid=<%# Eval("Id") %>">设计表</a>
+                        <a href="../WebExplorer/Index.aspx?action=plug&amp;id=<%# Eval("Id") %>" target="_blank">文件</a>
                         <a href="GenerateCode.aspx?plugid=<%# Eval("Id") %>">生成代码</a>
                         <a href="PlugMenu.aspx?id=<%# Eval("Id") %>">菜单</a>
                         <a href="PlugPack.aspx?plugid=<%# Eval("Id") %>">打包</a>

@@ -20,7 +20,8 @@ namespace MelnoLia.Utility.Web
         }
 
         /// <summary>
-        /// 用 method (GET/POST) 取得网页内容；GET 时 data 加在地址后
+        /// 用 method (GET/POST) 取得网页内容；GET 时 data 加在地址后。An error answer (a 404) gives its body,
+        /// an address that can't be asked (empty, unreachable) the message.
         /// </summary>
         public static string GetPage(string url, string data, string encoding, string method)
         {
@@ -34,23 +35,38 @@ namespace MelnoLia.Utility.Web
             {
                 url += (url.IndexOf('?') < 0 ? "?" : "&") + data;
             }
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
-            request.Method = isPost ? "POST" : "GET";
-            request.Timeout = 15000;
-            if (isPost)
+            try
             {
-                byte[] body = enc.GetBytes(data ?? string.Empty);
-                request.ContentType = "application/x-www-form-urlencoded";
-                request.ContentLength = body.Length;
-                using (Stream stream = request.GetRequestStream())
+                HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
+                request.Method = isPost ? "POST" : "GET";
+                request.Timeout = 15000;
+                if (isPost)
                 {
-                    stream.Write(body, 0, body.Length);
+                    byte[] body = enc.GetBytes(data ?? string.Empty);
+                    request.ContentType = "application/x-www-form-urlencoded";
+                    request.ContentLength = body.Length;
+                    using (Stream stream = request.GetRequestStream())
+                    {
+                        stream.Write(body, 0, body.Length);
+                    }
+                }
+                using (WebResponse response = request.GetResponse())
+                using (StreamReader reader = new StreamReader(response.GetResponseStream(), enc))
+                {
+                    return reader.ReadToEnd();
                 }
             }
-            using (WebResponse response = request.GetResponse())
-            using (StreamReader reader = new StreamReader(response.GetResponseStream(), enc))
+            catch (WebException ex) when (ex.Response != null)
             {
-                return reader.ReadToEnd();
+                using (WebResponse response = ex.Response)
+                using (StreamReader reader = new StreamReader(response.GetResponseStream(), enc))
+                {
+                    return reader.ReadToEnd();
+                }
+            }
+            catch (Exception ex) when (ex is WebException || ex is UriFormatException)
+            {
+                return ex.Message;
             }
         }
     }

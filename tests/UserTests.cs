@@ -6,7 +6,7 @@ using Xunit;
 namespace MelnoLia.Tests
 {
     // J22 administrators, J23 roles, permissions and menu rights, J24 site members, on the started site as the console's
-    // forms post them; J25 the member centre's back end in-process where it needs no request.
+    // forms post them; J25 the member centre's back end in-process where it needs no request, and its pages.
     public class UserTests
     {
         static string Tag()
@@ -155,6 +155,51 @@ namespace MelnoLia.Tests
             Assert.Equal(2, error);
             Assert.True(MelnoLia.Basic.UserService.ChangeUserPassword(uid, "old", "new", ref error));
             Assert.Equal("new", MelnoLia.Basic.UserService.GetModelUsersInfo(uid).ui_Password);
+        }
+
+        // The member centre's page (J25) as a member uses it: each form's answer.
+        static string Member(Browser member, string action, params string[] fields)
+        {
+            return Regex.Match(member.Post("/PelraVio/index.aspx?action=" + action, fields), "<p>([^<]*)</p>").Groups[1].Value;
+        }
+
+        [Fact]
+        public void MemberRegistersSignsInChangesItsPasswordAndSignsOut()
+        {
+            Site.EnsureInstalled();
+            var member = new Browser();
+            string tag = Tag();
+            Assert.StartsWith("会员编号", Member(member, "reg", "txt_name", "a" + tag + "@example.test", "txt_password", "pw"));
+            Assert.StartsWith("会员编号", Member(member, "reg", "txt_name", "b" + tag + "@example.test", "txt_password", "pw"));
+            Assert.Equal("注册失败：帐号已经有人使用", Member(member, "reg", "txt_name", "a" + tag + "@example.test", "txt_password", "other"));
+
+            Assert.Equal("帐号或密码错误", Member(member, "login", "txt_name", "a" + tag + "@example.test", "txt_password", "bad"));
+            Assert.Equal("登录成功", Member(member, "login", "txt_name", "a" + tag + "@example.test", "txt_password", "pw"));
+            Assert.Equal("密码已经更改", Member(member, "password", "txt_oldpassword", "pw", "txt_password", "pw2"));
+            Assert.Equal("已经退出", Member(member, "exit"));
+            Assert.Equal("密码更改失败(1)", Member(member, "password", "txt_oldpassword", "pw2", "txt_password", "pw3"));
+            Assert.Equal("登录成功", Member(member, "login", "txt_name", "a" + tag + "@example.test", "txt_password", "pw2"));
+        }
+
+        [Fact]
+        public void RecoveryMailLinkSetsANewPasswordOnce()
+        {
+            Site.EnsureInstalled();
+            var member = new Browser();
+            string email = "r" + Tag() + "@example.test";
+            Member(member, "reg", "txt_name", email, "txt_password", "pw");
+            Member(member, "getpassword", "txt_name", "r", "txt_email", email);
+            string guid;
+            using (TestEnvironment.UseSiteDatabase())
+            {
+                guid = Convert.ToString(MelnoLia.Utility.DbHelperSQL.GetSingle("select Guid from dorbefen_UsersGetActiv where Email=@Email and TypeN=0",
+                    new System.Data.SqlClient.SqlParameter("@Email", email)));
+            }
+            string link = "/PelraVio/activ.aspx?g=" + guid + "&type=0";
+            Assert.Contains("name=\"txt_password\"", member.Get(link));
+            Assert.Contains("新密码已经设置", member.Post(link, "txt_password", "new"));
+            Assert.Contains("链接无效或已经使用过", member.Post(link, "txt_password", "again"));
+            Assert.Equal("登录成功", Member(member, "login", "txt_name", email, "txt_password", "new"));
         }
     }
 }

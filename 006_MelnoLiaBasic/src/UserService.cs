@@ -120,7 +120,7 @@ namespace MelnoLia.Basic
                 {
 
 
-                    bool flag = UserService.GetUsersInfoExPhone(username);
+                    bool flag = UserService.GetUsersInfoExPhone(username) || UserService.GetUsersInfoIsExEmail(username);
                     if (!flag)
                     {
                         //初始化用户数据
@@ -356,7 +356,7 @@ namespace MelnoLia.Basic
 
                 string guidname = Guid.NewGuid().ToString();
 
-                string _mailadd = xytools.ApplicationPath() + "/"
+                string _mailadd = MelnoLia.Config.Basic.GetModelSiteInfo.SiteUrl.TrimEnd('/') + "/"
                     + MelnoLia.Config.PelraVio.PelraVioDir
                     + "/activpassword.aspx?g="
                        + guidname + "&type=1";
@@ -454,7 +454,7 @@ namespace MelnoLia.Basic
                         sb.Replace("{appurl}", MelnoLia.Utility.xytools.ApplicationPath() + "/");
                         sb.Replace("{username}", uname);
                         sb.Replace("{sitename}", MelnoLia.Config.Basic.GetModelSiteInfo.SiteName);
-                        sb.Replace("{aurl}", MelnoLia.Utility.xytools.ApplicationPath()+"/"+MelnoLia.Config.PelraVio.PelraVioDir + "/activ.aspx?g=" + guidname + "&type=0");
+                        sb.Replace("{aurl}", MelnoLia.Config.Basic.GetModelSiteInfo.SiteUrl.TrimEnd('/') + "/" + MelnoLia.Config.PelraVio.PelraVioDir + "/activ.aspx?g=" + guidname + "&type=0");
                         sb.Replace("{siteurl}", MelnoLia.Config.Basic.GetModelSiteInfo.SiteUrl);
                         sb.Replace("{addtime}", activmodel.UpTime.ToString());
 
@@ -536,7 +536,7 @@ namespace MelnoLia.Basic
                     sb.Replace("{appurl}", MelnoLia.Utility.xytools.ApplicationPath() + "/");
                     sb.Replace("{username}", username);
                     sb.Replace("{sitename}", MelnoLia.Config.Basic.GetModelSiteInfo.SiteName);
-                    sb.Replace("{aurl}", MelnoLia.Utility.xytools.ApplicationPath() + "/" + MelnoLia.Config.PelraVio.PelraVioDir + "/activ.aspx?g=" + guidname + "&type=1");
+                    sb.Replace("{aurl}", MelnoLia.Config.Basic.GetModelSiteInfo.SiteUrl.TrimEnd('/') + "/" + MelnoLia.Config.PelraVio.PelraVioDir + "/activ.aspx?g=" + guidname + "&type=1");
                     sb.Replace("{siteurl}", MelnoLia.Config.Basic.GetModelSiteInfo.SiteUrl);
                     sb.Replace("{addtime}", activmodel.UpTime.ToString());
 
@@ -604,7 +604,7 @@ namespace MelnoLia.Basic
                     sb.Replace("{appurl}", MelnoLia.Utility.xytools.ApplicationPath() + "/");
                     sb.Replace("{username}", username);
                     sb.Replace("{sitename}", MelnoLia.Config.Basic.GetModelSiteInfo.SiteName);
-                    sb.Replace("{aurl}", MelnoLia.Utility.xytools.ApplicationPath() + "/" + MelnoLia.Config.PelraVio.PelraVioDir + "/activ.aspx?g=" + guidname + "&type=2");
+                    sb.Replace("{aurl}", MelnoLia.Config.Basic.GetModelSiteInfo.SiteUrl.TrimEnd('/') + "/" + MelnoLia.Config.PelraVio.PelraVioDir + "/activ.aspx?g=" + guidname + "&type=2");
                     sb.Replace("{siteurl}", MelnoLia.Config.Basic.GetModelSiteInfo.SiteUrl);
                     sb.Replace("{addtime}", activmodel.UpTime.ToString());
 

@@ -11,5 +11,15 @@ namespace MelnoLia.Basic.BLL
         {
             return this.dal.Add(model);
         }
+
+        public MelnoLia.Data.Model.dorbefen_UsersGetActiv GetModel(string guid)
+        {
+            return this.dal.GetModel(guid);
+        }
+
+        public void Update(MelnoLia.Data.Model.dorbefen_UsersGetActiv model)
+        {
+            this.dal.Update(model);
+        }
     }
 }

@@ -136,7 +136,7 @@ namespace PelraVio.BLL
                     sb.Append("这封邮件由系统自动发出，请不要直接回复。").Append("<br/>");
                     sb.Replace("{username}", uname);
                     sb.Replace("{sitename}", MelnoLia.Config.Basic.GetModelSiteInfo.SiteName);
-                    sb.Replace("{aurl}", MelnoLia.Utility.xytools.ApplicationPath() + "/"+MelnoLia.Config.PelraVio.PelraVioDir+"/activpassword.aspx?g=" + guid + "");
+                    sb.Replace("{aurl}", MelnoLia.Config.Basic.GetModelSiteInfo.SiteUrl.TrimEnd('/') + "/"+MelnoLia.Config.PelraVio.PelraVioDir+"/activpassword.aspx?g=" + guid + "");
                     sb.Replace("{siteurl}", MelnoLia.Config.Basic.GetModelSiteInfo.SiteUrl);
                     smsbody = sb.ToString();
                     MelnoLia.Basic.Mail.SendStmp(email, smssubject, smsbody, true);

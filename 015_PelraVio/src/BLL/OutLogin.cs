@@ -4,7 +4,6 @@ using Discuz.Toolkit;
 using MelnoLia.Utility;
 using MelnoLia.Model.CMS;
 using MelnoLia.Config;
-using UsersCenter;
 namespace PelraVio.BLL
 {
     /// <summary>
@@ -27,8 +26,7 @@ namespace PelraVio.BLL
         /// </summary>
         public static void ExitAll()
         {
-            Init xyinit = new Init();
-            if (xyinit.IsLogin)
+            if (new Login().GetCliCookie() != 0)
             {
                 CookieHelper.Remove("dorbefen_cookie_uc_uname");
                 CookieHelper.Remove("dorbefen_cookie_uc_uid");

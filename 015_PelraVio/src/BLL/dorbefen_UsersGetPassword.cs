@@ -16,5 +16,19 @@ namespace PelraVio.BLL
 		{
 			return dal.Add(model);
 		}
+		/// <summary>
+		/// 按 Guid 得到一条申请
+		/// </summary>
+		public MelnoLia.Data.Model.dorbefen_UsersGetPassword GetModel(string guid)
+		{
+			return dal.GetModel(guid);
+		}
+		/// <summary>
+		/// 更新一条数据
+		/// </summary>
+		public void Update(MelnoLia.Data.Model.dorbefen_UsersGetPassword model)
+		{
+			dal.Update(model);
+		}
 	}
 }

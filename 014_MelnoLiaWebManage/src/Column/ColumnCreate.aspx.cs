@@ -203,8 +203,8 @@ namespace MelnoLia.Web.Manage.Column
                     model_custom.cc_Type = -1;
                     model_custom.cc_P_id = int.Parse(xytools.form_get("hi_p_id"));
                     model_custom.cc_ConTable = xytools.form_get("hid_o_table");
-                    // A top-level column keeps its index template in the content-template field.
-                    model_custom.cc_ContemplateGuid = xytools.form_get("hid_t_tem_index");
+                    // A top-level column keeps its index template in the page-template field.
+                    model_custom.cc_TemplateGuid = xytools.form_get("hid_t_tem_index");
                     model_custom.cc_Name = xytools.form_get("txt_cc_Name");
                     model_custom.cc_Tax = SafeConvert.ToInt(xytools.form_get("txt_cc_Tax"));
                     model_custom.cc_Dirname = xytools.form_get("txt_cc_Dirname");

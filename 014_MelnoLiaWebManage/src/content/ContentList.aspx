@@ -32,7 +32,7 @@
             <td style="<%= Style13 %>"><%# HttpUtility.HtmlEncode(Eval("Usual13")) %></td>
             <td style="<%= Style14 %>"><%# HttpUtility.HtmlEncode(Eval("Usual14")) %></td>
             <td style="<%= Style15 %>"><%# HttpUtility.HtmlEncode(Eval("Usual15")) %></td>
-            <td><%# Eval("AudiTing") %></td>
+            <td><%# Eval("AudiTing").ToString() == "1" ? "已通过" : Eval("AudiTing").ToString() == "2" ? "未通过" : "未审核" %></td>
             <td><%# Eval("AddTime") %></td>
             <td><a href="EditContent.aspx?contentId=<%# Eval("ContentId") %>&amp;from=<%= from_url %>">编辑</a>
                 <a href="EditContent.aspx?action=del&amp;ContentId=<%# Eval("ContentId") %>&amp;from=<%= from_url %>" onclick="return confirm('确定删除?')">删除</a>

@@ -110,9 +110,9 @@ namespace MelnoLia.Web.Manage.Content
                         new dorbefen_Article().Update(xar_model);
 
                         break;
-                    case "dorbefen_content": //下载信息->修改状态都通过
+                    case "dorbefen_content": //下载信息->审核未通过
                         MelnoLia.Data.Model.dorbefen_Content xs_Model = new dorbefen_Content().GetModel(id);
-                        xs_Model.AudiTing = 1;
+                        xs_Model.AudiTing = 2;//审核未通过为2
                         new dorbefen_Content().Update(xs_Model);
                         break;
                 }

@@ -70,6 +70,21 @@ namespace MelnoLia.Tests
             Assert.DoesNotContain("page" + tag, tree);
         }
 
+        // A top column's 首页模板 is its page template: the front page and the static build render it.
+        [Fact]
+        public void TopColumnShowsAndBuildsItsIndexTemplate()
+        {
+            var browser = Browser.SignedIn();
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+            string[] index = Pick(browser, "o_table=dorbefen_SinglePage&type=2");
+            Assert.EndsWith("_首页.html", index[0]);
+            Assert.Contains("栏目发布成功", Create(browser, "-1", "0", "top" + tag, "t_tem_index", index[0], "hid_t_tem_index", index[1], "txt_cc_Dirname", "t" + tag, "txt_cc_HtmlFile", "index.html"));
+            string id = IdOf(browser, "top" + tag);
+            Assert.Contains("<h2>最新文章</h2>", browser.Get("/View/Column.aspx?cid=" + id));
+            Assert.Contains("生成成功", browser.Get("/Manage/Build/BuildItem.aspx?key_table=dorbefen_CustomClass&key_id=" + id + "&action=go"));
+            Assert.Contains("<h2>最新文章</h2>", browser.Get("/html/t" + tag + "/index.html"));
+        }
+
         [Fact]
         public void CreateRefusesAWrongParentMissingFieldsAndAPathOutsideTheSite()
         {

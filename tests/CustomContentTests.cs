@@ -135,6 +135,24 @@ namespace MelnoLia.Tests
             Assert.Equal(new[] { "红", "A-1s", "散装" }, Visible(list, "td"));
         }
 
+        // 审核不通过 (ActionCenter's auditing2) marks the chosen approved items 未通过.
+        [Fact]
+        public void BatchAuditMarksContentItemsNotApproved()
+        {
+            var browser = Browser.SignedIn();
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 6), fieldsPage;
+            string[] ids = ModelWithColumn(browser, "审核" + tag, out fieldsPage);
+            Assert.Contains("添加成功", Create(browser, ids[0], ids[1], "一" + tag));
+            Assert.Contains("添加成功", Create(browser, ids[0], ids[1], "二" + tag));
+            string list = "/Manage/Content/ContentList.aspx?dtid=" + ids[0];
+            string page = browser.Get(list), items = string.Join(",", Forms.Ids(page));
+            Assert.Equal(2, Regex.Matches(page, "<td>已通过</td>").Count);
+            Assert.Contains("已完成2条数据审核[未通过]", browser.Get("/Manage/Content/ActionCenter.aspx?action=auditing2&key_table=dorbefen_Content&listid=" + items));
+            page = browser.Get(list);
+            Assert.Equal(2, Regex.Matches(page, "<td>未通过</td>").Count);
+            Assert.DoesNotContain("<td>已通过</td>", page);
+        }
+
         // A field's values stand in column Usual<Sort>: moving a field swaps them with its neighbour's, deleting
         // one moves those after it left, and the list heads each column by the field that now owns it.
         [Fact]

@@ -1,7 +1,8 @@
 -- The default template group (the one siteinfo.config's TemplateGroup names), laid down as
 -- Templates/Create.aspx.cs lays down a new group, but in use: its files are under
 -- ~/Template/2B62EB20-67AA-4295-9EF2-B866569887FB/. Templates: the home page, an article list, an
--- article page, a single page and the page of a custom content item; columns: 首页 (which the front /
+-- article page, a single page, a custom-content list, the page of a custom content item and a
+-- transitional column's page (for article and for custom-content columns); columns: 首页 (which the front /
 -- shows), 新闻 (a list of articles) and 关于我们 (a single page).
 
 INSERT INTO dorbefen_TemplateGroup (Guid, Name, OfficialTemplate, Authen, Author, DownUrl, HttpUrl, ConPic, Pic, Con, IsUse, AddTime, UpTime)
@@ -27,12 +28,12 @@ VALUES ('关于我们', 0, 'about', 'index.html', '', 2, 'block', 'dorbefen_Sing
 
 -- Templates for the other column kinds: the page of a transitional column (TYPE 0, its sub-columns), for
 -- either content table, and the paged list of a custom-content column.
-INSERT INTO dorbefen_Template (Guid, Acon, Con, FilePath, ConTable, TYPE, GroupGuid, AddTime, UpTime)
-VALUES ('9F4E5A61-2C1B-4D3E-8A7F-0B1C2D3E4F06', '栏目列表', '过渡栏目的下级栏目', '~/Template/2B62EB20-67AA-4295-9EF2-B866569887FB/_栏目.html', 'dorbefen_Article', 0, '2B62EB20-67AA-4295-9EF2-B866569887FB', getdate(), getdate())
-INSERT INTO dorbefen_Template (Guid, Acon, Con, FilePath, ConTable, TYPE, GroupGuid, AddTime, UpTime)
-VALUES ('9F4E5A61-2C1B-4D3E-8A7F-0B1C2D3E4F07', '栏目列表', '过渡栏目的下级栏目', '~/Template/2B62EB20-67AA-4295-9EF2-B866569887FB/_栏目.html', 'dorbefen_Content', 0, '2B62EB20-67AA-4295-9EF2-B866569887FB', getdate(), getdate())
-INSERT INTO dorbefen_Template (Guid, Acon, Con, FilePath, ConTable, TYPE, GroupGuid, AddTime, UpTime)
-VALUES ('9F4E5A61-2C1B-4D3E-8A7F-0B1C2D3E4F08', '内容列表', '自定义内容栏目的分页列表', '~/Template/2B62EB20-67AA-4295-9EF2-B866569887FB/_内容列表.html', 'dorbefen_Content', 1, '2B62EB20-67AA-4295-9EF2-B866569887FB', getdate(), getdate())
+INSERT INTO dorbefen_Template (Guid, Acon, Con, FilePath, ConTable, TYPE, GroupGuid, AddTime, UpTime, tem_Acon, tem_FilePath, tem_ConTable, tem_Type)
+VALUES ('9F4E5A61-2C1B-4D3E-8A7F-0B1C2D3E4F06', '栏目列表', '过渡栏目的下级栏目', '~/Template/2B62EB20-67AA-4295-9EF2-B866569887FB/_栏目.html', 'dorbefen_Article', 0, '2B62EB20-67AA-4295-9EF2-B866569887FB', getdate(), getdate(), '栏目列表', '/Template/2B62EB20-67AA-4295-9EF2-B866569887FB/_栏目.html', 'dorbefen_Article', 0)
+INSERT INTO dorbefen_Template (Guid, Acon, Con, FilePath, ConTable, TYPE, GroupGuid, AddTime, UpTime, tem_Acon, tem_FilePath, tem_ConTable, tem_Type)
+VALUES ('9F4E5A61-2C1B-4D3E-8A7F-0B1C2D3E4F07', '栏目列表', '过渡栏目的下级栏目', '~/Template/2B62EB20-67AA-4295-9EF2-B866569887FB/_栏目.html', 'dorbefen_Content', 0, '2B62EB20-67AA-4295-9EF2-B866569887FB', getdate(), getdate(), '栏目列表', '/Template/2B62EB20-67AA-4295-9EF2-B866569887FB/_栏目.html', 'dorbefen_Content', 0)
+INSERT INTO dorbefen_Template (Guid, Acon, Con, FilePath, ConTable, TYPE, GroupGuid, AddTime, UpTime, tem_Acon, tem_FilePath, tem_ConTable, tem_Type)
+VALUES ('9F4E5A61-2C1B-4D3E-8A7F-0B1C2D3E4F08', '内容列表', '自定义内容栏目的分页列表', '~/Template/2B62EB20-67AA-4295-9EF2-B866569887FB/_内容列表.html', 'dorbefen_Content', 1, '2B62EB20-67AA-4295-9EF2-B866569887FB', getdate(), getdate(), '内容列表', '/Template/2B62EB20-67AA-4295-9EF2-B866569887FB/_内容列表.html', 'dorbefen_Content', 1)
 -- The custom-content list's pager in the other languages.
 INSERT INTO dorbefen_TemplateLanguage (TemId, ChineseValue, TraditionalChineseValue, EnglishValue, JapaneseValue, KoreanValue, OtherValue, UpTime, AddTime) SELECT ID, '首页', '首頁', 'Home', '', '', '', getdate(), getdate() FROM dorbefen_Template WHERE Guid = '9F4E5A61-2C1B-4D3E-8A7F-0B1C2D3E4F08'
 INSERT INTO dorbefen_TemplateLanguage (TemId, ChineseValue, TraditionalChineseValue, EnglishValue, JapaneseValue, KoreanValue, OtherValue, UpTime, AddTime) SELECT ID, '上一页', '上一頁', 'Previous', '', '', '', getdate(), getdate() FROM dorbefen_Template WHERE Guid = '9F4E5A61-2C1B-4D3E-8A7F-0B1C2D3E4F08'

@@ -41,6 +41,8 @@ namespace MelnoLia.Web.Call
             int cols = Math.Max(xytools.StringToInt(xytools.url_get("cols"), 1), 1);
             int width = xytools.StringToInt(xytools.url_get("txt_titlewidth"), 0);
             bool css = xytools.url_get("rad_cssts") == "1";
+            bool pic = xytools.url_get("sel_pic") == "1";
+            int picwidth = xytools.StringToInt(xytools.url_get("txt_pic_width"), 0), picheight = xytools.StringToInt(xytools.url_get("txt_pic_height"), 0);
             string target = string.IsNullOrEmpty(xytools.url_get("txt_target")) ? "" : " target=\"" + HttpUtility.HtmlAttributeEncode(xytools.url_get("txt_target")) + "\"";
             string classname = xytools.url_get("ck_viewcl") == "1" ? "[" + HttpUtility.HtmlEncode(new MelnoLia.BLL.dorbefen_CustomClass().GetModel(cid)?.cc_Name) + "]" : "";
             //链接:1 为静态页(生成目录下栏目路径+文件),否则为动态页(txt_alink_urldy 为其站点地址)
@@ -65,16 +67,16 @@ namespace MelnoLia.Web.Call
                 {
                     sb.Append(css ? "<span class=\"transfer_class\">" + classname + "</span>" : classname);
                 }
-                if (xytools.url_get("sel_pic") == "1" && dr["pic"].ToString() != "")
+                if (pic && dr["pic"].ToString() != "")
                 {
                     sb.AppendFormat("<a href=\"{0}\"{1}><img src=\"{2}\"", url, target, HttpUtility.HtmlAttributeEncode(dr["pic"].ToString()));
-                    if (xytools.StringToInt(xytools.url_get("txt_pic_width"), 0) > 0)
+                    if (picwidth > 0)
                     {
-                        sb.Append(" width=\"" + xytools.StringToInt(xytools.url_get("txt_pic_width"), 0) + "\"");
+                        sb.Append(" width=\"" + picwidth + "\"");
                     }
-                    if (xytools.StringToInt(xytools.url_get("txt_pic_height"), 0) > 0)
+                    if (picheight > 0)
                     {
-                        sb.Append(" height=\"" + xytools.StringToInt(xytools.url_get("txt_pic_height"), 0) + "\"");
+                        sb.Append(" height=\"" + picheight + "\"");
                     }
                     sb.Append(" border=\"0\" /></a>");
                 }

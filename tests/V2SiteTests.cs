@@ -130,7 +130,7 @@ namespace MelnoLia.Tests
         {
             var b = V2();
             string key = Key();
-            string path = UploadTemplate(b, "<p>first " + key + "</p>");
+            string path = UploadTemplate(b, "<p>第一 " + key + "</p>");
             string tid = RegisterTemplate(b, "模板" + key, path, "dorbefen_Article", "1");
             var form = FormOf(b.Get("/Manage/Template/tem_edit.aspx?tid=" + tid));
             Assert.Equal(path, form.First(f => f.Key == "txt_tem_FilePath").Value);
@@ -139,10 +139,10 @@ namespace MelnoLia.Tests
             Assert.Contains("<td>改名" + key + "</td><td>" + path + "</td>", Regex.Replace(b.Get("/Manage/Template/tem_list.aspx"), "\\s+", ""));
 
             form = FormOf(b.Get("/Manage/Template/TemplateHtmlEdit.aspx?tid=" + tid));
-            Assert.Contains("first " + key, form.First(f => f.Key == "textContentHtml").Value);
-            Set(form, "textContentHtml", "<p>second " + key + "</p>", "btnSave", "保存");
+            Assert.Contains("第一 " + key, form.First(f => f.Key == "textContentHtml").Value);
+            Set(form, "textContentHtml", "<p>第二 " + key + "</p>", "btnSave", "保存");
             Assert.Contains("已更新", b.Post("/Manage/Template/TemplateHtmlEdit.aspx?tid=" + tid, Flat(form)));
-            Assert.Contains("<p>second " + key + "</p>", b.Get("/Manage/Template/ViewTemplate.aspx?tid=" + tid));
+            Assert.Contains("<p>第二 " + key + "</p>", b.Get("/Manage/Template/ViewTemplate.aspx?tid=" + tid));
 
             Assert.Contains("删除成功", b.Get("/Manage/Template/tem_edit.aspx?action=del&tid=" + tid));
             Assert.DoesNotContain("改名" + key, b.Get("/Manage/Template/tem_list.aspx"));

@@ -43,7 +43,7 @@ namespace MelnoLia.Web.Manage.Template
                 }
                 if (File.Exists(FilePath))
                 {
-                    using (StreamReader sr = new System.IO.StreamReader(FilePath, System.Text.Encoding.GetEncoding("gb2312")))
+                    using (StreamReader sr = new System.IO.StreamReader(FilePath, System.Text.Encoding.GetEncoding(MelnoLia.Config.Basic.Encoding)))
                     {
                         string strAll = sr.ReadToEnd();
                         sr.Close();
@@ -63,7 +63,7 @@ namespace MelnoLia.Web.Manage.Template
             try
             {
                 StringBuilder sb = new StringBuilder(textContentHtml.Text.ToString());
-                StreamWriter sw = new StreamWriter(hid_path.Value.ToString(), false, System.Text.Encoding.GetEncoding("gb2312"));
+                StreamWriter sw = new StreamWriter(hid_path.Value.ToString(), false, System.Text.Encoding.GetEncoding(MelnoLia.Config.Basic.Encoding));
                 sw.Write(sb.ToString());
                 sw.Flush();
                 sw.Close();
@@ -77,7 +77,7 @@ namespace MelnoLia.Web.Manage.Template
             string resetPath = hid_path.Value;
             if (File.Exists(resetPath))
             {
-                StreamReader sr = new StreamReader(resetPath, System.Text.Encoding.GetEncoding("gb2312"));
+                StreamReader sr = new StreamReader(resetPath, System.Text.Encoding.GetEncoding(MelnoLia.Config.Basic.Encoding));
                 string strAll = sr.ReadToEnd();
                 sr.Close();
                 textContentHtml.Text = strAll;

@@ -8,6 +8,44 @@ namespace MelnoLia.Tests
     // J30 data API designer, on the started site.
     public class ApiDesignerTests
     {
+        // An API over the articles table made on the designer page; its id as the list shows it.
+        static string Create(Browser browser, string useType, string mode, string[] show, string[] input, string[] checks, string where)
+        {
+            string name = "接口" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            var form = new System.Collections.Generic.List<string> { "Name", name, "EnName", "e", "Con", "", "UseType", useType, "KeyTable", "dorbefen_Article",
+                "IsDomain", "", "IsIpList", "", "StaticWhere", where, "RequestMode", mode, "ReturnData", "10", "Button1", "保存" };
+            foreach (string c in show) form.AddRange(new[] { "ShowColum", c });
+            foreach (string c in input) form.AddRange(new[] { "InputColum", c });
+            foreach (string c in checks) form.AddRange(new[] { "NoRepeatColumList", c, "NoDataCoumList", c });
+            Assert.Contains("创建成功!", browser.PostBack("/Manage/API/CreateDataApi.aspx", form.ToArray()));
+            return Regex.Match(browser.Get("/Manage/API/DataList.aspx"), "<td>(\\d+)</td>\\s*<td>" + name + "</td>").Groups[1].Value;
+        }
+
+        [Fact]
+        public void ListApiAnswersTheChosenColumnsOfItsRowsNewestFirstInItsMethod()
+        {
+            var browser = Browser.SignedIn();
+            string author = "作者" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string add = Create(browser, "3", "2", new string[0], new[] { "art_Title", "art_Author" }, new string[0], "");
+            Assert.Equal("添加成功", browser.Post("/API/?id=" + add, "art_Title", "第一篇", "art_Author", author));
+            Assert.Equal("添加成功", browser.Post("/API/?id=" + add, "art_Title", "第二篇", "art_Author", author));
+
+            string list = Create(browser, "1", "1", new[] { "art_Title" }, new string[0], new string[0], "art_Author='" + author + "'");
+            Assert.Equal("[{\"art_Title\":\"第二篇\"},{\"art_Title\":\"第一篇\"}]", new Browser().Get("/API/?id=" + list));
+            Assert.Equal("请求方式错误", new Browser().Post("/API/?id=" + list, "a", "1"));
+        }
+
+        [Fact]
+        public void AddApiRefusesAnEmptyAndARepeatedValue()
+        {
+            var browser = Browser.SignedIn();
+            string title = "标题" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string add = Create(browser, "3", "2", new string[0], new[] { "art_Title" }, new[] { "art_Title" }, "");
+            Assert.Equal("添加成功", browser.Post("/API/?id=" + add, "art_Title", title));
+            Assert.Equal("art_Title已存在", browser.Post("/API/?id=" + add, "art_Title", title));
+            Assert.Equal("art_Title不能为空", browser.Post("/API/?id=" + add, "art_Title", ""));
+        }
+
         [Fact]
         public void ApiIsCreatedListedSearchedEditedAndShownWithSampleCode()
         {

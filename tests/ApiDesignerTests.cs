@@ -27,12 +27,12 @@ namespace MelnoLia.Tests
             var browser = Browser.SignedIn();
             string author = "作者" + Guid.NewGuid().ToString("N").Substring(0, 8);
             string add = Create(browser, "3", "2", new string[0], new[] { "art_Title", "art_Author" }, new string[0], "");
-            Assert.Equal("添加成功", browser.Post("/API/?id=" + add, "art_Title", "第一篇", "art_Author", author));
-            Assert.Equal("添加成功", browser.Post("/API/?id=" + add, "art_Title", "第二篇", "art_Author", author));
+            Assert.Equal("\"添加成功\"", browser.Post("/API/?id=" + add, "art_Title", "第一篇", "art_Author", author));
+            Assert.Equal("\"添加成功\"", browser.Post("/API/?id=" + add, "art_Title", "第二篇", "art_Author", author));
 
             string list = Create(browser, "1", "1", new[] { "art_Title" }, new string[0], new string[0], "art_Author='" + author + "'");
             Assert.Equal("[{\"art_Title\":\"第二篇\"},{\"art_Title\":\"第一篇\"}]", new Browser().Get("/API/?id=" + list));
-            Assert.Equal("请求方式错误", new Browser().Post("/API/?id=" + list, "a", "1"));
+            Assert.Equal("\"请求方式错误\"", new Browser().Post("/API/?id=" + list, "a", "1"));
         }
 
         [Fact]
@@ -41,9 +41,9 @@ namespace MelnoLia.Tests
             var browser = Browser.SignedIn();
             string title = "标题" + Guid.NewGuid().ToString("N").Substring(0, 8);
             string add = Create(browser, "3", "2", new string[0], new[] { "art_Title" }, new[] { "art_Title" }, "");
-            Assert.Equal("添加成功", browser.Post("/API/?id=" + add, "art_Title", title));
-            Assert.Equal("art_Title已存在", browser.Post("/API/?id=" + add, "art_Title", title));
-            Assert.Equal("art_Title不能为空", browser.Post("/API/?id=" + add, "art_Title", ""));
+            Assert.Equal("\"添加成功\"", browser.Post("/API/?id=" + add, "art_Title", title));
+            Assert.Equal("\"art_Title已存在\"", browser.Post("/API/?id=" + add, "art_Title", title));
+            Assert.Equal("\"art_Title不能为空\"", browser.Post("/API/?id=" + add, "art_Title", ""));
         }
 
         [Fact]

@@ -29,8 +29,8 @@ namespace MelnoLia.Web.API
                 answer = "接口出错";
             }
             Response.Clear();
-            Response.ContentType = answer.StartsWith("[") ? "application/json" : "text/plain";
-            Response.Write(answer);
+            Response.ContentType = "application/json";
+            Response.Write(answer.StartsWith("[") ? answer : Newtonsoft.Json.JsonConvert.SerializeObject(answer));
             Response.End();
         }
 

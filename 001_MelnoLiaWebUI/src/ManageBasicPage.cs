@@ -60,15 +60,13 @@ namespace MelnoLia.Web.UI
         /// </summary>
         public void ValidateUser(System.Web.UI.Page mypage)
         {
-            if (!mypage.Page.IsPostBack)
+            int uid = GetCliCookie();
+            if (uid == 0)
             {
-                int uid = GetCliCookie();
-                if (uid == 0)
-                {
-                    string url = MelnoLia.Utility.xytools.ApplicationPath() + "/Manage/Login.aspx";
-                    string writestr = "<script>if(top==self){alert('未登录或操作超时,请登录!');window.location.href='" + url + "'}else{alert('未登录或操作超时,请登录!');window.top.location.href='" + url + "'}</script>";
-                    MelnoLia.Utility.xytools.write(writestr);
-                }
+                string url = MelnoLia.Utility.xytools.ApplicationPath() + "/Manage/Login.aspx";
+                string writestr = "<script>if(top==self){alert('未登录或操作超时,请登录!');window.location.href='" + url + "'}else{alert('未登录或操作超时,请登录!');window.top.location.href='" + url + "'}</script>";
+                MelnoLia.Utility.xytools.write(writestr);
+                mypage.Response.End();
             }
         }
 		public bool ValidatePermission(string permissionSign)

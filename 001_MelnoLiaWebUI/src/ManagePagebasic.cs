@@ -59,13 +59,14 @@ namespace MelnoLia.Web.UI
                 "<h1>MelnoLia系统错误：</h1><hr/>" +
                 "系统发生错误， 该信息已被系统记录，请稍后重试或与管理员联系。" +
                 "<br/>" +
+                "错误地址： " + HttpUtility.HtmlEncode(Request.Url.ToString()) +
+                "<hr/>";
+            //错误详细信息仅记录在服务器端
+            System.Diagnostics.Trace.TraceError(
                 "错误地址： " + Request.Url.ToString() +
-                "<br/>" +
-                "错误信息： " + objErr.Message.ToString() +
-                "<hr/>" +
-                "<b>Stack Trace:</b>" +
-                "<br/>" +
-                objErr.ToString();
+                " 错误信息： " + objErr.Message.ToString() +
+                " Stack Trace: " +
+                objErr.ToString());
             //写入响应输出流
             HttpContext.Current.Response.Write(strErr);
             Server.ClearError();

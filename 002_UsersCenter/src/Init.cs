@@ -99,7 +99,7 @@ public int GetUidToCookie() {
                     _flag = _paths;
                 }
 
-                if (IO.FileIsExists(_paths1))
+                else if (IO.FileIsExists(_paths1))
                 {
                     _flag = _paths1;
                 }

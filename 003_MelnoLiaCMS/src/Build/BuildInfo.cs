@@ -25,7 +25,7 @@ namespace MelnoLia.CMS.Build
         {
             string _ttern;
             MelnoLia.Model.CMS.Build.BuildInfo info = GetBuildInfo();
-            _ttern = info.Pattern;
+            _ttern = info != null ? info.Pattern : string.Empty;
             ReplaceBuildPattern(ref _ttern);
             return _ttern;
         }

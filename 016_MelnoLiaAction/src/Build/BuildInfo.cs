@@ -13,7 +13,8 @@ namespace MelnoLia.Action.Build
         /// </summary>
         public string GetBuildPattern()
         {
-            string pattern = MelnoLia.Config.BuildInfo.GetBuildInfo().Pattern;
+            MelnoLia.Data.Build.BuildInfo info = MelnoLia.Config.BuildInfo.GetBuildInfo();
+            string pattern = info != null ? info.Pattern : string.Empty;
             DateTime now = DateTime.Now;
             return pattern.Replace("年", now.Year.ToString("D4")).Replace("月", now.Month.ToString("D2")).Replace("日", now.Day.ToString("D2"))
                 .Replace("时", now.Hour.ToString("D2")).Replace("分", now.Minute.ToString("D2")).Replace("秒", now.Second.ToString("D2"));

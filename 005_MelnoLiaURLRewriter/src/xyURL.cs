@@ -58,11 +58,10 @@ namespace MelnoLia.URLRewriter
                     // Only the last path segment, from the final "/", is fed to the replace, so
                     // group references in QueryString see e.g. "/news-12.aspx", not the full path.
                     string x = Regex.Replace(path.Substring(context.Request.Path.LastIndexOf("/")), item.Pattern, item.QueryString, RegexOptions.IgnoreCase);//计算查询参数
-                    string file_old = Path.GetFileName(s_url);
                     s_url = item.Page;
-                    // Swaps the requested file name inside the physical path for the rule page; if
-                    // that name also occurs earlier in the path, those occurrences change too.
-                    s_path = s_path.Replace(file_old, s_url.ToString().TrimStart('/'));
+                    // Maps the rule page as RewritePath below resolves it: a rooted page from the
+                    // site root, a relative one from the requested folder.
+                    s_path = context.Server.MapPath(s_url);
                     context.RewritePath(item.Page, string.Empty, x); //URLRewrite
                    
                 }

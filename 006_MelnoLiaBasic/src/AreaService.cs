@@ -49,16 +49,21 @@ namespace MelnoLia.Basic
             request.Headers.Add("apikey", "YOUR_API_KEY"); //您自己的API KEY
             System.Net.HttpWebResponse response;
             response = (System.Net.HttpWebResponse)request.GetResponse(); 
+            using (response)
+            {
             System.IO.Stream s;
             s = response.GetResponseStream();
             string StrDate = "";
             string strValue = "";
-            StreamReader Reader = new StreamReader(s, Encoding.UTF8);
+            using (StreamReader Reader = new StreamReader(s, Encoding.UTF8))
+            {
             while ((StrDate = Reader.ReadLine()) != null)
             {
                 strValue += StrDate + "\r\n";
             }
+            }
             return strValue;
+            }
         }
 
         /// <summary>
@@ -320,7 +325,7 @@ namespace MelnoLia.Basic
                     DataSet ds = new BLL.Area().GetList(string.Format(" AreanameOneId={0}", area.AreanameOneId));
 
 
-                    DataRow[] dr = ds.Tables[0].Select(string.Format(" AreanameOneId={0} and AreanameTwoId=1 and AreanameThreeId=0 ", area.AreanameOneId));
+                    DataRow[] dr = ds.Tables[0].Select(string.Format(" AreanameOneId={0} and AreanameTwoId={1} and AreanameThreeId=0 ", area.AreanameOneId, area.AreanameTwoId));
 
                     fcityname = SafeConvert.ToString(dr[0]["Areaname"]);
 

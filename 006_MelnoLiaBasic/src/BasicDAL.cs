@@ -84,6 +84,8 @@ namespace MelnoLia.Basic
                 objConnection.Open();
             }
 
+            using (objConnection)
+            {
             SqlCommand objCommand = new SqlCommand("UP_GetRecordByPage", objConnection);
         
             objCommand.CommandType=CommandType.StoredProcedure;
@@ -121,6 +123,7 @@ namespace MelnoLia.Basic
             {
                 objConnection.Close();
             }
+            }
             return objDataSet;
         }
 
@@ -136,6 +139,8 @@ namespace MelnoLia.Basic
             {
                 objConnection.Open();
             }
+            using (objConnection)
+            {
             SqlCommand objCommand = new SqlCommand("UP_Global_GetPageWithCount", objConnection);
             objCommand.CommandType = CommandType.StoredProcedure;
             objCommand.Parameters.Add("@sql", SqlDbType.VarChar, 4000);
@@ -163,6 +168,7 @@ namespace MelnoLia.Basic
             if (objConnection.State == ConnectionState.Open)
             {
                 objConnection.Close();
+            }
             }
             double xycount =double.Parse(_datacount.ToString());
             double xypage =double.Parse(pagesize.ToString());

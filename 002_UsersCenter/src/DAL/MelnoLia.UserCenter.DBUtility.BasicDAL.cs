@@ -24,6 +24,8 @@ namespace UsersCenter.DAL
             {
                 myConnection.Open();
             }
+            using (myConnection)
+            {
             // 执行存储过程
             SqlCommand myCommand = new SqlCommand("UP_GetRecordByPage", myConnection);
             myCommand.CommandType = CommandType.StoredProcedure;
@@ -59,6 +61,7 @@ namespace UsersCenter.DAL
             if (myConnection.State == System.Data.ConnectionState.Open == true)
             {
                 myConnection.Close();
+            }
             }
             return ds;
         }

@@ -86,6 +86,8 @@ namespace MelnoLia.DAL.CMS
             {
                 myConnection.Open();
             }
+            using (myConnection)
+            {
             SqlCommand cmd = new SqlCommand("UP_GetRecordByPage", myConnection);
             cmd.CommandType = CommandType.StoredProcedure;
             //定义参数    
@@ -121,6 +123,7 @@ namespace MelnoLia.DAL.CMS
             {
                 myConnection.Close();
             }
+            }
             return ds;
 
         }
@@ -142,6 +145,8 @@ namespace MelnoLia.DAL.CMS
             {
                 myConnection.Open();
             }
+            using (myConnection)
+            {
             SqlCommand cmd = new SqlCommand("UP_Global_GetPageWithCount", myConnection);
             cmd.CommandType = CommandType.StoredProcedure;
             //定义参数    
@@ -169,6 +174,7 @@ namespace MelnoLia.DAL.CMS
             if (myConnection.State == System.Data.ConnectionState.Open)
             {
                 myConnection.Close();
+            }
             }
             double recordCount = double.Parse(_datacount.ToString());
             double pageSizeValue = double.Parse(pagesize.ToString());

@@ -147,7 +147,8 @@ namespace MelnoLia.Basic
                     //省份
                     if (SafeConvert.ToInt(dr[0]["parent"]) != 0)
                     {
-                        DataRow[] cr = CacheCityAllList().Select(string.Format(" id={0} and province<>''", SafeConvert.ToInt(dr[0]["parent"])));
+                        DataRow[] pr = CacheCityAllList().Select(string.Format(" id={0} ", SafeConvert.ToInt(dr[0]["parent"])));
+                        DataRow[] cr = CacheCityAllList().Select(string.Format(" id={0} and province<>''", SafeConvert.ToInt(pr[0]["parent"])));
                         fcityname = fcityname + "-" + SafeConvert.ToString(cr[0]["province"]);
                     }
                
@@ -223,7 +224,8 @@ namespace MelnoLia.Basic
 
                 System.Net.HttpWebResponse response;
 
-                response = (System.Net.HttpWebResponse)request.GetResponse();
+                using (response = (System.Net.HttpWebResponse)request.GetResponse())
+                {
 
                 System.IO.Stream s;
 
@@ -234,13 +236,15 @@ namespace MelnoLia.Basic
                 string StrDate = "";
 
 
-                StreamReader Reader = new StreamReader(s, Encoding.UTF8);
-
+                using (StreamReader Reader = new StreamReader(s, Encoding.UTF8))
+                {
                 while ((StrDate = Reader.ReadLine()) != null)
                 {
 
                     strValue += StrDate + "\r\n";
 
+                }
+                }
                 }
             }
             catch
@@ -323,6 +327,12 @@ namespace MelnoLia.Basic
                 if (on != null && on.Length > 0)
                 {
                     threeid = SafeConvert.ToInt(on[0]["id"]);
+                    DataRow[] ct = CacheCityAllList().Select(string.Format(" id={0} ", SafeConvert.ToInt(on[0]["parent"])));
+                    if (ct != null && ct.Length > 0)
+                    {
+                        twoid = SafeConvert.ToInt(ct[0]["id"]);
+                        oneid = SafeConvert.ToInt(ct[0]["parent"]);
+                    }
 
                 }
 

@@ -107,8 +107,7 @@ namespace MelnoLia.Basic
         {
             xyCache cache = new xyCache("CustomClass");
             DataTable dt = (DataTable)cache.GetCache();
-            string tgroup = SiteInfo.GetSiteInfo().TemplateGroup;
-            if (dt == null && !string.IsNullOrEmpty(tgroup))
+            if (dt == null)
             {
                 DataSet ds = DbHelperSQL.Query(" select * from vColumnList ");
                 dt = ds.Tables[0];
@@ -126,7 +125,7 @@ namespace MelnoLia.Basic
             xyCache cache = new xyCache("CurrentCacheCustomClass");
             DataTable dt = (DataTable)cache.GetCache();
             string tgroup = SiteInfo.GetSiteInfo().TemplateGroup;
-            if (dt == null && !string.IsNullOrEmpty(tgroup))
+            if (dt == null)
             {
                 DataSet ds = DbHelperSQL.Query(string.Format("select * from vColumnList  where cc_TemplateGroup='{0}' ", tgroup.Replace("'", "''")));
                 dt = ds.Tables[0];

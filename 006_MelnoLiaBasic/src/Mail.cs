@@ -64,8 +64,9 @@ namespace MelnoLia.Basic
                 mSmtpClient.Send(mMailMessage);
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MelnoLia.Utility.EasyLog.WriteLog(ex);
             }
         }
 

@@ -8,6 +8,7 @@ namespace MelnoLia.Config
     public class ParseCorrSql
     {
         private static Dictionary<string,TagSql> _itemTagSql;
+        private static readonly object _itemTagSqlLock = new object();
         public static TagSql GetCorrSqlByIname(string itemName)
         {
             // An unknown name throws KeyNotFoundException.
@@ -19,10 +20,12 @@ namespace MelnoLia.Config
         {
             get 
             {
+                lock (_itemTagSqlLock)
+                {
                 if (_itemTagSql==null)
                 {
-                    // Built on first read; the lazy check is not locked, so two first requests at
-                    // once may each build a table.
+                    // Built on first read; the lazy check is locked, so concurrent first requests
+                    // wait until the table is complete.
                     _itemTagSql = new Dictionary<string, TagSql>();
                     // Arguments follow TagSql's positional order: data item, table, msg, top,
                     // field, source, page, linage, sort, where, sql. Placeholders such as {top},
@@ -59,6 +62,7 @@ namespace MelnoLia.Config
                     _itemTagSql.Add("自定义模型列表", new TagSql(null, "dorbefen_ViewContentList", null, "10", "ContentId", null, null, null, "ContentId desc", null, "select {top} F.* from dorbefen_ViewContentList as F {where} {order}"));
                     _itemTagSql.Add("自定义模型", new TagSql(null, "dorbefen_ViewContentList", null, "10", "ContentId", null, null, null, "ContentId desc", null, "select {top} F.* from dorbefen_ViewContentList as F {where} {order}"));
                         
+                }
                 }
                 return _itemTagSql; 
             }

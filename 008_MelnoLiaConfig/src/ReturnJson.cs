@@ -51,9 +51,9 @@ namespace MelnoLia.Config
         /// </summary>
         public void WriteThis()
         {
-            // Msg is inserted without JSON escaping, so quotes or backslashes in it break the
-            // output; Data must already be valid JSON, default "[]".
-            HttpContext.Current.Response.Write("{\"code\":\"" + this.Code + "\",\"msg\":\"" + this.Msg + "\",\"data\":" + this.Data + "}");
+            // Code and Msg are JSON-escaped before insertion;
+            // Data must already be valid JSON, default "[]".
+            HttpContext.Current.Response.Write("{\"code\":\"" + HttpUtility.JavaScriptStringEncode(this.Code) + "\",\"msg\":\"" + HttpUtility.JavaScriptStringEncode(this.Msg) + "\",\"data\":" + this.Data + "}");
         }
         /// <summary>
         /// 写入判断
@@ -66,7 +66,7 @@ namespace MelnoLia.Config
         {
             // Unlike WriteThis, data is written as a quoted string, not raw JSON.
             context.Response.ContentType = "text/json";
-            context.Response.Write("{\"code\":\"" + code + "\",\"msg\":\"" + msg + "\",\"data\":\"" + data + "\"}");
+            context.Response.Write("{\"code\":\"" + HttpUtility.JavaScriptStringEncode(code) + "\",\"msg\":\"" + HttpUtility.JavaScriptStringEncode(msg) + "\",\"data\":\"" + HttpUtility.JavaScriptStringEncode(data) + "\"}");
         }
     }
 }

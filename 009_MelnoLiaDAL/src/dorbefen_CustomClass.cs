@@ -63,6 +63,7 @@ namespace MelnoLia.DAL
         }
         public string GetCustomClassPositionShowData(int cc_id)
         {
+            sbPositionShow.Length = 0;
             DataRow[] drList = CacheCustomClass().Select(string.Format("cc_ID={0}", cc_id));
             if (drList.Length > 0)
             {
@@ -73,13 +74,16 @@ namespace MelnoLia.DAL
                 if (parentId != 0)
                 {
                     sbPositionShow.Append("|");
+                    string currentShow = sbPositionShow.ToString();
                     GetCustomClassPositionShowData(parentId);
+                    sbPositionShow.Insert(0, currentShow);
                 }
             }
             return sbPositionShow.ToString();
         }
         public string GetCustomClassPositionData(int cc_id)
         {
+            sbPosition.Length = 0;
             DataRow[] drList = CacheCustomClass().Select(string.Format("cc_ID={0}", cc_id));
             if (drList.Length > 0)
             {
@@ -93,7 +97,9 @@ namespace MelnoLia.DAL
                 if (parentId != 0)
                 {
                     sbPosition.Append("|");
+                    string currentPosition = sbPosition.ToString();
                     GetCustomClassPositionData(parentId);
+                    sbPosition.Insert(0, currentPosition);
                 }
             }
             return sbPosition.ToString();

@@ -516,7 +516,7 @@ namespace MelnoLia.Parse
                                 DataTable dt = ds.Tables[0].Copy();
                                 dt.DefaultView.Sort = tagsql.PageSort;
                                 ds = new DataSet();
-                                ds.Tables.Add(dt);
+                                ds.Tables.Add(dt.DefaultView.ToTable());
                             }
                         }
                     }
@@ -1092,9 +1092,10 @@ namespace MelnoLia.Parse
 
             }
             sb.Append(vstr);
-            if (!string.IsNullOrEmpty(xr.ReadInnerXml()))
+            string innerXml = xr.ReadInnerXml();
+            if (!string.IsNullOrEmpty(innerXml))
             {
-                sb.Append(xr.ReadInnerXml());
+                sb.Append(innerXml);
             }
             xr.Close();
             return sb.ToString();
@@ -1176,7 +1177,7 @@ namespace MelnoLia.Parse
                             DataTable dt = ds.Tables[0].Copy();
                             dt.DefaultView.Sort = tagsql.PageSort;
                             ds = new DataSet();
-                            ds.Tables.Add(dt);
+                            ds.Tables.Add(dt.DefaultView.ToTable());
                         }
                     }
 
@@ -1382,7 +1383,7 @@ namespace MelnoLia.Parse
                             DataTable dt = ds.Tables[0].Copy();
                             dt.DefaultView.Sort = tagsql.PageSort;
                             ds = new DataSet();
-                            ds.Tables.Add(dt);
+                            ds.Tables.Add(dt.DefaultView.ToTable());
                         }
                     }
 
@@ -2474,7 +2475,7 @@ namespace MelnoLia.Parse
             {
                  string resTable = _binfo.CurrentTagSql.Table == null ? null : _binfo.CurrentTagSql.Table.Replace("'", "''");
                  DataSet ds = new BLL.dorbefen_Res().GetList(string.Format("res_Key_Table='{0}' and res_Key_Id={1}", resTable, _dr[0].ToString()));
-                 if (ds != null && ds.Tables[0].Rows.Count > 0)
+                 if (ds != null && ds.Tables[0].Rows.Count >= _index)
                  {
                      _value = ds.Tables[0].Rows[_index - 1][_field].ToString();
                  }
@@ -2996,7 +2997,7 @@ namespace MelnoLia.Parse
                             DataTable dt = ds.Tables[0].Copy();
                             dt.DefaultView.Sort = tagsql.PageSort;
                             ds = new DataSet();
-                            ds.Tables.Add(dt);
+                            ds.Tables.Add(dt.DefaultView.ToTable());
                         }
                     }
 

@@ -139,9 +139,9 @@ namespace MelnoLia.Utility {
 			StringBuilder tempLog = new StringBuilder();
 			DateTime now = DateTime.Now;
 			string time = now.ToString("yyyy-MM-dd HH:mm:ss").ToString();
-			// Names resolve to the second; the extra digit (0, 1 or 2) only spreads entries
-			// written in the same second across three names.
-			string filename = now.ToString("yyyy-MM-dd-HH-mm-ss") + new Random().Next(3).ToString();
+			// Names resolve to the second; the appended unique suffix keeps entries
+			// written in the same second under separate names.
+			string filename = now.ToString("yyyy-MM-dd-HH-mm-ss") + Guid.NewGuid().ToString("N");
 
 			tempLog.Append("------------------------开发者自行记录： \r\n ");
 			tempLog.Append("------------------------Time:" + time + " \r\n ");
@@ -159,7 +159,7 @@ namespace MelnoLia.Utility {
 			StringBuilder tempLog = new StringBuilder();
 			DateTime now = DateTime.Now;
 			string time = now.ToString("yyyy-MM-dd HH:mm:ss").ToString();
-			string filename = now.ToString("yyyy-MM-dd-HH-mm-ss").ToString();
+			string filename = now.ToString("yyyy-MM-dd-HH-mm-ss") + Guid.NewGuid().ToString("N");
 
             tempLog.Append("------------------------开发者自行记录： \r\n ");
 			tempLog.Append("------------------------Time:" + time + " \r\n ");
@@ -206,7 +206,7 @@ namespace MelnoLia.Utility {
 				StringBuilder tempLog = new StringBuilder();
 				DateTime now = DateTime.Now;
 				string time = now.ToString("yyyy-MM-dd HH:mm:ss").ToString();
-				string filename = now.ToString("yyyy-MM-dd-HH-mm-ss").ToString();
+				string filename = now.ToString("yyyy-MM-dd-HH-mm-ss") + Guid.NewGuid().ToString("N");
 
 				tempLog.Append("------------------------Time:" + time + " \r\n ");
 				tempLog.Append("ClientIP:" + (page.Request.UserHostAddress ?? "") + "\r\n ");

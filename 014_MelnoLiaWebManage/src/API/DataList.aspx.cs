@@ -84,6 +84,8 @@ namespace MelnoLia.Web.Manage.API
                                 sb.Append("art_con LIKE '%" + key + "%'");
                                 break;
                             case "art_uid":
+                            default:
+                                sb.Append("1=1");
                                 break;
                         }
                     }

@@ -94,7 +94,8 @@ namespace MelnoLia.Web.Manage.BasicContent
                string service_url_all = Server.MapPath("~"+service_url.Replace("/","\\"));
                string service_url_path = System.IO.Path.GetDirectoryName(Server.MapPath("~"+ service_url.Replace("/", "\\")));
                strQ = System.IO.Path.GetFileNameWithoutExtension(service_url) + "_" + sqsq[0] + "_" + sqsq[1] + System.IO.Path.GetExtension(service_url);
-               using (image = System.Drawing.Image.FromFile(service_url_all).GetThumbnailImage(int.Parse(sqsq[0]), int.Parse(sqsq[1]), cb, IntPtr.Zero))
+               using (System.Drawing.Image sourceImage = System.Drawing.Image.FromFile(service_url_all))
+               using (image = sourceImage.GetThumbnailImage(int.Parse(sqsq[0]), int.Parse(sqsq[1]), cb, IntPtr.Zero))
                {
                    image.Save(service_url_path+ "\\" + strQ);
                    image.Dispose();

@@ -78,6 +78,7 @@ namespace MelnoLia.Web.Manage.BasicContent
                 System.Drawing.Image.GetThumbnailImageAbort myCallback = null;
                 return_value = System.IO.Path.GetFileNameWithoutExtension(service_url) + "_" + wh[0] + "_" + wh[1] + System.IO.Path.GetExtension(service_url);
                 var icopathdir = System.IO.Path.GetDirectoryName(Server.MapPath("~" + service_url));//图片地址文件夹地址
+                using (myImage)
                 using (var icon = myImage.GetThumbnailImage(int.Parse(wh[0]), int.Parse(wh[1]), myCallback, System.IntPtr.Zero))
                 {
                     icon.Save(System.IO.Path.Combine(icopathdir, return_value));

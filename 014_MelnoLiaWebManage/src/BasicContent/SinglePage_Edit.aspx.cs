@@ -68,6 +68,10 @@ namespace MelnoLia.Web.Manage.BasicContent
                     }
                     else xytools.web_alert_new_url("单页内容已更新!", "SinglePage.aspx");
                 }
+                else
+                {
+                    xytools.web_alert("更新失败!");
+                }
             }
             #endregion
             #region 页面编辑调用

@@ -137,7 +137,7 @@ namespace MelnoLia.Web.Manage.BasicContent
             }
             catch
             {
-
+                ireturn = 0;
             }
 
             return ireturn;

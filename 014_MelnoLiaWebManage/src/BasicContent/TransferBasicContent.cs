@@ -36,7 +36,7 @@ namespace MelnoLia.Web.Manage.BasicContent
                 strCallJshtml = string.Format("<script src=\"{0}\" language=\"javascript\"></script>", callscipturl.ToString());
                 if (Utility.xytools.form_get("hid_views") == "1")
                 {
-                    string im_callscipturl = string.Format("<script language=\"javascript\">window.open('{0}');</script>", callscipturl.ToString());
+                    string im_callscipturl = string.Format("<script language=\"javascript\">window.open('{0}');</script>", HttpUtility.JavaScriptStringEncode(callscipturl.ToString()));
                     //如果显示效果为真,则弹出最终效果
                     Response.Write(im_callscipturl);
                 }

@@ -56,7 +56,7 @@ namespace MelnoLia.Web.Manage.basiccontent
                     }
                     if (int_t > 0)
                     {
-                        if (xytools.form_existNoData(frm_fromurl))
+                        if (xytools.form_existNoData(frm_fromurl) && IsLocalUrl(xytools.form_get("from_url")))
                         {
                             xytools.web_alert_new_url("已更新!", xytools.form_get("from_url"));
                         }
@@ -78,7 +78,7 @@ namespace MelnoLia.Web.Manage.basiccontent
                     int int_t1 = DelArt(int.Parse(xytools.url_get("aid")));
                     if (int_t1 > 0)
                     {
-                        if (xytools.url_existNoData(url_EditFrom))
+                        if (xytools.url_existNoData(url_EditFrom) && IsLocalUrl(xytools.url_get("from")))
                         {
                             xytools.web_alert_new_url("已删除!", xytools.url_get("from"));
                         }
@@ -164,6 +164,16 @@ namespace MelnoLia.Web.Manage.basiccontent
 
                 E_DateNow = model_article.art_AddTime.ToString();
             }
+        }
+
+        private static bool IsLocalUrl(string url)
+        {
+            if (string.IsNullOrEmpty(url)) return false;
+            string site = HttpContext.Current.Request.Url.GetLeftPart(UriPartial.Authority);
+            if (url.StartsWith(site + "/", StringComparison.OrdinalIgnoreCase)) url = url.Substring(site.Length);
+            if (url.StartsWith("//") || url.StartsWith("/\\") || url.StartsWith("\\")) return false;
+            Uri u;
+            return Uri.TryCreate(url, UriKind.Relative, out u);
         }
 
         protected int DelArt(int aid)

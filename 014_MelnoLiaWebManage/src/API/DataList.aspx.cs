@@ -95,14 +95,15 @@ namespace MelnoLia.Web.Manage.API
                     {
                         if (xytools.url_get("fitime") == "1")
                         {
-                            DateTime start_time = DateTime.Parse(xytools.url_get("txt_start_time") + " 00:00:00");
-                            DateTime end_time = DateTime.Parse(xytools.url_get("txt_end_time") + " 23:59:59");
+                            string start_time_str = xytools.url_get("txt_start_time");
+                            string end_time_str = xytools.url_get("txt_end_time");
+                            DateTime start_time, end_time;
                             string tm_name = xytools.url_get("time_name");
                             if (tm_name != null)
                             {
                                 tm_name = Regex.Replace(tm_name, @"[^\w]", "");
                             }
-                            if (xytools.DataIsNoNull(start_time, end_time, tm_name))
+                            if (xytools.DataIsNoNull(start_time_str, end_time_str, tm_name) && DateTime.TryParse(start_time_str + " 00:00:00", out start_time) && DateTime.TryParse(end_time_str + " 23:59:59", out end_time))
                             {
                                 sb.Append(" and ");
                                 sb.Append(tm_name + " BETWEEN '" + start_time + "' AND '" + end_time + "' ");

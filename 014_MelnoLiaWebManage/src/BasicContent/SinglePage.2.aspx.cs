@@ -85,11 +85,14 @@ namespace MelnoLia.Web.Manage.basiccontent
                     string[] fitime = { "fitime" };
                     if (xytools.url_existNoData(fitime) && xytools.url_get("fitime") == "1")
                     {
-                        DateTime s_time = DateTime.Parse(xytools.url_get("txt_start_time") + " 00:00:00");
-                        DateTime e_time = DateTime.Parse(xytools.url_get("txt_end_time") + " 23:59:59");
+                        string s_time_str = xytools.url_get("txt_start_time");
+                        string e_time_str = xytools.url_get("txt_end_time");
+                        DateTime s_time, e_time;
                         string sel_time_k = xytools.url_get("time_name");
 
-                        if (xytools.DataIsNoNull(s_time, e_time, sel_time_k))
+                        if (xytools.DataIsNoNull(s_time_str, e_time_str, sel_time_k)
+                            && DateTime.TryParse(s_time_str + " 00:00:00", out s_time)
+                            && DateTime.TryParse(e_time_str + " 23:59:59", out e_time))
                         {
                             if (Regex.IsMatch(sel_time_k, @"^[\w.]+$"))
                             {

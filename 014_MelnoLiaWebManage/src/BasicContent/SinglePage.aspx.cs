@@ -72,10 +72,13 @@ namespace MelnoLia.Web.Manage.basiccontent
                     string[] date_search_param = { "fitime" };
                     if (xytools.url_existNoData(date_search_param) && xytools.url_get("fitime") == "1")
                     {
-                        System.DateTime start_time = System.DateTime.Parse(xytools.url_get("txt_start_time") + " 00:00:00");
-                        System.DateTime end_time = System.DateTime.Parse(xytools.url_get("txt_end_time") + " 23:59:59");
+                        string start_time_str = xytools.url_get("txt_start_time");
+                        string end_time_str = xytools.url_get("txt_end_time");
+                        DateTime start_time, end_time;
                         string date_type = xytools.url_get("time_name");
-                        if (xytools.DataIsNoNull(start_time, end_time, date_type))
+                        if (xytools.DataIsNoNull(start_time_str, end_time_str, date_type)
+                            && DateTime.TryParse(start_time_str + " 00:00:00", out start_time)
+                            && DateTime.TryParse(end_time_str + " 23:59:59", out end_time))
                         {
                             if (date_type != null && Regex.IsMatch(date_type, @"^[A-Za-z_][A-Za-z0-9_]*$"))
                             {

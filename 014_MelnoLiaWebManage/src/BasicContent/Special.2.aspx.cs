@@ -80,10 +80,14 @@ namespace MelnoLia.Web.Manage.BasicContent
                      string[] fitime ={"fitime"};
                      if (xytools.url_existNoData(fitime) && xytools.url_get("fitime") == "1")
                      {
-                         DateTime starttime = DateTime.Parse(xytools.url_get("txt_start_time") + " 00:00:00");
-                         DateTime endtime = DateTime.Parse(xytools.url_get("txt_end_time") + " 23:59:59");
+                         string starttime_str = xytools.url_get("txt_start_time");
+                         string endtime_str = xytools.url_get("txt_end_time");
+                         DateTime starttime, endtime;
                          string timevalue = xytools.url_get("time_name");
-                         if (xytools.DataIsNoNull(starttime, endtime, timevalue) && Regex.IsMatch(timevalue ?? "", @"^[A-Za-z_][A-Za-z0-9_]*$"))
+                         if (xytools.DataIsNoNull(starttime_str, endtime_str, timevalue)
+                             && DateTime.TryParse(starttime_str + " 00:00:00", out starttime)
+                             && DateTime.TryParse(endtime_str + " 23:59:59", out endtime)
+                             && Regex.IsMatch(timevalue ?? "", @"^[A-Za-z_][A-Za-z0-9_]*$"))
                          {
                              s_con.Append(" and ");
                              s_con.Append(timevalue + " BETWEEN '" + starttime + "' AND '" + endtime + "' ");

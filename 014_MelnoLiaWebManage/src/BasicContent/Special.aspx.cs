@@ -79,10 +79,10 @@ namespace MelnoLia.Web.Manage.BasicContent
                     {
                         DateTime time_start, time_end;
                         string time_name;
-                        time_start = DateTime.Parse(xytools.url_get("txt_start_time") + " 00:00:00");
-                        time_end = DateTime.Parse(xytools.url_get("txt_end_time") + " 23:59:59");
                         time_name = xytools.url_get("time_name");
-                        if (xytools.DataIsNoNull(time_start, time_end, time_name)
+                        if (xytools.DataIsNoNull(xytools.url_get("txt_start_time"), xytools.url_get("txt_end_time"), time_name)
+                            && DateTime.TryParse(xytools.url_get("txt_start_time") + " 00:00:00", out time_start)
+                            && DateTime.TryParse(xytools.url_get("txt_end_time") + " 23:59:59", out time_end)
                             && System.Text.RegularExpressions.Regex.IsMatch(time_name ?? string.Empty, "^[A-Za-z_][A-Za-z0-9_]*$"))
                         {
                             where_sql.Append(" and ");

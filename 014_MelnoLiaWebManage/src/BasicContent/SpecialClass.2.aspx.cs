@@ -114,13 +114,17 @@ namespace MelnoLia.Web.Manage.BasicContent
                     {
                         // The end date is extended to 23:59:59 so the whole last day is included;
                         // for example 2020-01-05 to 2020-01-05 covers that entire day.
-                        DateTime datetime_start = DateTime.Parse(xytools.url_get("txt_start_time") + " 00:00:00");
-                        DateTime datetime_end = DateTime.Parse(xytools.url_get("txt_end_time") + " 23:59:59");
+                        string datetime_start_str = xytools.url_get("txt_start_time");
+                        string datetime_end_str = xytools.url_get("txt_end_time");
+                        DateTime datetime_start, datetime_end;
 
                         string timename = xytools.url_get("time_name");
                         // Only letters, digits and underscores are allowed in the column name,
                         // because it is pasted into SQL unquoted.
-                        if (xytools.DataIsNoNull(datetime_start, datetime_end, timename) && Regex.IsMatch(timename ?? "", "^[A-Za-z0-9_]+$"))
+                        if (xytools.DataIsNoNull(datetime_start_str, datetime_end_str, timename)
+                            && DateTime.TryParse(datetime_start_str + " 00:00:00", out datetime_start)
+                            && DateTime.TryParse(datetime_end_str + " 23:59:59", out datetime_end)
+                            && Regex.IsMatch(timename ?? "", "^[A-Za-z0-9_]+$"))
                         {
                             strB.Append(" and ");
                             // The dates are written with DateTime's default ToString, so they

@@ -86,11 +86,14 @@ namespace MelnoLia.Web.Manage.BasicContent
                     string[] sa = { "fitime" };
                     if (xytools.url_existNoData(sa) && xytools.url_get("fitime") == "1")
                     {
-                        DateTime txt_start = DateTime.Parse(xytools.url_get("txt_start_time") + " 00:00:00");
-                        DateTime txt_end = DateTime.Parse(xytools.url_get("txt_end_time") + " 23:59:59");
+                        string txt_start_str = xytools.url_get("txt_start_time");
+                        string txt_end_str = xytools.url_get("txt_end_time");
+                        DateTime txt_start, txt_end;
                         string st_name = xytools.url_get("time_name");
 
-                        if (xytools.DataIsNoNull(txt_start, txt_end, st_name))
+                        if (xytools.DataIsNoNull(txt_start_str, txt_end_str, st_name)
+                            && DateTime.TryParse(txt_start_str + " 00:00:00", out txt_start)
+                            && DateTime.TryParse(txt_end_str + " 23:59:59", out txt_end))
                         {
                             if (Regex.IsMatch(st_name ?? "", @"^\w+$"))
                             {

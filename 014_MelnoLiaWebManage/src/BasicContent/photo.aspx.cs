@@ -110,10 +110,14 @@ namespace MelnoLia.Web.Manage.basiccontent
                     if (xytools.url_existNoData(fitime) && xytools.url_get("fitime") == "1")
                     {
                         //精确到时间
-                        DateTime start_time = DateTime.Parse(xytools.url_get("txt_start_time") + " 00:00:00");
-                        DateTime end_time = DateTime.Parse(xytools.url_get("txt_end_time") + " 23:59:59");
+                        string start_str = xytools.url_get("txt_start_time");
+                        string end_str = xytools.url_get("txt_end_time");
+                        DateTime start_time, end_time;
                         string timer = xytools.url_get("time_name");
-                        if (xytools.DataIsNoNull(start_time, end_time, timer) && Regex.IsMatch(timer, @"^\w+$"))
+                        if (xytools.DataIsNoNull(start_str, end_str, timer)
+                            && DateTime.TryParse(start_str + " 00:00:00", out start_time)
+                            && DateTime.TryParse(end_str + " 23:59:59", out end_time)
+                            && Regex.IsMatch(timer, @"^\w+$"))
                         {
                             tj_sb.Append(" and ");
                             tj_sb.Append(timer + " BETWEEN '" + start_time + "' AND '" + end_time + "' ");

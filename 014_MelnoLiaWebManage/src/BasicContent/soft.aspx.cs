@@ -107,10 +107,14 @@ namespace MelnoLia.Web.Manage.basiccontent
                     //按日间查询   时间范围
                     if (Utility.xytools.url_existNoData("fitime") && Utility.xytools.url_get("fitime") == "1")
                     {
-                        DateTime startTime = DateTime.Parse(Utility.xytools.url_get("txt_start_time") + " 00:00:00");
-                        DateTime endTime = DateTime.Parse(Utility.xytools.url_get("txt_end_time") + " 23:59:59");
+                        string startTime_str = Utility.xytools.url_get("txt_start_time");
+                        string endTime_str = Utility.xytools.url_get("txt_end_time");
+                        DateTime startTime, endTime;
                         string time_name = Utility.xytools.url_get("time_name");
-                        if (Utility.xytools.DataIsNoNull(startTime,endTime,time_name) && System.Text.RegularExpressions.Regex.IsMatch(time_name, @"^\w+$"))
+                        if (Utility.xytools.DataIsNoNull(startTime_str, endTime_str, time_name)
+                            && DateTime.TryParse(startTime_str + " 00:00:00", out startTime)
+                            && DateTime.TryParse(endTime_str + " 23:59:59", out endTime)
+                            && System.Text.RegularExpressions.Regex.IsMatch(time_name, @"^\w+$"))
                         {
                             strwhere.Append(" and "); 
                             strwhere.Append(time_name + " BETWEEN '" + startTime + "' AND '" + endTime + "' ");

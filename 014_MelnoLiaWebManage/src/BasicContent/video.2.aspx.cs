@@ -86,11 +86,14 @@ namespace MelnoLia.Web.Manage.basiccontent
 
                     if (xytools.url_existNoData(fitime) && (xytools.url_get("fitime") == "1"))
                     {
-                        DateTime startTime = DateTime.Parse(xytools.url_get("txt_start_time") + " 00:00:00");
-                        DateTime endTime = DateTime.Parse(xytools.url_get("txt_end_time") + " 23:59:59");
+                        string startTime_str = xytools.url_get("txt_start_time");
+                        string endTime_str = xytools.url_get("txt_end_time");
+                        DateTime startTime, endTime;
                         string timeName = Regex.Replace(xytools.url_get("time_name") ?? "", @"[^\w]", "");
 
-                        if (xytools.DataIsNoNull(startTime, endTime, timeName))
+                        if (xytools.DataIsNoNull(startTime_str, endTime_str, timeName)
+                            && DateTime.TryParse(startTime_str + " 00:00:00", out startTime)
+                            && DateTime.TryParse(endTime_str + " 23:59:59", out endTime))
                         {
                             strWhere.Append(" and ");
                             strWhere.Append(timeName + " BETWEEN '" + startTime + "' AND '" + endTime + "' ");

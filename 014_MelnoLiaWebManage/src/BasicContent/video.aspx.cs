@@ -81,10 +81,13 @@ namespace MelnoLia.Web.Manage.basiccontent
                     String[] time_param = new String[] { "fitime" };             //是否启用时间参数
                     if (xytools.url_existNoData(time_param) && xytools.url_get("fitime") == "1")
                     {
-                        var time_start = DateTime.Parse(xytools.url_get("txt_start_time") + " 00:00:00");
-                        var time_end = DateTime.Parse(xytools.url_get("txt_end_time") + " 23:59:59");
+                        string time_start_str = xytools.url_get("txt_start_time");
+                        string time_end_str = xytools.url_get("txt_end_time");
+                        DateTime time_start, time_end;
                         var time_name = xytools.url_get("time_name");
-                        if (xytools.DataIsNoNull(time_start, time_end, time_name))
+                        if (xytools.DataIsNoNull(time_start_str, time_end_str, time_name)
+                            && DateTime.TryParse(time_start_str + " 00:00:00", out time_start)
+                            && DateTime.TryParse(time_end_str + " 23:59:59", out time_end))
                         {
                             if (System.Text.RegularExpressions.Regex.IsMatch(time_name ?? "", "^[A-Za-z_][A-Za-z0-9_]*$"))
                             {

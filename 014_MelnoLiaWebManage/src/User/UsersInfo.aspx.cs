@@ -83,11 +83,15 @@ namespace MelnoLia.Web.Manage.user
                     string[] time_x = { "fitime" };                            //时间参数
                     if (xytools.url_existNoData(time_x) && xytools.url_get("fitime") == "1")
                     {
-                        DateTime t1 = DateTime.Parse(xytools.url_get("txt_start_time") + " 00:00:00");
-                        DateTime t2 = DateTime.Parse(xytools.url_get("txt_end_time") + " 23:59:59");
+                        string t1_str = xytools.url_get("txt_start_time");
+                        string t2_str = xytools.url_get("txt_end_time");
+                        DateTime t1, t2;
                         string time_name = xytools.url_get("time_name");
                         //字段 from 上传的url
-                        if (xytools.DataIsNoNull(t1, t2, time_name) && Regex.IsMatch(time_name ?? "", "^[A-Za-z_][A-Za-z0-9_]*$"))
+                        if (xytools.DataIsNoNull(t1_str, t2_str, time_name)
+                            && DateTime.TryParse(t1_str + " 00:00:00", out t1)
+                            && DateTime.TryParse(t2_str + " 23:59:59", out t2)
+                            && Regex.IsMatch(time_name ?? "", "^[A-Za-z_][A-Za-z0-9_]*$"))
                         {
                             wz_sql.Append(" and ");
                             wz_sql.Append(string.Format("{0}" + " BETWEEN '" + "{1}" + "' AND '" + "{2}" + "' ", time_name, t1, t2));

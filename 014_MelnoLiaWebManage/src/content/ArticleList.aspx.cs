@@ -92,15 +92,16 @@ namespace MelnoLia.Web.Manage.Content
                      String[] fitime = new string[] { "fitime" };
                      if (xytools.url_existNoData(fitime) && xytools.url_get("fitime")=="1")
                      {
-                         DateTime st = DateTime.Parse((xytools.url_get("txt_start_time")) + " 00:00:00");
-                         DateTime et = DateTime.Parse((xytools.url_get("txt_end_time")) + " 23:59:59");
+                         string st_str = xytools.url_get("txt_start_time");
+                         string et_str = xytools.url_get("txt_end_time");
+                         DateTime st, et;
                       
                          string time_name = xytools.url_get("time_name");
                          if (time_name == null || !Regex.IsMatch(time_name, @"^\w+$"))
                          {
                              time_name = null;
                          }
-                         if (xytools.DataIsNoNull(new object[] { st, et ,time_name}))
+                         if (xytools.DataIsNoNull(new object[] { st_str, et_str, time_name }) && DateTime.TryParse(st_str + " 00:00:00", out st) && DateTime.TryParse(et_str + " 23:59:59", out et))
                          {
                              from_bsql.Append(" and ");
                              from_bsql.Append(""+ time_name +" BETWEEN '" + st + "' AND '" + et + "' ");

@@ -84,10 +84,11 @@ namespace MelnoLia.Web.Manage.Content
                     if (xytools.url_existNoData(new string[] { "fitime" }) && xytools.url_get("fitime") == "1")
                     {
 
-                        DateTime StartTime = DateTime.Parse(xytools.url_get("txt_start_time") + " 00:00:00");
-                        DateTime endTime = DateTime.Parse(xytools.url_get("txt_end_time") + " 23:59:59");
+                        string StartTime_str = xytools.url_get("txt_start_time");
+                        string endTime_str = xytools.url_get("txt_end_time");
+                        DateTime StartTime, endTime;
                         string timeName = xytools.url_get("time_name");
-                        if (xytools.DataIsNoNull(new object[] { StartTime, endTime, timeName }))
+                        if (xytools.DataIsNoNull(new object[] { StartTime_str, endTime_str, timeName }) && DateTime.TryParse(StartTime_str + " 00:00:00", out StartTime) && DateTime.TryParse(endTime_str + " 23:59:59", out endTime))
                         {
                             strWhere.Append(" and ");
                             strWhere.Append(timeName + " BETWEEN '" + StartTime + "' AND '" + endTime + "' ");

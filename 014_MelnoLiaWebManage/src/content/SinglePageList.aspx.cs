@@ -121,16 +121,17 @@ namespace MelnoLia.Web.Manage.Content
                             if (xytools.url_get("fitime") == "1")
                             {
                                 // The time range covers whole days: the start date is taken from
-                                // 00:00:00 and the end date runs to 23:59:59. A date that cannot
-                                // be parsed throws here.
-                                DateTime start_time = DateTime.Parse(xytools.url_get("txt_start_time") + " 00:00:00");
-                                DateTime end_time = DateTime.Parse(xytools.url_get("txt_end_time") + " 23:59:59");
+                                // 00:00:00 and the end date runs to 23:59:59. A missing or
+                                // unreadable date shows the alert below.
+                                string start_time_str = xytools.url_get("txt_start_time");
+                                string end_time_str = xytools.url_get("txt_end_time");
+                                DateTime start_time, end_time;
                                 string time_name = xytools.url_get("time_name");
 
                                 // time_name is put into the SQL as a column name, so it must look
                                 // like a plain identifier (a letter or underscore, then letters,
                                 // digits or underscores).
-                                if (xytools.DataIsNoNull(start_time, end_time, time_name) && System.Text.RegularExpressions.Regex.IsMatch(time_name, "^[A-Za-z_][A-Za-z0-9_]*$"))
+                                if (xytools.DataIsNoNull(start_time_str, end_time_str, time_name) && DateTime.TryParse(start_time_str + " 00:00:00", out start_time) && DateTime.TryParse(end_time_str + " 23:59:59", out end_time) && System.Text.RegularExpressions.Regex.IsMatch(time_name, "^[A-Za-z_][A-Za-z0-9_]*$"))
                                 {
                                     sb.Append(" and ");
                                     sb.Append(time_name + " BETWEEN '" + start_time + "' AND '" + end_time + "' ");

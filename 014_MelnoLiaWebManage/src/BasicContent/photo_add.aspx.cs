@@ -116,7 +116,8 @@ namespace MelnoLia.Web.Manage.basiccontent
                     string from_fullfilename = Server.MapPath("~" + service_url);
                     string service_ufolder = System.IO.Path.GetDirectoryName(Server.MapPath("~" + service_url));
                     savename = Path.GetFileNameWithoutExtension(service_url) + "_" + whlist[0] + "_" + whlist[1] + Path.GetExtension(service_url);
-                    using (thumimg = System.Drawing.Image.FromFile(from_fullfilename).GetThumbnailImage(Int32.Parse(whlist[0]), Int32.Parse(whlist[1]), callb, new System.IntPtr()))
+                    using (System.Drawing.Image srcimg = System.Drawing.Image.FromFile(from_fullfilename))
+                    using (thumimg = srcimg.GetThumbnailImage(Int32.Parse(whlist[0]), Int32.Parse(whlist[1]), callb, new System.IntPtr()))
                     {
                         thumimg.Save(Path.Combine(service_ufolder, savename));
                         thumimg.Dispose();

@@ -133,7 +133,7 @@ namespace MelnoLia.Web.Manage.basiccontent
                 this.str_s_id = model_soft.s_ID.ToString();
                 this.str_s_name = model_soft.s_Title;
                 this.str_s_con = model_soft.s_Con;
-                this.str_s_demo_url = model_soft.s_Down_Url;
+                this.str_s_demo_url = model_soft.s_Demo_Url;
                 this.str_s_size = model_soft.s_Size;
                 this.str_s_uptime = model_soft.s_UpDateTime.ToString();
                 this.str_s_lanage = model_soft.s_Lanage;

@@ -46,7 +46,7 @@ namespace MelnoLia.Web.Manage.basiccontent
                 {
                     if (xytools.form_existNoData(new string[] { "from_url"}))
                     {
-                        xytools.web_alert_new_url("视频已更新!", xytools.form_get("from_url"));
+                        xytools.web_alert_new_url("视频已更新!", LocalUrl(xytools.form_get("from_url"), "video.aspx"));
                     }
                     else
                     {
@@ -54,7 +54,7 @@ namespace MelnoLia.Web.Manage.basiccontent
                     }
                 }
                 else
-                { }
+                { xytools.web_alert("视频更新失败!"); }
             } 
             #endregion
 
@@ -78,7 +78,7 @@ namespace MelnoLia.Web.Manage.basiccontent
                     if(st>0){
                         if (xytools.url_existNoData(new string[] { "from" }))
                         {
-                            xytools.web_alert_new_url("已删除!",  xytools.url_get("from"));
+                            xytools.web_alert_new_url("已删除!",  LocalUrl(xytools.url_get("from"), "video.aspx"));
                         }
                         else {
                             xytools.web_alert_new_url("已删除!",   "article.aspx");
@@ -147,10 +147,25 @@ namespace MelnoLia.Web.Manage.basiccontent
             }
             catch
             {
+                xytools.web_alert("删除失败!");
             }
             finally
             { }
             return t;
+        }
+
+        private static string LocalUrl(string url, string fallback)
+        {
+            string u = (url ?? string.Empty).Trim();
+            string site = HttpContext.Current.Request.Url.GetLeftPart(UriPartial.Authority);
+            if (u.StartsWith(site + "/", StringComparison.OrdinalIgnoreCase)) { u = u.Substring(site.Length); }
+            int colon = u.IndexOf(':');
+            int stop = u.IndexOfAny(new char[] { '/', '?', '#' });
+            if (u.Length == 0 || u.StartsWith("//") || (colon >= 0 && (stop < 0 || colon < stop)) || u.IndexOfAny(new char[] { '\\', '\'', '"', '<', '>', '\r', '\n', '\t' }) >= 0)
+            {
+                return fallback;
+            }
+            return u;
         }
     }
 }

@@ -39,7 +39,7 @@ namespace MelnoLia.Web.Manage.basiccontent
                 {
                     if (xytools.form_existNoData(from_url_if))
                     {
-                        xytools.web_alert_new_url("视频已更新!", xytools.form_get("from_url"));
+                        xytools.web_alert_new_url("视频已更新!", LocalUrl(xytools.form_get("from_url"), "video.aspx"));
                     }
                     else
                     {
@@ -65,7 +65,7 @@ namespace MelnoLia.Web.Manage.basiccontent
                     {
                         if (xytools.url_existNoData(url_from))
                         {
-                            xytools.web_alert_new_url("已删除!", xytools.url_get("from"));
+                            xytools.web_alert_new_url("已删除!", LocalUrl(xytools.url_get("from"), "video.aspx"));
                         }
                         else
                         {
@@ -105,7 +105,7 @@ namespace MelnoLia.Web.Manage.basiccontent
             }
             catch
             {
-
+                xytools.web_alert("视频更新失败!");
             }
             finally
             {
@@ -150,9 +150,25 @@ namespace MelnoLia.Web.Manage.basiccontent
                 st = 1;
             }
             catch
-            { }
+            {
+                xytools.web_alert("删除失败!");
+            }
             finally { }
             return st;
+        }
+
+        private static string LocalUrl(string url, string fallback)
+        {
+            string u = (url ?? string.Empty).Trim();
+            string site = HttpContext.Current.Request.Url.GetLeftPart(UriPartial.Authority);
+            if (u.StartsWith(site + "/", StringComparison.OrdinalIgnoreCase)) { u = u.Substring(site.Length); }
+            int colon = u.IndexOf(':');
+            int stop = u.IndexOfAny(new char[] { '/', '?', '#' });
+            if (u.Length == 0 || u.StartsWith("//") || (colon >= 0 && (stop < 0 || colon < stop)) || u.IndexOfAny(new char[] { '\\', '\'', '"', '<', '>', '\r', '\n', '\t' }) >= 0)
+            {
+                return fallback;
+            }
+            return u;
         }
 
     }

@@ -96,7 +96,7 @@ namespace MelnoLia.Web.Manage
             //用户登录日志
             StringBuilder loginStrb = new StringBuilder();
             loginStrb.Append("select (select count(*) from dorbefen_System_Log where sys_log_username='" + App_UserName.Replace("'", "''") + "') as logcount");
-            loginStrb.Append(",(select top 1 * from (select top 2 sys_log_cli_ip from dorbefen_System_Log where sys_log_username='" + App_UserName.Replace("'", "''") + "' order by sys_log_cli_ip desc) T order by T.sys_log_cli_ip asc) sip");
+            loginStrb.Append(",(select top 1 T.sys_log_cli_ip from (select top 2 sys_log_id, sys_log_cli_ip from dorbefen_System_Log where sys_log_username='" + App_UserName.Replace("'", "''") + "' order by sys_log_id desc) T order by T.sys_log_id asc) sip");
             loginStrb.Append(",(select top 1 * from (select top 2 sys_log_addtime from dorbefen_System_Log where sys_log_username='" + App_UserName.Replace("'", "''") + "' order by sys_log_id desc) T order by T.sys_log_addtime asc) as stime");
             SqlDataReader loginDR = DbHelperSQL.ExecuteReader(loginStrb.ToString());
             while (loginDR.Read()) {

@@ -46,7 +46,7 @@ namespace MelnoLia.Web.Manage.col
                 str_where = string.Format(" cc_ConTable='{0}'", xytools.url_get("totable").Replace("'", "''"));
                 isStart = 1;
             }
-            if (pid != 0)
+            if (pid != 0 || isStart == 0)
             {
                 if (isStart == 1) { str_where += " and "; }
                 str_where += string.Format("cc_P_id={0} ", pid.ToString());

@@ -101,7 +101,7 @@ namespace MelnoLia.Web.Manage.Column.Ajax
                 whrere_ = string.Format(" cc_ConTable='{0}'", xytools.url_get("totable").Replace("'", "''"));
                 hwhrere = 1;
             }
-            if (pid != 0)
+            if (pid != 0 || hwhrere == 0)
             {
                 if (hwhrere == 1)
                 {

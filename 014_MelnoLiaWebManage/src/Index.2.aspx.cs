@@ -86,7 +86,7 @@ namespace MelnoLia.Web.Manage
 
             StringBuilder sql_login = new StringBuilder();
             sql_login.Append("select (select count(*) from dorbefen_System_Log where sys_log_username='" + safeUserName + "') as logcount");
-            sql_login.Append(",(select top 1 * from (select top 2 sys_log_cli_ip from dorbefen_System_Log where sys_log_username='" + safeUserName + "' order by sys_log_cli_ip desc) T order by T.sys_log_cli_ip asc) sip");
+            sql_login.Append(",(select top 1 T.sys_log_cli_ip from (select top 2 sys_log_id, sys_log_cli_ip from dorbefen_System_Log where sys_log_username='" + safeUserName + "' order by sys_log_id desc) T order by T.sys_log_id asc) sip");
             sql_login.Append(",(select top 1 * from (select top 2 sys_log_addtime from dorbefen_System_Log where sys_log_username='" + safeUserName + "' order by sys_log_id desc) T order by T.sys_log_addtime asc) as stime");
             SqlDataReader sdr_login = DbHelperSQL.ExecuteReader(sql_login.ToString());
             while (sdr_login.Read())

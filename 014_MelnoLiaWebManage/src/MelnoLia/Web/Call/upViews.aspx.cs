@@ -45,7 +45,7 @@ namespace MelnoLia.Web.Call
                 sb.Append("function setviews(){");
                 if (!string.IsNullOrEmpty(xytools.url_get("ele")))
                 {
-                    sb.Append("document.getElementById(\""+xytools.url_get("ele")+"\").innerHTML='"+strViews+"';");
+                    sb.Append("document.getElementById(\""+HttpUtility.JavaScriptStringEncode(xytools.url_get("ele"))+"\").innerHTML='"+strViews+"';");
                 }
                 sb.Append("}");
                 sb.Append("setviews();");

@@ -204,7 +204,7 @@ namespace MelnoLia.Web
 		{
             if (MelnoLia.Config.SystemLog.SystemLogUnlock == "no")
             {
-                MelnoLia.Action.SystemLog.Add(Request.UserHostName.ToString(), Request.UserHostAddress.ToString(), Request.Url.ToString(), e.ToString());
+                MelnoLia.Action.SystemLog.Add(Request.UserHostName.ToString(), Request.UserHostAddress.ToString(), Request.Url.ToString(), Convert.ToString(Server.GetLastError()));
             }
             MelnoLia.Utility.EasyLog.WriteLog(Server.GetLastError());
 		}

@@ -54,7 +54,7 @@ namespace MelnoLia.Web
 		{
             if (MelnoLia.Config.SystemLog.SystemLogUnlock == "no")
             {
-                MelnoLia.CMS.SystemLog.Add(Request.UserHostName.ToString(), Request.UserHostAddress.ToString(), Request.Url.ToString(), e.ToString());
+                MelnoLia.CMS.SystemLog.Add(Request.UserHostName.ToString(), Request.UserHostAddress.ToString(), Request.Url.ToString(), Convert.ToString(Server.GetLastError()));
             }
 		}
 

@@ -30,7 +30,8 @@ namespace MelnoLia.Web
                 else
                 {
                     string FileFullName = HttpContext.Current.Server.MapPath("~/" + FileName);
-                    if (File.Exists(FileFullName))
+                    string FileExt = Path.GetExtension(FileName);
+                    if ((FileExt.Equals(".html", StringComparison.OrdinalIgnoreCase) || FileExt.Equals(".htm", StringComparison.OrdinalIgnoreCase)) && File.Exists(FileFullName))
                     {
                         StreamReader sr = new StreamReader(FileFullName, true);
                         string strPage = sr.ReadToEnd();

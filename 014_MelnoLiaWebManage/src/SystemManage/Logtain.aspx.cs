@@ -24,7 +24,7 @@ namespace MelnoLia.Web.Manage.SystemManage
             logtype = "日记维护";
             // Runs only when both "action" and "type" are present; int.Parse below throws on a
             // non-numeric type, before any try block.
-            if (xytools.form_existNoData(new string[] { "action", "type" })) 
+            if (xytools.url_existNoData(new string[] { "action", "type" })) 
             { if (xytools.url_get("action") == "delall") 
                 { int type = int.Parse(xytools.url_get("type"));
                     // A type of 0 means every log entry; any other value clears just that

@@ -17,7 +17,7 @@ namespace MelnoLia.Web.Manage.system.log
         protected void Page_Load(object sender, EventArgs e)
         {
             string[] strgetexit = new string[] { "action", "type" };
-            if (xytools.form_existNoData(strgetexit) == true)
+            if (xytools.url_existNoData(strgetexit) == true)
             {
                 if (xytools.url_get("action") == "delall")
                 {

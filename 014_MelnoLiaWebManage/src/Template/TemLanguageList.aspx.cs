@@ -16,6 +16,10 @@ namespace MelnoLia.Web.Manage.Template
         public int TemId = 0;
         protected void Page_Load(object sender, EventArgs e)
         {
+            if (Utility.xytools.url_get("temid") != "")
+            {
+                TemId = Utility.xytools.StringToInt(Utility.xytools.url_get("temid"),0);
+            }
             if (!this.Page.IsPostBack)
             {
                 btnDelete.Attributes.Add("onclick", "return confirm(\"你确认要删除吗？\")");

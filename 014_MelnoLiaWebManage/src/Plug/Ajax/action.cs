@@ -518,7 +518,11 @@ public class action : System.Web.UI.Page
             int id = MelnoLia.Utility.SafeConvert.ToInt(MelnoLia.Utility.xytools.url_get("id"));
             dorbefen_SetUpPack model = new dorbefen_SetUpPack();
             model = new BLL.dorbefen_SetUpPack().GetModel(id);
-            System.IO.File.Delete(System.Web.HttpContext.Current.Server.MapPath(model.DirPath));
+            string packFile = System.Web.HttpContext.Current.Server.MapPath(model.DirPath);
+            if (string.Equals(System.IO.Path.GetExtension(packFile), ".zip", StringComparison.OrdinalIgnoreCase))
+            {
+                System.IO.File.Delete(packFile);
+            }
             new BLL.dorbefen_SetUpPack().Delete(id);
             code = "1";
             msg = "已删除";

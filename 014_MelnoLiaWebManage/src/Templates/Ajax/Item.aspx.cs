@@ -57,7 +57,11 @@ namespace MelnoLia.Web.Manage.Templates.Ajax
                 int pid = MelnoLia.Utility.SafeConvert.ToInt(MelnoLia.Utility.xytools.url_get("id"));
                 dorbefen_SetUpPack model = new dorbefen_SetUpPack(); ;
                 model = new MelnoLia.Basic.BLL.dorbefen_SetUpPack().GetModel(pid);
-                System.IO.File.Delete(Server.MapPath(model.DirPath));
+                string packFile = Server.MapPath(model.DirPath);
+                if (string.Equals(System.IO.Path.GetExtension(packFile), ".zip", StringComparison.OrdinalIgnoreCase))
+                {
+                    System.IO.File.Delete(packFile);
+                }
                 new MelnoLia.Basic.BLL.dorbefen_SetUpPack().Delete(pid);
                 code = "1";
                 msg = "已删除";

@@ -154,7 +154,8 @@ namespace MelnoLia.Web.Manage.User
                     mui.ui_TiWen = xytools.form_get("txt_ui_TiWen");
                     mui.ui_TrueName = xytools.form_get("txt_ui_TrueName");
 
-                    mui.ui_Zone = mui.ui_Address = xytools.form_get("txt_ui_Address");
+                    mui.ui_Zone = xytools.form_get("txt_ui_Zone");
+                    mui.ui_Address = xytools.form_get("txt_ui_Address");
                     mui.ui_AddTime = DateTime.Parse(xytools.form_get("txt_ui_AddTime") == "" ? DateTime.Now.ToString() : xytools.form_get("txt_ui_AddTime"));
                     mui.ui_Avatar = xytools.form_get("txt_ui_Avatar");
                     mui.ui_BirthDate = xytools.form_get("txt_ui_BirthDate");

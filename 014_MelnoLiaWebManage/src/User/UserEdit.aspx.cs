@@ -34,13 +34,13 @@ namespace MelnoLia.Web.Manage.User
                         mui.ui_BirthDate = xytools.form_get("txt_ui_BirthDate");
                         mui.ui_Cip = xytools.form_get("txt_ui_Cip");
                         mui.ui_Email = xytools.form_get("txt_ui_Email");
-                        mui.ui_Exp = int.Parse(xytools.form_get("txt_ui_Exp"));
-                        mui.ui_Gold = decimal.Parse(xytools.form_get("txt_ui_Gold"));
+                        mui.ui_Exp = int.Parse(xytools.form_get("txt_ui_Exp") == "" ? "0" : xytools.form_get("txt_ui_Exp"));
+                        mui.ui_Gold = decimal.Parse(xytools.form_get("txt_ui_Gold") == "" ? "0" : xytools.form_get("txt_ui_Gold"));
                         mui.ui_HomePage = xytools.form_get("txt_ui_HomePage");
                         mui.ui_HuiDa = xytools.form_get("txt_ui_HuiDa");
                         mui.ui_ID = int.Parse(xytools.form_get("hid_uid"));
                         mui.ui_Idcard = xytools.form_get("txt_ui_Idcard");
-                        mui.ui_Integral = int.Parse(xytools.form_get("txt_ui_Integral"));
+                        mui.ui_Integral = int.Parse(xytools.form_get("txt_ui_Integral") == "" ? "0" : xytools.form_get("txt_ui_Integral"));
                         mui.ui_MPhone = xytools.form_get("txt_ui_MPhone");
                         mui.ui_Name = xytools.form_get("txt_ui_Name");
                         mui.ui_NickName = xytools.form_get("txt_ui_NickName");
@@ -51,7 +51,7 @@ namespace MelnoLia.Web.Manage.User
                         mui.ui_QQ = int.Parse(xytools.form_get("txt_ui_QQ") == "" ? "0" : xytools.form_get("txt_ui_QQ"));
                         mui.ui_Remark1 = xytools.form_get("txt_ui_Remark1");
                         mui.ui_Remark2 = xytools.form_get("txt_ui_Remark2");
-                        mui.ui_Sex = int.Parse(xytools.form_get("rad_sex"));
+                        mui.ui_Sex = int.Parse(xytools.form_get("rad_sex") == "" ? "0" : xytools.form_get("rad_sex"));
                         mui.ui_Span = xytools.form_get("txt_ui_Span");
                         mui.ui_TiWen = xytools.form_get("txt_ui_TiWen");
                         mui.ui_TrueName = xytools.form_get("txt_ui_TrueName");

@@ -65,9 +65,9 @@ namespace MelnoLia.Web.Manage.WebExplorer
                     sb.AppendLine("currentNode.Refersh();");
                     
                     // The title and path are placed in after the template is built, and they are
-                    // inserted into a JavaScript string literal without escaping.
-                    sb.Replace("{title}", title);
-                    sb.Replace("{path}", path);
+                    // encoded for use inside a JavaScript string literal.
+                    sb.Replace("{title}", HttpUtility.JavaScriptStringEncode(title));
+                    sb.Replace("{path}", HttpUtility.JavaScriptStringEncode(path));
                     xytools.write(sb.ToString());
                 }
                 else

@@ -174,14 +174,14 @@ namespace MelnoLia.Web.Manage._control
 
                 string strEle_Value = string.Empty;
 
-                string strEle=string.Format(strFormat_Ele,strEle_Name,itemtemp.FielddName);
+                string strEle=string.Format(strFormat_Ele,strEle_Name,HttpUtility.HtmlAttributeEncode(itemtemp.FielddName));
 
                 ///因为是循环了 Client需要动态添加ID
                 if (itemtemp.ItemType == 1)
                 {
                     if (!string.IsNullOrEmpty(itemtemp.FieldValue))
                     {
-                        strEle_Value = string.Format(_upFilestrHtml, ItemId,itemtemp.ItemStyle,itemtemp.FieldValue);
+                        strEle_Value = string.Format(_upFilestrHtml, ItemId,itemtemp.ItemStyle,HttpUtility.JavaScriptStringEncode(itemtemp.FieldValue));
                         //添加valueid 值
                         strEle_Value+= string.Format(strFormat_Ele,"ValueId_"+i.ToString(),itemtemp.ValueId);
                         //添加ItemId值

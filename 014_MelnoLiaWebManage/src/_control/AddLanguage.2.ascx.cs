@@ -204,15 +204,15 @@ namespace MelnoLia.Web.Manage._control
                 string ItemNameHid = "_ele_name_" + i;
                 string domItemTemp = string.Empty;
 
-                string domItemHid_Temp = string.Format(domItemHid, ItemNameHid, item.FielddName);
+                string domItemHid_Temp = string.Format(domItemHid, ItemNameHid, System.Web.HttpUtility.HtmlEncode(item.FielddName));
                 // ItemType 1 gives a text box. Every other value gives a textarea.
                 if (item.ItemType == 1)
                 {
-                    domItemTemp = string.Format(domItem, ItemName, item.ItemStyle, item.FieldValue);
+                    domItemTemp = string.Format(domItem, ItemName, item.ItemStyle, System.Web.HttpUtility.HtmlEncode(item.FieldValue));
                 }
                 else
 				{
-                    domItemTemp = string.Format(domItemArea, ItemName, item.ItemStyle, item.FieldValue);
+                    domItemTemp = string.Format(domItemArea, ItemName, item.ItemStyle, System.Web.HttpUtility.HtmlEncode(item.FieldValue));
                 }
                 sbItem.Append(string.Format(domTr, item.FieldNameWeb, domItemTemp, domItemHid_Temp));
                 i = i + 1;

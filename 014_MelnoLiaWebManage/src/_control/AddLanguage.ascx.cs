@@ -130,11 +130,11 @@ namespace MelnoLia.Web.Manage._control
                 string con = string.Empty, con_容器 = string.Format(contanier, itemNameContainer, fi.FielddName);
                 if (fi.ItemType == 1)
                 {
-                    con = string.Format(contanierItem, itemName, fi.ItemStyle, fi.FieldValue);
+                    con = string.Format(contanierItem, itemName, fi.ItemStyle, HttpUtility.HtmlEncode(fi.FieldValue));
                 }
                 else
                 {
-                    con = string.Format(contanierItemFiled, itemName, fi.ItemStyle, fi.FieldValue);
+                    con = string.Format(contanierItemFiled, itemName, fi.ItemStyle, HttpUtility.HtmlEncode(fi.FieldValue));
                 }
                 this.sbItem.Append(string.Format(NodeTemplate, fi.FieldNameWeb, con, con_容器));
                 iFor++;

@@ -106,12 +106,12 @@ namespace MelnoLia.Web.Manage._control
                 string strTitle = xytools.form_get("res_title_" + i);
                 string strCon = xytools.form_get("res_con_" + i);
                 // The upload helper returns an empty string when no file was sent for this index.
-                // That row is then skipped entirely, so a title or description change with no new
-                // file is not saved.
+                // A row with neither a new file nor a row id is skipped; an existing row is still
+                // updated without a new file.
                 string strUrl = WebUpLoad.PostActionUpLoad("res_file_" + i, "Res");
                 string strRowId = xytools.form_get("res_rowid_" + i);
 
-                if (strUrl == "")
+                if (strUrl == "" && string.IsNullOrEmpty(strRowId))
                 {
                     continue;
                 }
@@ -234,25 +234,28 @@ namespace MelnoLia.Web.Manage._control
                     string domHidTemp = string.Empty;
                     // A row is rendered unless the RowId case turns it off.
                     bool disable=true;
+                    string fieldValue = System.Web.HttpUtility.HtmlEncode(obj.FieldValue);
                     switch (obj.ItemType)
                     {
                         case (int)PubConstant.ItemType.Text:
                             ItemName = "res_title_" + j;
                             domItemHid_TempName = "res_title_hid_" + j;
-                            domHidTemp = string.Format(domItem, ItemName, obj.ItemStyle, obj.FieldValue);
+                            domHidTemp = string.Format(domItem, ItemName, obj.ItemStyle, fieldValue);
                             break;
                         case (int)PubConstant.ItemType.Area:
-                            domHidTemp = string.Format(domItemArea, ItemName, obj.ItemStyle, obj.FieldValue);
+                            ItemName = "res_con_" + j;
+                            domItemHid_TempName = "res_con_hid_" + j;
+                            domHidTemp = string.Format(domItemArea, ItemName, obj.ItemStyle, fieldValue);
                             break;
                         case (int)PubConstant.ItemType.File:
                             ItemName = "res_file_" + j;
                             domItemHid_TempName = "res_file_hid_" + j;
-                            domHidTemp = string.Format(domItemFile, ItemName, obj.ItemStyle, obj.FieldValue);
+                            domHidTemp = string.Format(domItemFile, ItemName, obj.ItemStyle, fieldValue);
                             break;
                         case (int)PubConstant.ItemType.ConArea:
                             ItemName = "res_con_" + j;
                             domItemHid_TempName = "res_con_hid_" + j;
-                            domHidTemp = string.Format(domTextArea, ItemName, obj.ItemStyle, obj.FieldValue);
+                            domHidTemp = string.Format(domTextArea, ItemName, obj.ItemStyle, fieldValue);
                             break;
 
                         //上传文件字段
@@ -262,10 +265,10 @@ namespace MelnoLia.Web.Manage._control
                             // The hidden and visible inputs both get the "res_file_N" name used by
                             // the CustomText case. A file that already exists is also shown as a
                             // link.
-                            domHidTemp = string.Format(domUploadFile, ItemName, obj.ItemStyle, obj.FieldValue);
+                            domHidTemp = string.Format(domUploadFile, ItemName, obj.ItemStyle, fieldValue);
                             if (!string.IsNullOrEmpty(obj.FieldValue))
                             {
-                                domHidTemp += string.Format(hrefUploadFile, obj.FieldValue);
+                                domHidTemp += string.Format(hrefUploadFile, fieldValue);
                             }
                             break;
 
@@ -278,8 +281,8 @@ namespace MelnoLia.Web.Manage._control
                             // "res_rowid_N" is posted, and saving inserts it instead of updating.
                             if (!string.IsNullOrEmpty(obj.FieldValue))
                             {
-                                domHidTemp += string.Format(@"<span>{0}</span>",obj.FieldValue);
-                                domHidTemp += string.Format(domItemHid, ItemName, obj.FieldValue);
+                                domHidTemp += string.Format(@"<span>{0}</span>",fieldValue);
+                                domHidTemp += string.Format(domItemHid, ItemName, fieldValue);
                             }
                             else
                             {

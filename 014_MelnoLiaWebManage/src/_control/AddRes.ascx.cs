@@ -70,7 +70,7 @@ namespace MelnoLia.Web.Manage._control
                 string con = xytools.form_get("res_con_" + i);
                 string file = WebUpLoad.PostActionUpLoad("res_file_" + i, "Res");
                 string sort_id = xytools.form_get("res_rowid_" + i);
-                if (file == "") { continue; }//没有附件名称，不存入数据库
+                if (file == "" && string.IsNullOrEmpty(sort_id)) { continue; }//没有附件名称，不存入数据库
 
                 Model.dorbefen_Res item_res = new Model.dorbefen_Res();
                 DataSet ds_item = Bres.GetList(string.Format("res_Key_Table='{0}' and res_Key_Id={1} and res_ID='{2}'", (res_from_table ?? "").Replace("'", "''"), res_FiledId, (sort_id ?? "").Replace("'", "''")));
@@ -95,6 +95,7 @@ namespace MelnoLia.Web.Manage._control
                 }
                 else
                 {
+                    if (file == "") { continue; }//没有附件名称，不存入数据库
                     item_res.res_Title = title;
                     item_res.res_Con = con;
                     item_res.res_Url = file;
@@ -162,9 +163,11 @@ namespace MelnoLia.Web.Manage._control
                         case 1:
                             con_name = "res_title_" + step;
                             con_id = "res_title_hid_" + step;
-                            con_html = string.Format(fid_input, con_name,item.ItemStyle, item.FieldValue);
+                            con_html = string.Format(fid_input, con_name,item.ItemStyle, HttpUtility.HtmlEncode(item.FieldValue));
                             break;
                         case 2:
+                            con_name = "res_con_" + step;
+                            con_id = "res_con_hid_" + step;
                             con_html = string.Format(fid_textArea, con_name, item.ItemStyle,item.FieldValue);
                             break;
                         case 3:

@@ -138,7 +138,7 @@ namespace MelnoLia.Web.Manage._minupload
             }
             catch (Exception ex)
             {
-                WriteJs("parent.uploaderror();"+ex.Message.ToString());
+                WriteJs("parent.uploaderror();");
             }
         }
         /// <summary>

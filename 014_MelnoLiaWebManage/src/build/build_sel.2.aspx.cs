@@ -11,7 +11,7 @@ namespace MelnoLia.Web.Manage.build
             string[] pf={"action"};
             if (xytools.url_exist(pf))
             {
-                Response.Write(xytools.form_get("CC"));
+                Response.Write(Server.HtmlEncode(xytools.form_get("CC")));
             }
         }
     }

@@ -98,7 +98,7 @@ namespace MelnoLia.Web.Manage.Column
                 thisid = int.Parse(rowCC[i]["cc_ID"].ToString());
                 pid_ = thisid;
                 cj++;
-                string aName = Ne(cj, pid, rowCC[i]["cc_Name"].ToString(), rowCC[i]["cc_Type"].ToString());
+                string aName = Ne(cj, pid, System.Web.HttpUtility.HtmlEncode(rowCC[i]["cc_Name"].ToString()), rowCC[i]["cc_Type"].ToString());
                 string ConUrl = string.Empty;
                 string hurls = Basic.ColumnServer.GetHtmlPath(new Basic.ColumnServer().GetCustomClassPath(thisid), SafeConvert.ToString(rowCC[i]["cc_HtmlFile"]), 1);
 
@@ -107,7 +107,7 @@ namespace MelnoLia.Web.Manage.Column
 
                 strTemp.Replace("{0}", thisid.ToString());//栏目ID
                 strTemp.Replace("{1}", aName);
-                strTemp.Replace("{2}", rowCC[i]["cc_Name"].ToString());//栏目名称
+                strTemp.Replace("{2}", System.Web.HttpUtility.HtmlAttributeEncode(System.Web.HttpUtility.JavaScriptStringEncode(rowCC[i]["cc_Name"].ToString())));//栏目名称
                 strTemp.Replace("{3}", Get_o_table(SafeConvert.ToString(rowCC[i]["cc_ID"]), SafeConvert.ToString(rowCC[i]["cc_ConTable"]), SafeConvert.ToString(rowCC[i]["cc_Type"]), SafeConvert.ToString(rowCC[i]["cc_DataTid"]), ref ConUrl));
                 strTemp.Replace("{4}", "<a href=\"" + hurls + "\" target=\"_blank\">" + hurls + "</a>");
                 strTemp.Replace("{5}", SafeConvert.ToString(rowCC[i]["FilePath"]));

@@ -114,14 +114,14 @@ namespace MelnoLia.Web.Manage.col
                 id = int.Parse(drs[i]["cc_ID"].ToString());
                 next_id = id;
                 cj++;
-                string cpname = Ne(cj, pid, drs[i]["cc_Name"].ToString(), drs[i]["cc_Type"].ToString());
+                string cpname = Ne(cj, pid, HttpUtility.HtmlEncode(drs[i]["cc_Name"].ToString()), drs[i]["cc_Type"].ToString());
 
                 string cpurl = string.Empty;
                 StringBuilder sbstr = new StringBuilder(str.ToString());
 
                 sbstr.Replace("{0}", id.ToString());
                 sbstr.Replace("{1}", cpname);
-                sbstr.Replace("{2}", drs[i]["cc_Name"].ToString());
+                sbstr.Replace("{2}", JsEncode(drs[i]["cc_Name"].ToString()));
                 sbstr.Replace("{3}", Get_o_table(drs[i]["cc_ID"].ToString(), drs[i]["cc_ConTable"].ToString(), drs[i]["cc_Type"].ToString(), ref cpurl));
                 sbstr.Replace("{4}", cpurl);
                 strHTML.Append(sbstr.ToString());
@@ -249,6 +249,19 @@ namespace MelnoLia.Web.Manage.col
 
             return sbhtml.ToString();
 
+        }
+
+        private static string JsEncode(string s)
+        {
+            StringBuilder sb = new StringBuilder();
+            foreach (char c in s)
+            {
+                if (char.IsLetterOrDigit(c))
+                    sb.Append(c);
+                else
+                    sb.Append("\\u").Append(((int)c).ToString("x4"));
+            }
+            return sb.ToString();
         }
         /// <summary>
         /// 层次

@@ -102,7 +102,7 @@ namespace MelnoLia.Web.Manage.Content
                     if (up > 0)
                     {
 
-                        if (xytools.url_existNoData(from_code))
+                        if (xytools.url_existNoData(from_code) && IsLocalUrl(xytools.url_get("from")))
                         {
                             xytools.web_alert_new_url("已删除!", xytools.url_get("from"));
                         }
@@ -174,10 +174,24 @@ namespace MelnoLia.Web.Manage.Content
             }
             catch
             { 
-                
+                up = 0;
             }
 
             return up;
+        }
+
+        private bool IsLocalUrl(string url)
+        {
+            Uri uri;
+            if (Uri.TryCreate(url, UriKind.Absolute, out uri) && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps))
+            {
+                return string.Equals(uri.Authority, Request.Url.Authority, StringComparison.OrdinalIgnoreCase);
+            }
+            return !string.IsNullOrEmpty(url)
+                && Uri.IsWellFormedUriString(url, UriKind.Relative)
+                && !url.StartsWith("//")
+                && !url.StartsWith("/\\")
+                && url.IndexOfAny(new char[] { '\'', '"', '\\', '<', '>' }) < 0;
         }
 
         protected void InintLoad(int aid)

@@ -59,7 +59,7 @@ namespace MelnoLia.Web.Manage.Content
                     bll_contentvalue.DeleteList("select ValueId from dorbefen_ContentValue where ContentId=" + this.ContentId);
                     if (deleted)
                     {
-                        if (xytools.url_existNoData(new string[] { "from" }))
+                        if (xytools.url_existNoData(new string[] { "from" }) && IsLocalUrl(xytools.url_get("from")))
                         {
                             xytools.web_alert_new_url("已删除!", xytools.url_get("from"));
                         }
@@ -88,6 +88,20 @@ namespace MelnoLia.Web.Manage.Content
                 InintLoad(ContentId);
             }
         }
+        private bool IsLocalUrl(string url)
+        {
+            Uri uri;
+            if (Uri.TryCreate(url, UriKind.Absolute, out uri) && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps))
+            {
+                return string.Equals(uri.Authority, Request.Url.Authority, StringComparison.OrdinalIgnoreCase);
+            }
+            return !string.IsNullOrEmpty(url)
+                && Uri.IsWellFormedUriString(url, UriKind.Relative)
+                && !url.StartsWith("//")
+                && !url.StartsWith("/\\")
+                && url.IndexOfAny(new char[] { '\'', '"', '\\', '<', '>' }) < 0;
+        }
+
         //更新内容
         protected int UpContent()
         {

@@ -84,6 +84,8 @@ namespace MelnoLia.Web.Manage.Content
                                 from_bsql.Append(" art_con LIKE '%" + txt_con + "%'");
                                 break;                         
                             case "art_uid":                              
+                            default:
+                                from_bsql.Append(" 1=1 ");
                                 break;
 
                         }  

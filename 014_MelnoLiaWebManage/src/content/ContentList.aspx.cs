@@ -225,7 +225,9 @@ namespace MelnoLia.Web.Manage.Content
                         case "art_con":
                             from_bsql.Append(" Con LIKE '%" + txt_con + "%'");
                             break;
-                        case "art_uid":                            
+                        case "art_uid":
+                        default:
+                            from_bsql.Append("1=1");
                             break;
                     }
                 }

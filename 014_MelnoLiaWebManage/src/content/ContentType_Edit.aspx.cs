@@ -175,7 +175,7 @@ namespace MelnoLia.Web.Manage.Content
             }
 
             //删除
-            bll_ContentItem.DeleteListWhere(string.Format("TypeId={0} and ItemId Not In ({1})",TypeId, itemIdWhere));
+            bll_ContentItem.DeleteListWhere(itemIdWhere.Length == 0 ? string.Format("TypeId={0}", TypeId) : string.Format("TypeId={0} and ItemId Not In ({1})",TypeId, itemIdWhere));
 
             xytools.web_alert_new_url("已更新! \n\n 相关的模板文件手动更新", "Content.aspx");
 

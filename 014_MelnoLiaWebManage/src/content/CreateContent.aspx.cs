@@ -51,13 +51,7 @@ namespace MelnoLia.Web.Manage.Content
                       int cid = AddContent();
                       if (cid > 0)
                       {
-                          // The success alert and the redirect to the list run only when
-                          // ra_art_Build is "true"; bool.Parse throws on any text other than true
-                          // or false.
-                          if (bool.Parse(xytools.form_get("ra_art_Build")))
-                          {
-                              xytools.web_alert_new_url("添加成功!", "ContentList.aspx?dtid=" + dtid);
-                          }
+                          xytools.web_alert_new_url("添加成功!", "ContentList.aspx?dtid=" + dtid);
                       }
                       else
                       {
@@ -204,6 +198,7 @@ namespace MelnoLia.Web.Manage.Content
             }
             catch 
             { 
+                cid = 0;
             }
 
             return cid;

@@ -122,7 +122,7 @@ namespace MelnoLia.Web.Manage.Content
 
             int iRes = 0;
             // Any exception, whether from the update or from saving languages and resources,
-            // leaves iRes at 0. The caller then skips the redirect and shows no message.
+            // leaves iRes at 0. An alert then reports that the update failed.
             try
             {
                 bll_singlepage.Update(model_singlepage);
@@ -140,7 +140,8 @@ namespace MelnoLia.Web.Manage.Content
             }
             catch
             {
-
+                iRes = 0;
+                Utility.xytools.web_alert("更新失败!");
             }
             return iRes;
         }

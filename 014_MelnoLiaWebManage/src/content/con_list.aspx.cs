@@ -75,6 +75,7 @@ namespace MelnoLia.Web.Manage.content
 
         protected void GetFieldCon()
         {   /* 输出到列表 还是 扩展 之去抓3个字段    */
+            if (App_extf_id == null) return;
             string safe_table = key_table == null ? key_table : key_table.Replace("'", "''");
             DataSet t_ds = bll_FieldCon.GetList("fiec_key_table='" + safe_table + "' and fiec_key_id=" + int.Parse(key_id) + " and fiec_extf_id=" + (int.Parse(App_extf_id)) + " ORDER BY fiec_id DESC");//判断KEY值
             //取出第一条记录显示出来佘下扩展
@@ -87,6 +88,7 @@ namespace MelnoLia.Web.Manage.content
 
         protected void GetTitle()
         {
+            if (App_extf_id == null) return;
             mdl_ExtField = bll_ExtField.GetModel(int.Parse(App_extf_id));
             if (mdl_ExtField != null)
             {
@@ -107,7 +109,7 @@ namespace MelnoLia.Web.Manage.content
             else
             {
                 key_table = "dorbefen_Class";
-                key_id = xytools.form_get("hi_sub_txt");
+                key_id = xytools.form_get("hi_class_txt");
             }
         }
         protected void SetTable(string table, string id)

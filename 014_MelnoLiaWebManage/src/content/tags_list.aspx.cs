@@ -28,7 +28,7 @@ namespace MelnoLia.Web.Manage.content
                 {
                     for(int i=0;i<ds.Tables[0].Rows.Count;i++)
                     {
-                        stb.Append("<a href='#' onClick=\"ins('" + ds.Tables[0].Rows[i]["tag_name"].ToString()+"','"+ ds.Tables[0].Rows[i]["tag_id"].ToString()+"');\">"+ ds.Tables[0].Rows[i]["tag_name"].ToString()+"</a>" );
+                        stb.Append("<a href='#' onClick=\"ins('" + HttpUtility.HtmlEncode(HttpUtility.JavaScriptStringEncode(ds.Tables[0].Rows[i]["tag_name"].ToString()))+"','"+ ds.Tables[0].Rows[i]["tag_id"].ToString()+"');\">"+ HttpUtility.HtmlEncode(ds.Tables[0].Rows[i]["tag_name"].ToString())+"</a>" );
                     }
                 }
                 FCHTML = stb.ToString();

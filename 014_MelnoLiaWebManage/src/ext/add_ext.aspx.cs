@@ -119,6 +119,7 @@ namespace MelnoLia.Web.Manage.ext
                 }
                 catch
                 {
+                    throw;
                 }
             }
         }

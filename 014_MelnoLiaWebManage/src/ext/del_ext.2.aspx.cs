@@ -67,7 +67,7 @@ namespace MelnoLia.Web.Manage.ext
 
 
 
-                        Hashtable ht = new Hashtable();
+                        Hashtable ht = new OrderedHashtable();
                         ht.Add(strSql0, param0);
                         ht.Add(strSql1, param1);
                         ht.Add(strSql2, param2);
@@ -84,6 +84,22 @@ namespace MelnoLia.Web.Manage.ext
                         Response.Write(ee.ToString());
                     }
                 }
+            }
+        }
+
+        private class OrderedHashtable : Hashtable
+        {
+            private readonly System.Collections.Specialized.ListDictionary order = new System.Collections.Specialized.ListDictionary();
+
+            public override void Add(object key, object value)
+            {
+                base.Add(key, value);
+                order.Add(key, value);
+            }
+
+            public override IDictionaryEnumerator GetEnumerator()
+            {
+                return order.GetEnumerator();
             }
         }
     }

@@ -34,26 +34,10 @@ namespace MelnoLia.Web.Manage.ext
                string DEL_SQL5 = "DELETE FROM dorbefen_ExtField WHERE (extf_id =@eid)";
                     SqlParameter[] parameters1 = {
       new SqlParameter("@eid", SqlDbType.Int,4)                   };
-                    SqlParameter[] parameters2 = {
-      new SqlParameter("@eid", SqlDbType.Int,4)                   };
-                    SqlParameter[] parameters3 = {
-      new SqlParameter("@eid", SqlDbType.Int,4)                   };
-                    SqlParameter[] parameters4 = {
-      new SqlParameter("@eid", SqlDbType.Int,4)                   };
-                    SqlParameter[] parameters5 = {
-      new SqlParameter("@eid", SqlDbType.Int,4)                   };
              
                     parameters1[0].Value = EID;
-                    parameters2[0].Value = EID;
-                    parameters3[0].Value = EID;
-                    parameters4[0].Value = EID;
-                    parameters5[0].Value = EID;
                     Hashtable ht = new Hashtable();
-                    ht.Add(DEL_SQL1, parameters1);
-                    ht.Add(DEL_SQL2, parameters2);
-                    ht.Add(DEL_SQL3, parameters3);
-                    ht.Add(DEL_SQL4, parameters4);
-                    ht.Add(DEL_SQL5, parameters5);
+                    ht.Add(DEL_SQL1 + ";" + DEL_SQL2 + ";" + DEL_SQL3 + ";" + DEL_SQL4 + ";" + DEL_SQL5, parameters1);
                     DbHelperSQL.ExecuteSqlTranWithIndentity(ht);
                     xytools.web_alert_new_url("删除成功!", "ext_type.aspx");
 

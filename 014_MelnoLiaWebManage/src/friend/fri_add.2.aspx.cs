@@ -37,7 +37,7 @@ namespace MelnoLia.Web.Manage.friend
                     }
                     catch
                     {
-
+                        WebHelper.ShowMessage(this, "添加失败!");
                     }
                     finally
                     {

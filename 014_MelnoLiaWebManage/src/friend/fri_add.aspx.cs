@@ -40,6 +40,7 @@ namespace MelnoLia.Web.Manage.friend
                     }
                     catch (Exception)
                     {
+                        WebHelper.ShowMessage(this, "添加失败!");
                     }
                 }
             }

@@ -47,7 +47,9 @@ namespace MelnoLia.Web.Manage
          bool bl = false;
             if (Session["VerifyCode"] != null)
             {
-                if (Session["VerifyCode"].ToString().ToLower() == xytools.form_get("ui_Code").ToLower())
+                string verifyCode = Session["VerifyCode"].ToString();
+                Session.Remove("VerifyCode");
+                if (verifyCode.ToLower() == xytools.form_get("ui_Code").ToLower())
                 {
                    
                         bl = MelnoLia.Basic.Login.LoginAdminValidation(userName, xytools.form_get("txt_admpassword"), 7);

@@ -35,7 +35,9 @@ namespace MelnoLia.Web.Manage
             mdl_A.adm_UPassword = txtpassword.Text.ToString();
             if (Session["VerifyCode"] != null)
             {
-                if (Session["VerifyCode"].ToString() == txtverifycode.Text.ToString().ToUpper())
+                string verifyCode = Session["VerifyCode"].ToString();
+                Session.Remove("VerifyCode");
+                if (verifyCode == txtverifycode.Text.ToString().ToUpper())
                 {//验证成功
                     if (bll_A.Exists(mdl_A) == true)
                     {//检索用户名

@@ -59,7 +59,10 @@ namespace MelnoLia.Action
                     }
                     if (sql.Trim() != string.Empty)
                     {
-                        listsql.Add(Regex.Replace(sql, @"^\s*GO\s*$", string.Empty, RegexOptions.Multiline));
+                        foreach (string batch in Regex.Split(sql, @"^\s*GO\s*$", RegexOptions.Multiline))
+                        {
+                            if (!string.IsNullOrWhiteSpace(batch)) listsql.Add(batch);
+                        }
                     }
                     DbHelperSQL.ExecuteSqlTran(listsql);
 

@@ -463,7 +463,10 @@ public class action : System.Web.UI.Page
             //执行init.sql脚本
             string getsql = DistillData.GetHtmlByTamPath(Server.MapPath(init_file));
             List<string> sqlist = new List<string>();
-            sqlist.Add(Regex.Replace(getsql, @"^\s*GO\s*$", string.Empty, RegexOptions.Multiline));
+            foreach (string batch in Regex.Split(getsql, @"^\s*GO\s*$", RegexOptions.Multiline))
+            {
+                if (!string.IsNullOrWhiteSpace(batch)) sqlist.Add(batch);
+            }
             DbHelperSQL.ExecuteSqlTran(sqlist);
             Response.Write("<script>" + string.Format("SetProgress('{0}','{1}','{2}','1');", "3", "4","整理安装目录...") + "</script>");
             Response.Flush();

@@ -105,7 +105,10 @@ namespace MelnoLia.Web.Manage.Plug
                     string path = MelnoLia.Config.Plug.GetPlugFile() + @"/" + pm.PlugNameEn + "/images/";
                     if (!IO.DirectoryIsExists(path))
                         IO.CreateDirectory(path);
-                    string filePath = path + "icon" + System.IO.Path.GetExtension(icon.FileName);
+                    string ext = System.IO.Path.GetExtension(icon.FileName).ToLowerInvariant();
+                    if (Array.IndexOf(new[] { ".png", ".jpg", ".jpeg", ".gif", ".bmp", ".ico" }, ext) < 0)
+                        throw new ArgumentException("图标格式无效", "icon");
+                    string filePath = path + "icon" + ext;
                     icon.SaveAs(Server.MapPath(filePath));
                     pm.PlugIcon = filePath.TrimStart('~').Replace("//", "/");
 

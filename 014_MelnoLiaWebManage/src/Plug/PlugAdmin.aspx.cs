@@ -62,8 +62,8 @@ namespace MelnoLia.Web.Manage.Plug
                 lay++;
                 id = SafeConvert.ToInt(dr["Id"], 1);
                 pids = SafeConvert.ToInt(dr["MenuId"], 0);
-                string name = SafeConvert.ToString(dr["Name"]);
-                string url = SafeConvert.ToString(dr["Href"]);
+                string name = HttpUtility.HtmlEncode(SafeConvert.ToString(dr["Name"]));
+                string url = HttpUtility.HtmlAttributeEncode(SafeConvert.ToString(dr["Href"]));
                 bool YN = GetClassInExist(id);
                 System.Web.UI.HtmlControls.HtmlTableRow tr = new System.Web.UI.HtmlControls.HtmlTableRow();
                 System.Web.UI.HtmlControls.HtmlTableCell td1 = new System.Web.UI.HtmlControls.HtmlTableCell();

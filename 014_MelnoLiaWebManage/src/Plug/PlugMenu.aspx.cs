@@ -52,7 +52,7 @@ namespace MelnoLia.Web.Manage.Plug
                     lay = lay + 1;
                     id = SafeConvert.ToInt(dr["Id"], 1);
                     upid = SafeConvert.ToInt(dr["MenuId"], 0);
-                    string cname = SafeConvert.ToString(dr["Name"]);
+                    string cname = System.Web.HttpUtility.HtmlEncode(SafeConvert.ToString(dr["Name"]));
 
                     bool isexist = GetClassInExist(id);//是否存在子栏目
                     System.Web.UI.HtmlControls.HtmlTableRow r = new System.Web.UI.HtmlControls.HtmlTableRow();

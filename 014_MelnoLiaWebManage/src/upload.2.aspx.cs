@@ -79,7 +79,7 @@ namespace MelnoLia.Web.Manage
 				upFile.SaveAs(strNewFile);
 				dbPath="/" + dbPath.Replace("\\", "/");
                 dbPath = dbPath.Replace("//", "/");
-                this.WriteJs("parent.uploadsuccess('" + dbPath + "','" + ItemID + "'); ");
+                this.WriteJs("parent.uploadsuccess('" + dbPath + "','" + System.Web.HttpUtility.JavaScriptStringEncode(ItemID) + "'); ");
 			}
 			catch{
                 this.WriteJs("parent.uploaderror();");

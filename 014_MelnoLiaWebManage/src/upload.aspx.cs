@@ -120,11 +120,11 @@ namespace MelnoLia.Web.Manage
                 
                 string strFile = WebUpLoad.PostActionUpLoad(postFile, aimPath);
 
-                WriteJs("parent.uploadsuccess('" + strFile + "','" + itemID + "'); ");
+                WriteJs("parent.uploadsuccess('" + HttpUtility.JavaScriptStringEncode(strFile) + "','" + HttpUtility.JavaScriptStringEncode(itemID) + "'); ");
             }
             catch (Exception e)
             {
-                WriteJs("parent.uploaderror();" + e.Message.ToString());
+                WriteJs("parent.uploaderror('" + HttpUtility.JavaScriptStringEncode(e.Message.ToString()) + "');");
             }
         }
         /// <summary>

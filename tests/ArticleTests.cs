@@ -65,9 +65,13 @@ namespace MelnoLia.Tests
             form = FormOf(edit);
             Set(form, "txt_art_Title", "改" + key);
             Set(form, LanguageField(form, "art_Title"), "Changed " + key);
+            Set(form, "res_title_1", "附件改" + key);
             Assert.Contains("已更新", browser.Send("/Manage/Content/ArticleEdit.aspx?action=edit", Multipart(form), MultipartType));
             Assert.Equal(new[] { id }, Ids(browser.Get("/Manage/Content/ArticleList.aspx?action=search&hi_p_id=0&sel_key=art_title&txt_con=" + Uri.EscapeDataString("改" + key))));
-            Assert.Contains("value=\"Changed " + key + "\"", browser.Get("/Manage/Content/ArticleEdit.aspx?action=edit&aid=" + id));
+            Assert.Contains(id, Ids(browser.Get("/Manage/Content/ArticleList.aspx?action=search&hi_p_id=0&sel_key=art_uid&txt_con=" + Uri.EscapeDataString("作者"))));
+            edit = browser.Get("/Manage/Content/ArticleEdit.aspx?action=edit&aid=" + id);
+            Assert.Contains("value=\"Changed " + key + "\"", edit);
+            Assert.Contains("value=\"附件改" + key + "\"", edit);
 
             Assert.Contains("已删除", browser.Get("/Manage/Content/ArticleEdit.aspx?action=del&aid=" + id + "&from=ArticleList.aspx"));
             Assert.Empty(Ids(browser.Get("/Manage/Content/ArticleList.aspx?cid=" + cid)));

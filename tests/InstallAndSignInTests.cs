@@ -85,7 +85,9 @@ namespace MelnoLia.Tests
             var browser = Browser.SignedIn();
             Assert.Contains("Login.aspx", browser.Get("/Manage/OutLog.aspx"));
             Assert.Null(browser.Cookies.GetCookies(new Uri(TestEnvironment.SiteUrl))["melnolia_aid"]);
-            Assert.Contains("location.href='/Manage/Login.aspx'", browser.Get("/Manage/Index.aspx"));
+            string home = browser.Get("/Manage/Index.aspx");
+            Assert.Contains("location.href='/Manage/Login.aspx'", home);
+            Assert.DoesNotContain("<body", home);
         }
     }
 }

@@ -120,7 +120,7 @@ namespace MelnoLia.Tests
             foreach (string name in new[] { "a" + tag, "b" + tag })
             {
                 Assert.Contains("已创建成功", admin.Post("/Manage/User/UserEdit.aspx?action=edit", "hid_uid", "0", "txt_ui_Name", name,
-                    "txt_ui_Password", "pw", "txt_ui_TrueName", "张三", "txt_ui_Email", name + "@example.test", "txt_ui_AddTime", "", "rad_sex", "1"));
+                    "txt_ui_Password", "pw", "txt_ui_TrueName", "张三", "txt_ui_Email", name + "@example.test", "txt_ui_Zone", "区" + tag, "txt_ui_Address", "址" + tag, "txt_ui_AddTime", "", "rad_sex", "1"));
             }
             Assert.Contains("用户名已存在", admin.Post("/Manage/User/UserEdit.aspx?action=edit", "hid_uid", "0", "txt_ui_Name", "a" + tag, "txt_ui_AddTime", ""));
 
@@ -128,7 +128,9 @@ namespace MelnoLia.Tests
             Assert.DoesNotContain("a" + tag, found);
             string id = RowId(found, "b" + tag);
 
-            Assert.Contains("value=\"张三\"", admin.Get("/Manage/User/UserEdit.aspx?uid=" + id));
+            string edit = admin.Get("/Manage/User/UserEdit.aspx?uid=" + id);
+            Assert.Contains("value=\"张三\"", edit);
+            Assert.Contains("value=\"区" + tag + "\"", edit);
             Assert.Contains("已更新", admin.Post("/Manage/User/UserEdit.aspx?action=edit", "hid_uid", id, "txt_ui_Name", "b" + tag,
                 "txt_ui_Password", "pw", "txt_ui_TrueName", "李四" + tag, "txt_ui_Email", "b" + tag + "@example.test", "txt_ui_AddTime", "", "rad_sex", "0"));
             Assert.Contains("<td>李四" + tag + "</td>", admin.Get("/Manage/User/UserMore.aspx?uid=" + id));

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace MelnoLia.Tests
 {
-    // v2 console (issue 21, part C) on the started site: friend links, quick links (lore), tags, resources,
+    // v2 console on the started site: friend links, quick links (lore), tags, resources,
     // v2 administrators and password, members, the v2 plug-in registry, server information, the system log
     // and the site settings, as their forms post them.
     public class V2AdminTests

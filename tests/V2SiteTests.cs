@@ -9,7 +9,7 @@ using static MelnoLia.Tests.Forms;
 
 namespace MelnoLia.Tests
 {
-    // The v2 screens of issue 21, part B: v2 columns, extension fields and their content, v2 templates and
+    // The v2 screens: v2 columns, extension fields and their content, v2 templates and
     // their language strings, the v2 static build and the v2 front pages, driven on the started site as
     // their forms and scripts post them.
     public class V2SiteTests

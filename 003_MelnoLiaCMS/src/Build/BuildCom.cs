@@ -27,11 +27,11 @@ namespace MelnoLia.CMS.Build
         {
             BuildInfo bin = new BuildInfo();
             MelnoLia.Model.CMS.Build.BuildInfo info = bin.GetBuildInfo();
-            string _ttern = info.Pattern;
+            string pattern = info.Pattern;
             // The date and time tokens are filled in once, here, so Pattern keeps the time of
             // first use rather than the time of each build.
-            bin.ReplaceBuildPattern(ref _ttern);
-            Pattern = _ttern;
+            bin.ReplaceBuildPattern(ref pattern);
+            Pattern = pattern;
             BuildPath = HttpContext.Current.Server.MapPath(info.Dir);
         }
         /// <summary>

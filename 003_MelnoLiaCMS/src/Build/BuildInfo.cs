@@ -23,26 +23,26 @@ namespace MelnoLia.CMS.Build
         /// <returns>解析后的表达式</returns>
         public string GetBuildPattern()
         {
-            string _ttern;
+            string pattern;
             MelnoLia.Model.CMS.Build.BuildInfo info = GetBuildInfo();
-            _ttern = info != null ? info.Pattern : string.Empty;
-            ReplaceBuildPattern(ref _ttern);
-            return _ttern;
+            pattern = info != null ? info.Pattern : string.Empty;
+            ReplaceBuildPattern(ref pattern);
+            return pattern;
         }
         /// <summary>
         /// 解析标签
         /// </summary>
-        /// <param name="_ttern"></param>
-        public void ReplaceBuildPattern(ref string _ttern)
+        /// <param name="pattern"></param>
+        public void ReplaceBuildPattern(ref string pattern)
         {
             // Each token character is replaced everywhere in the pattern; for example, at
             // 2024-03-05 09:07:02 the pattern 年月日 becomes 20240305, and 时分 becomes 0907.
-            _ttern = _ttern.Replace("年", DateTime.Now.Year.ToString("D4"));
-            _ttern = _ttern.Replace("月", DateTime.Now.Month.ToString("D2"));
-            _ttern = _ttern.Replace("日", DateTime.Now.Day.ToString("D2"));
-            _ttern = _ttern.Replace("时", DateTime.Now.Hour.ToString("D2"));
-            _ttern = _ttern.Replace("分", DateTime.Now.Minute.ToString("D2"));
-            _ttern = _ttern.Replace("秒", DateTime.Now.Second.ToString("D2"));
+            pattern = pattern.Replace("年", DateTime.Now.Year.ToString("D4"));
+            pattern = pattern.Replace("月", DateTime.Now.Month.ToString("D2"));
+            pattern = pattern.Replace("日", DateTime.Now.Day.ToString("D2"));
+            pattern = pattern.Replace("时", DateTime.Now.Hour.ToString("D2"));
+            pattern = pattern.Replace("分", DateTime.Now.Minute.ToString("D2"));
+            pattern = pattern.Replace("秒", DateTime.Now.Second.ToString("D2"));
         }
         /// <summary>
         /// 获取生成配置信息

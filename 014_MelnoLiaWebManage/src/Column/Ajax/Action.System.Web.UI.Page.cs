@@ -94,23 +94,23 @@ namespace MelnoLia.Web.Manage.Column.Ajax
         {
             DataTable dt = ColumnServer.CurrentCacheCustomClass();
 
-            string whrere_ = string.Empty;
-            int hwhrere = 0;
+            string filter = string.Empty;
+            int hasFilter = 0;
             if (!string.IsNullOrEmpty(xytools.url_get("totable")))
             {
-                whrere_ = string.Format(" cc_ConTable='{0}'", xytools.url_get("totable").Replace("'", "''"));
-                hwhrere = 1;
+                filter = string.Format(" cc_ConTable='{0}'", xytools.url_get("totable").Replace("'", "''"));
+                hasFilter = 1;
             }
-            if (pid != 0 || hwhrere == 0)
+            if (pid != 0 || hasFilter == 0)
             {
-                if (hwhrere == 1)
+                if (hasFilter == 1)
                 {
-                    whrere_ += " and ";
+                    filter += " and ";
                 }
-                whrere_ += string.Format("cc_P_id={0} ", pid.ToString());
+                filter += string.Format("cc_P_id={0} ", pid.ToString());
             }
 
-            DataRow[] rows = dt.Select(whrere_);
+            DataRow[] rows = dt.Select(filter);
             int thisid = 0;
             int pid_ = 0;
 

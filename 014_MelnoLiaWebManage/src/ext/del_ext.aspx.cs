@@ -42,10 +42,10 @@ namespace MelnoLia.Web.Manage.ext
                     xytools.web_alert_new_url("删除成功!", "ext_type.aspx");
 
                 }
-                catch (System.SystemException eeee)
+                catch (System.SystemException ex)
                 {
 
-                    this.Response.Write(eeee.ToString());
+                    this.Response.Write(ex.ToString());
                 }
 
             }

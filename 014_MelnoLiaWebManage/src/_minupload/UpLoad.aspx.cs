@@ -136,7 +136,7 @@ namespace MelnoLia.Web.Manage._minupload
      
                 WriteJs("parent.uploadsuccess('" + strsavepath + "','" + id + "'); ");
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 WriteJs("parent.uploaderror();");
             }

@@ -88,6 +88,9 @@ namespace MelnoLia.Tests
             string home = browser.Get("/Manage/Index.aspx");
             Assert.Contains("location.href='/Manage/Login.aspx'", home);
             Assert.DoesNotContain("<body", home);
+            // a bare id, which the sign-in page never writes, is no sign-in
+            browser.Cookies.Add(new Uri(TestEnvironment.SiteUrl), new Cookie("melnolia_aid", "1", "/"));
+            Assert.DoesNotContain("<body", browser.Get("/Manage/Index.aspx"));
         }
     }
 }

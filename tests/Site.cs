@@ -135,13 +135,19 @@ namespace MelnoLia.Tests
             }
         }
 
+        // The sign-in page's cookie for administrator id: the id under the site's safety key (Web.config's safetykey).
+        public static Cookie AdminCookie(string id)
+        {
+            return new Cookie("melnolia_aid", MelnoLia.Utility.DESEncrypt.Encrypt(id, "mln31key"), "/");
+        }
+
         // The administrator signed in as the program itself records it: the cookies the sign-in page sets.
         public static Browser SignedIn()
         {
             Site.EnsureInstalled();
             var browser = new Browser();
             var site = new Uri(TestEnvironment.SiteUrl);
-            browser.Cookies.Add(site, new Cookie("melnolia_aid", "1", "/"));
+            browser.Cookies.Add(site, AdminCookie("1"));
             browser.Cookies.Add(site, new Cookie("melnolia_aname", AdminName, "/"));
             return browser;
         }
@@ -165,7 +171,7 @@ namespace MelnoLia.Tests
                 if (installed) return;
                 var browser = new Browser();
                 var site = new Uri(TestEnvironment.SiteUrl);
-                browser.Cookies.Add(site, new Cookie("melnolia_aid", "1", "/"));
+                browser.Cookies.Add(site, Browser.AdminCookie("1"));
                 browser.Get("/Manage/Index.aspx");
                 if (browser.Status != HttpStatusCode.OK)
                 {

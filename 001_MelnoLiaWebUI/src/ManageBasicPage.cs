@@ -33,7 +33,7 @@ namespace MelnoLia.Web.UI
         /// </summary>
         public int GetCliCookie()
         {
-            return MelnoLia.Utility.SafeConvert.ToInt(MelnoLia.Utility.CookieHelper.GetCookie("melnolia_aid"));
+            return MelnoLia.Basic.Login.GetCliCookie();
         }
 
 		protected override void OnInit(EventArgs e)

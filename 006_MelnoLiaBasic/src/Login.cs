@@ -39,7 +39,7 @@ namespace MelnoLia.Basic
                             //将数据写入cookie表中
                             string dataid = ds.Tables[0].Rows[0]["adm_ID"].ToString();
 
-                            CookieHelper.Set("melnolia_aid",  dataid ,7);
+                            CookieHelper.Set("melnolia_aid", DESEncrypt.Encrypt(dataid), 7);
                             CookieHelper.Set("melnolia_aname",  ds.Tables[0].Rows[0]["adm_UName"].ToString() , cookie_day);
                             _state = 1;
 
@@ -95,6 +95,21 @@ namespace MelnoLia.Basic
 
 
             return b;
+        }
+
+        /// <summary>
+        /// 登录管理员的编号：cookie melnolia_aid 用网站密钥解密；没有或无法解密时为 0
+        /// </summary>
+        public static int GetCliCookie()
+        {
+            try
+            {
+                return SafeConvert.ToInt(DESEncrypt.Decrypt(CookieHelper.GetCookie("melnolia_aid")));
+            }
+            catch
+            {
+                return 0;
+            }
         }
 
         private static int _state = 0;

@@ -14,7 +14,7 @@ namespace MelnoLia.Plug
     {
         public static int GetCliCookie()
         {
-            return SafeConvert.ToInt(xyCookie.GetCookie("melnolia_aid"));
+            return MelnoLia.Basic.Login.GetCliCookie();
         }
         /// <summary>
         /// 验证登陆

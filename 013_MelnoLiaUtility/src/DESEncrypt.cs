@@ -12,6 +12,14 @@ namespace MelnoLia.Utility
     public static class DESEncrypt
     {
         /// <summary>
+        /// 用网站的密钥(appSettings "safetykey")加密
+        /// </summary>
+        public static string Encrypt(string text)
+        {
+            return Encrypt(text, ConfigurationManager.AppSettings["safetykey"] ?? string.Empty);
+        }
+
+        /// <summary>
         /// 加密
         /// </summary>
         public static string Encrypt(string text, string key)

@@ -33,7 +33,7 @@ namespace MelnoLia.Web.Manage
 
         protected void InitData()
         {
-            int uid = SafeConvert.ToInt(CookieHelper.GetCookie("melnolia_aid"));
+            int uid = MelnoLia.Basic.Login.GetCliCookie();
             if (uid != 0)
             {
                 xytools.href_url_new("index.aspx");

@@ -24,7 +24,7 @@ namespace MelnoLia.Web.Manage.WebExplorer
             string path = xytools.url_get("path");
             string file = xytools.url_get("file");
             Encoding encoding = Encoding.GetEncoding(MelnoLia.Config.Basic.Encoding);
-            if (SafeConvert.ToInt(CookieHelper.GetCookie("melnolia_aid")) == 0)
+            if (MelnoLia.Basic.Login.GetCliCookie() == 0)
             {
                 return;
             }

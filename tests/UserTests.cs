@@ -89,7 +89,7 @@ namespace MelnoLia.Tests
 
             var editor = new Browser();
             var site = new Uri(TestEnvironment.SiteUrl);
-            editor.Cookies.Add(site, new Cookie("melnolia_aid", account, "/"));
+            editor.Cookies.Add(site, Browser.AdminCookie(account));
             editor.Cookies.Add(site, new Cookie("melnolia_aname", "adm" + tag, "/"));
             string home = editor.Get("/Manage/Index.aspx");
             Assert.Contains("href=\"/Manage/Content/ArticleList.aspx\"", home);
@@ -190,12 +190,18 @@ namespace MelnoLia.Tests
             var member = new Browser();
             string email = "r" + Tag() + "@example.test";
             Member(member, "reg", "txt_name", email, "txt_password", "pw");
-            Member(member, "getpassword", "txt_name", "r", "txt_email", email);
+            string other = "o" + Tag() + "@example.test";
+            Member(member, "reg", "txt_name", other, "txt_password", "pw");
+            Member(member, "getpassword", "txt_name", email, "txt_email", other);
+            Member(member, "getpassword", "txt_name", email, "txt_email", email);
             string guid;
             using (TestEnvironment.UseSiteDatabase())
             {
                 guid = Convert.ToString(MelnoLia.Utility.DbHelperSQL.GetSingle("select Guid from dorbefen_UsersGetActiv where Email=@Email and TypeN=0",
                     new System.Data.SqlClient.SqlParameter("@Email", email)));
+                // no link for this member goes to another member's e-mail
+                Assert.Null(MelnoLia.Utility.DbHelperSQL.GetSingle("select Guid from dorbefen_UsersGetActiv where Email=@Email",
+                    new System.Data.SqlClient.SqlParameter("@Email", other)));
             }
             string link = "/PelraVio/activ.aspx?g=" + guid + "&type=0";
             Assert.Contains("name=\"txt_password\"", member.Get(link));

@@ -417,7 +417,7 @@ namespace MelnoLia.Basic
             else
             {
                 BLL.dorbefen_UsersInfo usbll = new BLL.dorbefen_UsersInfo();
-                DataSet ds_user = usbll.GetList("ui_Name='" + SqlEscape(uname) + "' or ui_Email='" + SqlEscape(email) + "'");
+                DataSet ds_user = usbll.GetList("(ui_Name='" + SqlEscape(uname) + "' or ui_Email='" + SqlEscape(uname) + "' or ui_MPhone='" + SqlEscape(uname) + "') and ui_Email='" + SqlEscape(email) + "'");
                 //判断邮箱和用户名是否正确
                 if (ds_user.Tables[0].Rows.Count > 0)
                 {
@@ -471,7 +471,7 @@ namespace MelnoLia.Basic
                 else
                 {
                     //修不过则返回具体原因
-                    if (GetUsersInfoIsExName(uname))
+                    if (!GetUsersInfoIsExName(uname))
                     {
                         i = 1;//"用户名不存在";
                     }

@@ -112,6 +112,7 @@ namespace MelnoLia.Basic
             }
         }
 
+        [ThreadStatic]
         private static int _state = 0;
         public static int State
         {

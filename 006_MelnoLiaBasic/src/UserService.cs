@@ -31,6 +31,7 @@ namespace MelnoLia.Basic
             return SafeConvert.ToInt(DESEncrypt.Decrypt(CookieHelper.GetCookie("dorbefen_cookie_uc_uid")));
         }
 
+        [ThreadStatic]
         private static int _state=0;
         public static int State
         {

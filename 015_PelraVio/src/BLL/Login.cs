@@ -12,6 +12,7 @@ namespace PelraVio.BLL
 {
     public class Login
     {
+        [ThreadStatic]
         private static int _state;
         public static MelnoLia.Data.Build.DiscuzApiData dad = MelnoLia.Config.DiscuzApiData.GetData();
 

@@ -27,7 +27,7 @@ namespace UsersCenter.BLL
                     _flag = true;
                     if (xytools.DataIsNoNull(new object[] { ds.Tables[0].Rows[0]["ui_id"], ds.Tables[0].Rows[0]["ui_name"], ds.Tables[0].Rows[0]["ui_password"] }))
                     {
-                        CookieHelper.Set("dorbefen_cookie_uc_uid", ds.Tables[0].Rows[0]["ui_id"].ToString(),cookie_day);
+                        CookieHelper.Set("dorbefen_cookie_uc_uid", DESEncrypt.Encrypt(ds.Tables[0].Rows[0]["ui_id"].ToString(), MelnoLia.Config.Basic.SafetyKey),cookie_day);
                         CookieHelper.Set("dorbefen_cookie_uc_uname", ds.Tables[0].Rows[0]["ui_name"].ToString(), cookie_day);
                     }
                 }
@@ -37,7 +37,7 @@ namespace UsersCenter.BLL
 
         public int GetCliCookie()
         {
-            string _uid = CookieHelper.GetCookie("dorbefen_cookie_uc_uid");
+            string _uid = DESEncrypt.Decrypt(CookieHelper.GetCookie("dorbefen_cookie_uc_uid"), MelnoLia.Config.Basic.SafetyKey);
             if (_uid != null && _uid != "")
             {
                 return System.Convert.ToInt32(_uid.ToString());

@@ -148,7 +148,7 @@ namespace UsersCenter.BLL
 					model.ui_Phone=ds.Tables[0].Rows[n]["ui_Phone"].ToString();
 					if(ds.Tables[0].Rows[n]["ui_MPhone"].ToString()!="")
 					{
-						model.ui_MPhone=int.Parse(ds.Tables[0].Rows[n]["ui_MPhone"].ToString());
+						model.ui_MPhone=ds.Tables[0].Rows[n]["ui_MPhone"].ToString();
 					}
 					model.ui_Zone=ds.Tables[0].Rows[n]["ui_Zone"].ToString();
 					model.ui_Address=ds.Tables[0].Rows[n]["ui_Address"].ToString();

@@ -104,7 +104,7 @@ namespace UsersCenter.DAL
 					new SqlParameter("@ui_Email", SqlDbType.VarChar,50),
 					new SqlParameter("@ui_QQ", SqlDbType.Int,4),
 					new SqlParameter("@ui_Phone", SqlDbType.VarChar,50),
-					new SqlParameter("@ui_MPhone", SqlDbType.Int,4),
+					new SqlParameter("@ui_MPhone", SqlDbType.VarChar,50),
 					new SqlParameter("@ui_Zone", SqlDbType.VarChar,250),
 					new SqlParameter("@ui_Address", SqlDbType.VarChar,50),
 					new SqlParameter("@ui_Occupation", SqlDbType.VarChar,50),
@@ -206,7 +206,7 @@ namespace UsersCenter.DAL
 					new SqlParameter("@ui_Email", SqlDbType.VarChar,50),
 					new SqlParameter("@ui_QQ", SqlDbType.Int,4),
 					new SqlParameter("@ui_Phone", SqlDbType.VarChar,50),
-					new SqlParameter("@ui_MPhone", SqlDbType.Int,4),
+					new SqlParameter("@ui_MPhone", SqlDbType.VarChar,50),
 					new SqlParameter("@ui_Zone", SqlDbType.VarChar,250),
 					new SqlParameter("@ui_Address", SqlDbType.VarChar,50),
 					new SqlParameter("@ui_Occupation", SqlDbType.VarChar,50),
@@ -309,7 +309,7 @@ namespace UsersCenter.DAL
 				model.ui_Phone=ds.Tables[0].Rows[0]["ui_Phone"].ToString();
 				if(ds.Tables[0].Rows[0]["ui_MPhone"].ToString()!="")
 				{
-					model.ui_MPhone=int.Parse(ds.Tables[0].Rows[0]["ui_MPhone"].ToString());
+					model.ui_MPhone=ds.Tables[0].Rows[0]["ui_MPhone"].ToString();
 				}
 				model.ui_Zone=ds.Tables[0].Rows[0]["ui_Zone"].ToString();
 				model.ui_Address=ds.Tables[0].Rows[0]["ui_Address"].ToString();

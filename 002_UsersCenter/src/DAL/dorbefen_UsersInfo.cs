@@ -101,7 +101,7 @@ namespace UsersCenter.DAL
 					new SqlParameter("@ui_Email", SqlDbType.VarChar,4000),
 					new SqlParameter("@ui_QQ", SqlDbType.Int,4),
 					new SqlParameter("@ui_Phone", SqlDbType.VarChar,4000),
-					new SqlParameter("@ui_MPhone", SqlDbType.Int,4),
+					new SqlParameter("@ui_MPhone", SqlDbType.VarChar,50),
 					new SqlParameter("@ui_Zone", SqlDbType.VarChar,4000),
 					new SqlParameter("@ui_Address", SqlDbType.VarChar,4000),
 					new SqlParameter("@ui_Occupation", SqlDbType.VarChar,4000),
@@ -203,7 +203,7 @@ namespace UsersCenter.DAL
 					new SqlParameter("@ui_Email", SqlDbType.VarChar,4000),
 					new SqlParameter("@ui_QQ", SqlDbType.Int,4),
 					new SqlParameter("@ui_Phone", SqlDbType.VarChar,4000),
-					new SqlParameter("@ui_MPhone", SqlDbType.Int,4),
+					new SqlParameter("@ui_MPhone", SqlDbType.VarChar,50),
 					new SqlParameter("@ui_Zone", SqlDbType.VarChar,4000),
 					new SqlParameter("@ui_Address", SqlDbType.VarChar,4000),
 					new SqlParameter("@ui_Occupation", SqlDbType.VarChar,4000),
@@ -308,7 +308,7 @@ namespace UsersCenter.DAL
 				model.ui_Phone=ds.Tables[0].Rows[0]["ui_Phone"].ToString();
 				if(ds.Tables[0].Rows[0]["ui_MPhone"].ToString()!="")
 				{
-					model.ui_MPhone=int.Parse(ds.Tables[0].Rows[0]["ui_MPhone"].ToString());
+					model.ui_MPhone=ds.Tables[0].Rows[0]["ui_MPhone"].ToString();
 				}
 				model.ui_Zone=ds.Tables[0].Rows[0]["ui_Zone"].ToString();
 				model.ui_Address=ds.Tables[0].Rows[0]["ui_Address"].ToString();

@@ -23,7 +23,7 @@ namespace UsersCenter.Model
 		private string _ui_email;
 		private int? _ui_qq;
 		private string _ui_phone;
-		private int? _ui_mphone;
+		private string _ui_mphone;
 		private string _ui_zone;
 		private string _ui_address;
 		private string _ui_occupation;
@@ -103,7 +103,7 @@ namespace UsersCenter.Model
 			set{ _ui_phone=value;}
 			get{return _ui_phone;}
 		}
-		public int? ui_MPhone
+		public string ui_MPhone
 		{
 			set{ _ui_mphone=value;}
 			get{return _ui_mphone;}

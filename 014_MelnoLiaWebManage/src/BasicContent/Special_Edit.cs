@@ -196,6 +196,7 @@ namespace MelnoLia.Web.Manage.BasicContent
             }
             catch
             {
+                Status = 0;
             }
             return Status;
         }

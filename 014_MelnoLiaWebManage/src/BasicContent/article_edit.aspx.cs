@@ -174,6 +174,7 @@ namespace MelnoLia.Web.Manage.basiccontent
             }
             catch
             {
+                n = 0;
             }
             return n;
         }

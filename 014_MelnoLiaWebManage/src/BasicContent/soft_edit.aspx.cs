@@ -185,7 +185,7 @@ namespace MelnoLia.Web.Manage.basiccontent
                 new AddLanguage() {FiledId = model_soft.s_ID.ToString()}.PostActionSave();
                 new AddRes() { FiledId = model_soft.s_ID.ToString() }.PostActionSave(); 
             }
-            catch{}
+            catch{ row = 0; }
 
             return row;
         }

@@ -150,7 +150,7 @@ namespace MelnoLia.Web.Manage.Content
                 new _control.AddContent { FileId = model_content.ContentId }.PostActionSave();
                 #endregion
             }
-            catch { }
+            catch { res = 0; }
             return res;
         }
         //初始化加载编辑器内容

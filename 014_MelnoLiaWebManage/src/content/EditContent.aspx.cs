@@ -189,6 +189,7 @@ namespace MelnoLia.Web.Manage.Content {
             }
             catch (Exception e)
             {
+                cId = 0;
                 EasyLog.WriteLog(e);
             }
 

@@ -59,6 +59,7 @@ namespace MelnoLia.Tests
             string id = Regex.Match(found, "<td>(\\d+)</td>\\s*<td>" + name + "</td>").Groups[1].Value;
             Assert.NotEqual("", id);
             Assert.DoesNotContain(name, browser.Get("/Manage/API/DataList.aspx?action=search&fitime=1&time_name=AddTime&txt_start_time=2000-01-01&txt_end_time=2000-01-02"));
+            Assert.Matches("<td>" + id + "</td>\\s*<td>" + name + "</td>", browser.Get("/Manage/API/DataList.aspx?action=search&sel_key=art_title&txt_con=" + Uri.EscapeDataString(name)));
 
             string edit = "/Manage/API/DataEdit.aspx?id=" + id;
             Assert.Contains("已修改成功!", browser.PostBack(edit, "hidId", id, "hidAddTime", DateTime.Now.ToString(), "hidCallInt", "1",

@@ -78,10 +78,10 @@ namespace MelnoLia.Web.Manage.API
                         switch (field)
                         {
                             case "art_title":
-                                sb.Append("art_title LIKE '%" + key + "%'");
+                                sb.Append("Name LIKE '%" + key + "%'");
                                 break;
                             case "art_con":
-                                sb.Append("art_con LIKE '%" + key + "%'");
+                                sb.Append("Con LIKE '%" + key + "%'");
                                 break;
                             case "art_uid":
                             default:

@@ -111,7 +111,9 @@ namespace MelnoLia.Tests
             Assert.Contains("已更新", v2.Post("/Manage/User/edit_u_admin.aspx?action=edit", "hid_adm_id", id, "txt_adm_uname", name, "txt_adm_password", "pw2", "rad_adm_unlock", "False"));
             Assert.Matches("<td>" + name + @"</td>\s*<td>锁定</td>", v2.Get("/Manage/User/u_admin_list.aspx"));
 
-            Assert.Contains("删除成功", v2.Get("/Manage/User/edit_u_admin.aspx?action=del&aid=" + id));
+            Assert.DoesNotContain("删除成功", v2.Get("/Manage/User/edit_u_admin.aspx?action=del&aid=" + id));
+            Assert.Contains("<td>" + name + "</td>", v2.Get("/Manage/User/u_admin_list.aspx"));
+            Assert.Contains("删除成功", v2.Post("/Manage/User/edit_u_admin.aspx?action=del&aid=" + id));
             Assert.DoesNotContain("<td>" + name + "</td>", v2.Get("/Manage/User/u_admin_list.aspx"));
         }
 

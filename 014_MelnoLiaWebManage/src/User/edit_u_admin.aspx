@@ -14,7 +14,7 @@
         <p>状　态: <label><input type="radio" name="rad_adm_unlock" value="True" <%= E_adm_unlock == "False" ? "" : "checked=\"checked\"" %> />正常</label>
             <label><input type="radio" name="rad_adm_unlock" value="False" <%= E_adm_unlock == "False" ? "checked=\"checked\"" : "" %> />锁定</label></p>
         <p><input type="submit" value="保存" />
-            <a href="edit_u_admin.aspx?action=del&amp;aid=<%= E_adm_id %>" onclick="return confirm('确定删除此管理员?')">删除</a>
+            <button type="submit" formaction="edit_u_admin.aspx?action=del&amp;aid=<%= E_adm_id %>" onclick="return confirm('确定删除此管理员?')">删除</button>
             <a href="u_admin_list.aspx">返回列表</a></p>
     </form>
 </body>

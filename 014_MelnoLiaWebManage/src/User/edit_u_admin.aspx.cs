@@ -40,7 +40,7 @@ namespace MelnoLia.Web.Manage.user
                     E_adm_id = xytools.url_get("aid");//查看详细
                     GetAdminInfo(int.Parse(E_adm_id));
                 }
-                if (xytools.url_exist(del) && xytools.url_exist(get) && xytools.url_get("action") == "del")
+                if (xytools.url_exist(del) && xytools.url_exist(get) && xytools.url_get("action") == "del" && Request.HttpMethod == "POST")
                 {
                     E_adm_id = xytools.url_get("aid");
                     Del_Admin(int.Parse(E_adm_id));

@@ -17,7 +17,7 @@
             <td><%# MelnoLia.Utility.SafeConvert.ToBoolen(Eval("adm_Unlock")) ? "正常" : "锁定" %></td>
             <td><%# Eval("adm_AddTime") %></td>
             <td><a href="edit_u_admin.aspx?aid=<%# Eval("adm_ID") %>">编辑</a>
-                <a href="edit_u_admin.aspx?action=del&amp;aid=<%# Eval("adm_ID") %>" onclick="return confirm('确定删除此管理员?')">删除</a></td>
+                <form method="post" action="edit_u_admin.aspx?action=del&amp;aid=<%# Eval("adm_ID") %>" style="display:inline" onsubmit="return confirm('确定删除此管理员?')"><input type="submit" value="删除" /></form></td>
         </tr>
         </ItemTemplate></asp:Repeater>
     </table>

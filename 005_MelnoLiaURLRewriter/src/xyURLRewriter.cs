@@ -21,9 +21,6 @@ namespace MelnoLia.URLRewriter
             string fakeFileQueryString = "rq_url=" + rq_url;
             string fakeFilePhysicalFileName = context.Server.MapPath(fakeFileRelativeUrl);
 
-            // Rewrites before compiling so the page sees the original URL in its rq_url query
-            // parameter.
-            context.RewritePath(fakeFileRelativeUrl, string.Empty, fakeFileQueryString);
             //是否存在物理页
             if (File.Exists(rq_path))
             {
@@ -31,6 +28,9 @@ namespace MelnoLia.URLRewriter
             }
             else
             {
+                // Rewrites before compiling so the fake page sees the original URL in its rq_url
+                // query parameter; a physical page keeps its own path and query string.
+                context.RewritePath(fakeFileRelativeUrl, string.Empty, fakeFileQueryString);
                 return PageParser.GetCompiledPageInstance(rq_url, fakeFilePhysicalFileName, context);
             }
         }

@@ -96,5 +96,31 @@ namespace MelnoLia.Tests
             visitor.Get(path);
             Assert.Equal(System.Net.HttpStatusCode.NotFound, visitor.Status);
         }
+
+        // A del naming a file outside the upload folder (a resource, kept under /user_upfile/) deletes nothing.
+        [Fact]
+        public void UploadPagesDeleteNoFileOutsideTheUploadFolder()
+        {
+            var browser = Browser.SignedIn();
+            browser.Get("/Call/VerifyCode.aspx?name=vu"); // the v2 session that upload.aspx and res_up.aspx ask for
+            string session = browser.Cookies.GetCookies(new Uri(TestEnvironment.SiteUrl))["ASP.NET_SessionId"].Value;
+            foreach (string del in new[] { "/Manage/_minupload/UpLoad.aspx?del=", "/Manage/upload.aspx?del=", "/Manage/XYSwfUploadDemo/upload.aspx?sessionid=" + session + "&del=" })
+            {
+                string key = Guid.NewGuid().ToString("N").Substring(0, 8);
+                string resource = Resource(browser, "res" + key + ".txt", "resource " + key);
+                Assert.DoesNotContain("已删除!", browser.Get(del + resource));
+                Assert.Equal("resource " + key, new Browser().Get(resource));
+            }
+        }
+
+        // A resource posted through res_up.aspx as its form posts it; gives its address from the resource list.
+        static string Resource(Browser browser, string file, string text)
+        {
+            string body = "--b\r\nContent-Disposition: form-data; name=\"__VIEWSTATE\"\r\n\r\n" + Browser.ViewState(browser.Get("/Manage/res/res_up.aspx")) + "\r\n"
+                + "--b\r\nContent-Disposition: form-data; name=\"FileUpload1\"; filename=\"" + file + "\"\r\nContent-Type: text/plain\r\n\r\n" + text + "\r\n"
+                + "--b\r\nContent-Disposition: form-data; name=\"B1\"\r\n\r\n上传\r\n--b--\r\n";
+            Assert.Contains("已添加", browser.Send("/Manage/res/res_up.aspx", body, "multipart/form-data; boundary=b"));
+            return Regex.Match(browser.Get("/Manage/res/res_list.aspx"), "<td>" + Regex.Escape(file) + "</td>\\s*<td><a href=\"([^\"]*)\"").Groups[1].Value;
+        }
     }
 }

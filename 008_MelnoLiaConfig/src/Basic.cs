@@ -84,8 +84,8 @@ namespace MelnoLia.Config
         public static string FileChoose(string filetype)
         {
             string path = "UserFile";
-            // Three fixed names map to their own folders; any other value is appended to the
-            // upload folder, so "img/" maps "~/upload/img/".
+            // Three fixed names map to their own folders; any other value, without "..", is appended
+            // to the upload folder, so "img/" maps "~/upload/img/".
             switch (filetype)
             {
                 case "TemFile":
@@ -98,7 +98,7 @@ namespace MelnoLia.Config
                     path = HttpContext.Current.Server.MapPath(FileRex.PlugPath);
                     break;
                 default:
-                    path = HttpContext.Current.Server.MapPath(FileRex.FielRex_UserField + filetype);
+                    path = HttpContext.Current.Server.MapPath(FileRex.FielRex_UserField + (filetype ?? string.Empty).Replace("..", string.Empty));
                     break;
             }
             return path;

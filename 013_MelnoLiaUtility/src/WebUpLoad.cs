@@ -63,6 +63,23 @@ namespace MelnoLia.Utility
         }
 
         /// <summary>
+        /// 物理路径 path 是否在上传目录之内
+        /// </summary>
+        public static bool IsInUpLoadDir(string path)
+        {
+            return IsInDir(path, IO.MapPath(UploadRoot));
+        }
+
+        /// <summary>
+        /// 物理路径 path 是否在目录 dir 之内
+        /// </summary>
+        public static bool IsInDir(string path, string dir)
+        {
+            string root = Path.GetFullPath(dir).TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
+            return Path.GetFullPath(path).StartsWith(root, StringComparison.OrdinalIgnoreCase);
+        }
+
+        /// <summary>
         /// 删除 PostActionUpLoad 返回的地址所指的文件
         /// </summary>
         public static void DelUpLoadFile(string url)

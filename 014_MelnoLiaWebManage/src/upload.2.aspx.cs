@@ -29,9 +29,12 @@ namespace MelnoLia.Web.Manage
             {
                 string temPath = MelnoLia.Utility.xytools.url_get("del");
                 string path = Server.MapPath("~/"+temPath);
-                System.IO.File.Delete(path);
-                MelnoLia.Utility.xytools.web_alert("已删除!");
-                this.WriteJs("parent.uploadinit(0);");
+                if (MelnoLia.Utility.WebUpLoad.IsInDir(path, MelnoLia.Config.Basic.FileChoose(MelnoLia.Utility.xytools.url_get("p"))))
+                {
+                    System.IO.File.Delete(path);
+                    MelnoLia.Utility.xytools.web_alert("已删除!");
+                    this.WriteJs("parent.uploadinit(0);");
+                }
                
             }
 

@@ -60,9 +60,12 @@ namespace MelnoLia.Web.Manage
             {
                 string delpath = xytools.url_get("del");
                 string delpathfull = Server.MapPath("~/" + delpath);
-                File.Delete(delpathfull);
-                xytools.web_alert("已删除!");
-                WriteJs("parent.uploadinit(0);");
+                if (WebUpLoad.IsInUpLoadDir(delpathfull))
+                {
+                    File.Delete(delpathfull);
+                    xytools.web_alert("已删除!");
+                    WriteJs("parent.uploadinit(0);");
+                }
             }
             if(xytools.url_exist(ele))
             {

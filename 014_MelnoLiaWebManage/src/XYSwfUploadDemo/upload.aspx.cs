@@ -26,7 +26,7 @@ namespace MelnoLia.Web.Manage.XYSwfUploadDemo
                     try
                     {
                         string ServFile = Server.MapPath(del);
-                        if (System.IO.File.Exists(ServFile))
+                        if (System.IO.File.Exists(ServFile) && WebUpLoad.IsInUpLoadDir(ServFile))
                         {
                             System.IO.File.Delete(ServFile);
                             Response.Clear();

@@ -38,11 +38,14 @@ namespace MelnoLia.Web.Manage._minupload
             {
                  string delfile= xytools.url_get("del");
                string filename = Server.MapPath("~/" + delfile);
-                System.IO.File.Delete(filename);
+                if (WebUpLoad.IsInUpLoadDir(filename))
+                {
+                    System.IO.File.Delete(filename);
 
-                xytools.web_alert("已删除!");
+                    xytools.web_alert("已删除!");
 
-                WriteJs("parent.uploadinit(0);");
+                    WriteJs("parent.uploadinit(0);");
+                }
 
             }
            

@@ -156,6 +156,15 @@ namespace MelnoLia.Tests
             Assert.Equal("zip " + key, new Browser().Get("/upload/Template/" + key + ".zip"));
         }
 
+        [Fact]
+        public void UploadFrameRefusesAFileNotOfItsType()
+        {
+            string url = "/Manage/_minupload/UpLoad.aspx?p=Article&type=images&id=txt_art_Pic";
+            string frame = browser.Send(url, Multipart(FormOf(browser.Get(url)), "file1", key + ".txt", "text " + key), MultipartType);
+            Assert.Contains("parent.uploaderror()", frame);
+            Assert.DoesNotContain("parent.uploadsuccess(", frame);
+        }
+
         // a column made on the column page with the default template group's templates (Install/SQL/template.sql),
         // its id read from the column picker's tree
         int Column(string name, int type)

@@ -80,6 +80,15 @@ namespace MelnoLia.Utility
         }
 
         /// <summary>
+        /// 文件名 fileName 的扩展名是否在 types 之中(如 "jpg|gif" 或 ".zip|.rar"，不分大小写)
+        /// </summary>
+        public static bool IsAllowedType(string fileName, string types)
+        {
+            string extension = Path.GetExtension(fileName).TrimStart('.').ToLower();
+            return extension.Length > 0 && ("|" + types.Replace(".", string.Empty).ToLower() + "|").Contains("|" + extension + "|");
+        }
+
+        /// <summary>
         /// 删除 PostActionUpLoad 返回的地址所指的文件
         /// </summary>
         public static void DelUpLoadFile(string url)

@@ -79,6 +79,9 @@ namespace MelnoLia.Web.Manage
                 }
                 string dbPath = strNewFile.Replace(Server.MapPath("~"), string.Empty);
                 string ItemID = MelnoLia.Utility.xytools.form_get("hid_itemID");
+                ChooseType(MelnoLia.Utility.xytools.url_get("type"), ref validateArry);
+                if (!MelnoLia.Utility.WebUpLoad.IsInDir(strNewFile, MelnoLia.Config.Basic.FileChoose(MelnoLia.Utility.xytools.url_get("p")))) throw new ArgumentException("不在上传目录: " + strNewFile);
+                if (!MelnoLia.Utility.WebUpLoad.IsAllowedType(strNewFile, validateArry)) throw new ArgumentException("只允许上传: " + validateArry);
 				upFile.SaveAs(strNewFile);
 				dbPath="/" + dbPath.Replace("\\", "/");
                 dbPath = dbPath.Replace("//", "/");

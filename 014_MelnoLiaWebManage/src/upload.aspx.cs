@@ -120,6 +120,7 @@ namespace MelnoLia.Web.Manage
                 string itemID = xytools.form_get("hid_itemID");
                 
                 HttpPostedFile postFile = file1.PostedFile;
+                if (!WebUpLoad.IsAllowedType(postFile.FileName, validateArry)) throw new ArgumentException("只允许上传: " + validateArry);
                 
                 string strFile = WebUpLoad.PostActionUpLoad(postFile, aimPath);
 

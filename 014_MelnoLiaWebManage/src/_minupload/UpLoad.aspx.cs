@@ -131,6 +131,7 @@ namespace MelnoLia.Web.Manage._minupload
                 }
 
                 HttpPostedFile hpf = file1.PostedFile;
+                if (!WebUpLoad.IsAllowedType(hpf.FileName, validateArry)) throw new ArgumentException("只允许上传: " + validateArry);
                
                 string strsavepath=  WebUpLoad.PostActionUpLoad(hpf,aimPath, israndom);
 

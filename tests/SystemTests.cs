@@ -91,6 +91,8 @@ namespace MelnoLia.Tests
             string path = browser.Send("/Manage/XYSwfUploadDemo/upload.aspx?to=Swf" + key, body, "multipart/form-data; boundary=b").Trim();
             Assert.Matches("^/upload/Swf" + key + "/[^/]+\\.zip$", path);
             Assert.Equal("zip " + key, new Browser().Get(path));
+            // a file of a type the site settings do not list is not saved
+            Assert.Equal("", browser.Send("/Manage/XYSwfUploadDemo/upload.aspx?to=Swf" + key, body.Replace("a.zip", "a.html"), "multipart/form-data; boundary=b").Trim());
             Assert.Contains("已删除!", browser.Get("/Manage/_minupload/UpLoad.aspx?del=" + path));
             var visitor = new Browser();
             visitor.Get(path);

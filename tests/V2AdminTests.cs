@@ -92,6 +92,8 @@ namespace MelnoLia.Tests
                 + "--" + boundary + "\r\nContent-Disposition: form-data; name=\"FileUpload1\"; filename=\"" + file + "\"\r\nContent-Type: text/plain\r\n\r\nresource text\r\n"
                 + "--" + boundary + "\r\nContent-Disposition: form-data; name=\"B1\"\r\n\r\n上传\r\n--" + boundary + "--\r\n";
             Assert.Contains("已添加", v2.Send("/Manage/res/res_up.aspx", body, "multipart/form-data; boundary=" + boundary));
+            // a file of a type the site settings do not list is not taken
+            Assert.Contains("上传失败!", v2.Send("/Manage/res/res_up.aspx", body.Replace(file, "res" + Tag() + ".html"), "multipart/form-data; boundary=" + boundary));
 
             Match link = Regex.Match(v2.Get("/Manage/res/res_list.aspx"), "<td>" + Regex.Escape(file) + "</td>\\s*<td><a href=\"([^\"]*)\"");
             Assert.True(link.Success, file + " is not listed");

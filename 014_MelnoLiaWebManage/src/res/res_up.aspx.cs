@@ -45,6 +45,12 @@ namespace MelnoLia.Web.Manage.res
 
               HttpPostedFile hpf = this.FileUpload1.PostedFile;
               path = path_month + "\\" + Path.GetFileName(hpf.FileName.ToString());
+              MelnoLia.Data.Build.SiteInfo si = MelnoLia.Config.SiteInfo.GetSiteInfo();
+              if (!WebUpLoad.IsAllowedType(path, si.ImagesType + "|" + si.AType + "|" + si.MediaType))
+              {
+                  WebHelper.ShowMessage(this, "上传失败!");
+                  return;
+              }
 
               try
               {

@@ -97,6 +97,8 @@ namespace MelnoLia.Tests
             Assert.DoesNotContain("<th>title</th>", browser.Get(plug.Pages + "list.aspx"));
             Assert.DoesNotContain(plug.Table, TableNames());
 
+            // a package outside the upload folder (the plug-in's own package under /plug/) is not taken
+            Assert.Contains("\"code\":\"-1\"", browser.Get("/Manage/Plug/Ajax/action.aspx?action=wirte_setupplug&dir=" + Uri.EscapeDataString("/plug/" + plug.Name + ".zip")));
             string uploaded = Upload(browser, zip);
             string dir = Regex.Match(uploaded, @"parent\.uploadsuccess\('([^']+)'").Groups[1].Value;
             Assert.Contains("\"code\":\"1\"", browser.Get("/Manage/Plug/Ajax/action.aspx?action=wirte_setupplug&dir=" + Uri.EscapeDataString(dir)));

@@ -80,6 +80,8 @@ namespace MelnoLia.Tests
                 string id = GroupRow(b, name)[0];
                 Assert.Contains("/index.html", b.Get("/Manage/Templates/DataList.aspx?id=" + id));
                 Assert.Contains("body{}", b.Get("/Template/" + guid + "/css/site.css"));
+                // a file outside the upload folder is not taken as a package
+                Assert.Contains("\"code\":\"-1\"", b.Get("/Manage/Templates/Ajax/Item.aspx?action=wirte_setuptem&dir=" + Uri.EscapeDataString("/Template/" + guid + "/css/site.css")));
                 Assert.Contains("已经安装过此包", b.Get("/Manage/Templates/Ajax/Item.aspx?action=actionsetup&id=" + row));
                 // a package brings no columns, so its preview has no 首页 to open
                 Assert.Contains("没创建名为‘首页’的栏目", b.Get("/View/Template.aspx?id=" + id));

@@ -319,6 +319,7 @@ public class action : System.Web.UI.Page
             //初始化一条数据信息
             try
             {
+                if (!WebUpLoad.IsInUpLoadDir(Server.MapPath(path))) throw new ArgumentException("安装包不在上传目录: " + path);
                 dorbefen_SetUpPack model = new dorbefen_SetUpPack();
                 model.AddTime = DateTime.Now;
                 model.DirPath = path;

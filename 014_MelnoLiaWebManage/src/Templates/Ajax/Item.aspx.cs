@@ -193,6 +193,7 @@ namespace MelnoLia.Web.Manage.Templates.Ajax
             {
                 try
                 {
+                    if (!WebUpLoad.IsInUpLoadDir(Server.MapPath(dir))) throw new ArgumentException("安装包不在上传目录: " + dir);
                     dorbefen_SetUpPack setmodel = new dorbefen_SetUpPack();
                     setmodel.AddTime = DateTime.Now;
                     setmodel.DirPath = dir;

@@ -116,7 +116,7 @@ namespace MelnoLia.Tests
         }
 
         // A resource posted through res_up.aspx as its form posts it; gives its address from the resource list.
-        static string Resource(Browser browser, string file, string text)
+        internal static string Resource(Browser browser, string file, string text)
         {
             string body = "--b\r\nContent-Disposition: form-data; name=\"__VIEWSTATE\"\r\n\r\n" + Browser.ViewState(browser.Get("/Manage/res/res_up.aspx")) + "\r\n"
                 + "--b\r\nContent-Disposition: form-data; name=\"FileUpload1\"; filename=\"" + file + "\"\r\nContent-Type: text/plain\r\n\r\n" + text + "\r\n"

@@ -48,6 +48,19 @@ namespace MelnoLia.Tests
             Assert.DoesNotContain(name, v2.Get("/Manage/friend/fri_list.aspx"));
         }
 
+        // A link's picture that is no upload (a resource, kept under /user_upfile/) stays when the link takes another.
+        [Fact]
+        public void FriendLinkLeavesAPictureOutsideTheUploadFolder()
+        {
+            var v2 = V2();
+            string name = "友链" + Tag(), picture = SystemTests.Resource(v2, "fri" + Tag() + ".png", "picture");
+            Assert.Contains("添加成功", v2.Post("/Manage/friend/fri_add.aspx?action=add", "txt_sitename", name, "txt_fri_url", "http://example.org/", "ch_fri_unlock", "1", "txt_fri_sort", "3", "fri_images", picture));
+            string id = RowId(v2.Get("/Manage/friend/fri_list.aspx"), name);
+            Assert.Contains("已更新", v2.Post("/Manage/friend/fri_edit.aspx?action=edit", "hid_fri_id", id, "txt_sitename", name, "txt_fri_url", "http://example.org/", "fri_images", "", "hidImages", picture, "ch_fri_unlock", "1", "txt_fri_sort", "3"));
+            Assert.Equal("picture", new Browser().Get(picture));
+            v2.Get("/Manage/friend/fri_edit.aspx?action=del&fid=" + id);
+        }
+
         [Fact]
         public void QuickLinkIsAddedListedEditedAndDeleted()
         {

@@ -89,7 +89,7 @@ namespace MelnoLia.Utility
         }
 
         /// <summary>
-        /// 删除 PostActionUpLoad 返回的地址所指的文件
+        /// 删除 PostActionUpLoad 返回的地址所指的文件；上传目录之外的文件不删除
         /// </summary>
         public static void DelUpLoadFile(string url)
         {
@@ -98,7 +98,7 @@ namespace MelnoLia.Utility
                 return;
             }
             string path = IO.MapPath("~/" + url.TrimStart('~').TrimStart('/'));
-            if (File.Exists(path))
+            if (File.Exists(path) && IsInUpLoadDir(path))
             {
                 File.Delete(path);
             }

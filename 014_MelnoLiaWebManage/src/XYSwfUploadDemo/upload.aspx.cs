@@ -15,8 +15,8 @@ namespace MelnoLia.Web.Manage.XYSwfUploadDemo
         protected void Page_Load(object sender, EventArgs e)
         {
             string to = xytools.url_get("to");
-            MelnoLia.Data.Build.SiteInfo si = MelnoLia.Config.SiteInfo.GetSiteInfo();
-            if (Request.Files["FileData"] != null && !WebUpLoad.IsAllowedType(Request.Files["FileData"].FileName, si.ImagesType + "|" + si.AType + "|" + si.MediaType)) return;
+            MelnoLia.Data.Build.SiteInfo si = Request.Files["FileData"] == null ? null : MelnoLia.Config.SiteInfo.GetSiteInfo();
+            if (si != null && !WebUpLoad.IsAllowedType(Request.Files["FileData"].FileName, si.ImagesType + "|" + si.AType + "|" + si.MediaType)) return;
             string to1 = WebUpLoad.PostActionUpLoad(System.Web.HttpContext.Current.Request.Files["FileData"], to);
             xytools.write(to1);
 

@@ -118,10 +118,8 @@ namespace MelnoLia.Tests
         // A resource posted through res_up.aspx as its form posts it; gives its address from the resource list.
         internal static string Resource(Browser browser, string file, string text)
         {
-            string body = "--b\r\nContent-Disposition: form-data; name=\"__VIEWSTATE\"\r\n\r\n" + Browser.ViewState(browser.Get("/Manage/res/res_up.aspx")) + "\r\n"
-                + "--b\r\nContent-Disposition: form-data; name=\"FileUpload1\"; filename=\"" + file + "\"\r\nContent-Type: text/plain\r\n\r\n" + text + "\r\n"
-                + "--b\r\nContent-Disposition: form-data; name=\"B1\"\r\n\r\n上传\r\n--b--\r\n";
-            Assert.Contains("已添加", browser.Send("/Manage/res/res_up.aspx", body, "multipart/form-data; boundary=b"));
+            var form = new List<KeyValuePair<string, string>> { new KeyValuePair<string, string>("__VIEWSTATE", Browser.ViewState(browser.Get("/Manage/res/res_up.aspx"))), new KeyValuePair<string, string>("B1", "上传") };
+            Assert.Contains("已添加", browser.Send("/Manage/res/res_up.aspx", Forms.Multipart(form, "FileUpload1", file, text), Forms.MultipartType));
             return Regex.Match(browser.Get("/Manage/res/res_list.aspx"), "<td>" + Regex.Escape(file) + "</td>\\s*<td><a href=\"([^\"]*)\"").Groups[1].Value;
         }
     }

@@ -187,9 +187,8 @@ namespace MelnoLia.BLL
         /// </summary>
         public DataSet GetListPage(int PageSize, int PageIndex, string strWhere, ref int _zs, ref int _datacount)
         {
-            // The ref arguments go on as out parameters, so their values on entry are ignored and
-            // overwritten by the data layer.
-            return dal.GetListPage(PageSize, PageIndex, strWhere, out _zs, out _datacount);
+            // The data layer sets the two ref values.
+            return dal.GetListPage(PageSize, PageIndex, strWhere, ref _zs, ref _datacount);
         }
         #endregion  BasicMethod
     }
